@@ -73,9 +73,8 @@ public class HotFixStart
 
         Stopwatch dog = new Stopwatch();
         dog.Start();
-        // Stopwatch ticks are 100 ns on Windows, so 10000 * 10000 ticks is ten seconds there; the
-        // real span depends on Stopwatch.Frequency.
-        while(!NetworkSystem.Instance.IsConnected && dog.ElapsedTicks < 10000 * 10000)
+        // Waits at most ten seconds of elapsed time for the connection.
+        while(!NetworkSystem.Instance.IsConnected && dog.Elapsed.TotalSeconds < 10)
         {
             yield return new WaitForEndOfFrame();
         }
@@ -89,9 +88,9 @@ public class HotFixStart
 
         BeginLoginServer();
         dog.Restart();
-        // Six times the connect limit, about sixty seconds at 100 ns ticks, polled once a second;
+        // Six times the connect limit, sixty seconds of elapsed time, polled once a second;
         // LoginSuccess must be set to true elsewhere to end the wait early.
-        while(!LoginSuccess && dog.ElapsedTicks < 10000 * 10000 * 6)
+        while(!LoginSuccess && dog.Elapsed.TotalSeconds < 60)
         {
             yield return new WaitForSeconds(1);
         }

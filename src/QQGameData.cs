@@ -240,9 +240,9 @@ public class QQGameData
 			return (int)EMissionFlag.MissionFlag_Invalid;
 		}
 		
-		// Reward is returned when fetched has reached the total, Finished when it has not; zero
-		// total is Invalid.
-		if (totalCount <= fetchedCount)
+		// Mended: answered Reward once fetched reached the total and Finished while some was left;
+		// it is the other way round, as CheckFanLiYuanbaoCanGet shows. Zero total is Invalid.
+		if (totalCount > fetchedCount)
 		{
 			return (int)EMissionFlag.MissionFlag_Reward;
 		}
@@ -322,8 +322,9 @@ public class QQGameData
 		{
 			FB_QQDaWanKaReward reward = pair.Value;
 
-			// Matches on reward Level, with Once or Weekly type values as the key.
-			if (reward.Level == nType)
+			// Mended: matched reward.Level against the reward type; it is the reward's Type that must
+			// match, as in CheckQQDatingRedPiont.
+			if (reward.Type == nType)
 			{
 				if (CheckGetDaWanKaReward(reward) == (int)EMissionFlag.MissionFlag_Reward)
 				{

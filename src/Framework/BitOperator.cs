@@ -1,0 +1,14 @@
+/// <summary>
+/// Bit flags packed in an int.
+/// </summary>
+public static class BitOperator
+{
+    public static bool GetBitFlag(int value, int bitIndex)
+    {
+        if (bitIndex < 0 || bitIndex > 31)
+        {
+            return false;
+        }
+        return ((value >> bitIndex) & 1) != 0;
+    }
+}

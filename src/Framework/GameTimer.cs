@@ -1,0 +1,17 @@
+using System;
+
+/// <summary>
+/// One entry of TimerManager.
+/// </summary>
+public class GameTimer
+{
+    public int Id;
+    public float NextTime;
+    public float Interval;
+    public int Repeat;
+    public int Count;
+    public bool IsFrame;
+    public bool Removed;
+    public Action<object> Callback;
+    public object Param;
+}

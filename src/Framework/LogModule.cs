@@ -1,0 +1,15 @@
+/// <summary>
+/// The project's log front: errors and debug lines go to the engine log.
+/// </summary>
+public static class LogModule
+{
+    public static void ErrorLog(string msg)
+    {
+        UnityEngine.Debug.LogError(msg);
+    }
+
+    public static void DebugLog(string msg)
+    {
+        UnityEngine.Debug.Log(msg);
+    }
+}

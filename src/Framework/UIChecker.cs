@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Null-safe widget setters that only touch what changes.
+/// </summary>
+public static class UIChecker
+{
+    public static void SetActive(GameObject go, bool active)
+    {
+        if (go != null && go.activeSelf != active)
+        {
+            go.SetActive(active);
+        }
+    }
+
+    public static void SetSprite(UISprite sprite, string spriteName)
+    {
+        if (sprite != null && sprite.spriteName != spriteName)
+        {
+            sprite.spriteName = spriteName;
+        }
+    }
+}

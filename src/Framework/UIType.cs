@@ -1,0 +1,8 @@
+/// <summary>
+/// Screen ids (UIManager registry).
+/// </summary>
+public static class UIType
+{
+    public const int LoginInterface = 31;
+    public const int WindowBackground = 606;
+}

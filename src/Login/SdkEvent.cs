@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using LitJson;
+
+/// <summary>
+/// Analytics dots sent through the channel SDK; each dot is kept as its JSON text.
+/// </summary>
+public static class SdkEvent
+{
+    public static readonly List<string> Records = new List<string>();
+
+    public static void Dot(JsonData data)
+    {
+        string json = data.ToJson();
+        Records.Add(json);
+        ChanConnector.CustomizedEvent("SdkEvent.Dot", json);
+    }
+}

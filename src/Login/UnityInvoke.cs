@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The main program's frame hooks the hot-fix code fills in; the launcher calls them each frame.
+/// </summary>
+public class UnityInvoke
+{
+    public static UnityInvoke Instance { get; private set; }
+
+    public GameObject gameObject;
+    public Action ActUpdate;
+    public Action ActLateUpdate;
+    public Action ActOnApplicationQuit;
+    public Action<bool> ActOnApplicationPause;
+
+    public static UnityInvoke Create(GameObject go)
+    {
+        Instance = new UnityInvoke();
+        Instance.gameObject = go;
+        return Instance;
+    }
+}

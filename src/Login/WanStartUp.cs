@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// The 360-Wan start parameters from the platform's launcher (launch settings skey, uid).
+/// </summary>
+public class WanStartUp
+{
+    private static WanStartUp s_Instance;
+
+    public static WanStartUp Instance
+    {
+        get { return s_Instance ?? Load(); }
+    }
+
+    public string skey;
+    public string uid;
+    public bool IsInit;
+
+    public static WanStartUp Load()
+    {
+        WanStartUp s = new WanStartUp();
+        s.skey = LaunchSettings.Get("skey", "");
+        s.uid = LaunchSettings.Get("uid", "");
+        s.IsInit = !string.IsNullOrEmpty(s.uid);
+        s_Instance = s;
+        return s;
+    }
+
+    /// <summary>Tells the 360-Wan launcher the game is closing.</summary>
+    public void ExitGame()
+    {
+        IsInit = false;
+        Debug.Log("WanStartUp: exit to the 360-Wan launcher");
+    }
+}

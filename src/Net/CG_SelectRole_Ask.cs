@@ -1,0 +1,17 @@
+using ProtoBuf;
+
+/// <summary>
+/// Enters the game with the chosen character.
+/// </summary>
+[ProtoContract]
+public class CG_SelectRole_Ask : PacketBase
+{
+    [ProtoMember(1)]
+    public long CharGuid;
+
+    [ProtoMember(2)]
+    public string CharName;
+
+    [ProtoMember(3)]
+    public int CharLvl;
+}

@@ -1,0 +1,20 @@
+using ProtoBuf;
+
+namespace Shark
+{
+    /// <summary>
+    /// Device information, sent once after entering the game.
+    /// </summary>
+    [ProtoContract]
+    public class CG_SynchronizeInformation : PacketBase
+    {
+        [ProtoMember(1)]
+        public string ClientVersion;
+
+        [ProtoMember(2)]
+        public string ModelInformation;
+
+        [ProtoMember(3)]
+        public string DeviceInformation;
+    }
+}

@@ -1,0 +1,17 @@
+using ProtoBuf;
+
+/// <summary>
+/// Order answer for a goods request: Result 0 means the order is open.
+/// </summary>
+[ProtoContract]
+public class GC_RequestBuyGoods_Ret : PacketBase
+{
+    [ProtoMember(1)]
+    public int Result;
+
+    [ProtoMember(2)]
+    public int GoodsId;
+
+    [ProtoMember(3)]
+    public string OrderId;
+}

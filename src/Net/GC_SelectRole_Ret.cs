@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+/// <summary>
+/// The chosen character's state: level, mission flags (ids set) and data, money.
+/// Result 0 is success.
+/// </summary>
+[ProtoContract]
+public class GC_SelectRole_Ret : PacketBase
+{
+    [ProtoMember(1)]
+    public int Result;
+
+    [ProtoMember(2)]
+    public long CharGuid;
+
+    [ProtoMember(3)]
+    public int Level;
+
+    [ProtoMember(4)]
+    public long ServerTime;
+
+    [ProtoMember(5)]
+    public List<int> MissionFlags = new List<int>();
+
+    [ProtoMember(6)]
+    public List<SMDMissionData> MissionData = new List<SMDMissionData>();
+
+    [ProtoMember(7)]
+    public List<SMDMoney> Money = new List<SMDMoney>();
+}

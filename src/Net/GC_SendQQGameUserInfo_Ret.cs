@@ -1,0 +1,20 @@
+using ProtoBuf;
+
+/// <summary>
+/// QQ-lobby membership snapshot.
+/// </summary>
+[ProtoContract]
+public class GC_SendQQGameUserInfo_Ret : PacketBase
+{
+    [ProtoMember(1)]
+    public int Level;
+
+    [ProtoMember(2)]
+    public int Score;
+
+    [ProtoMember(3)]
+    public bool Binding;
+
+    [ProtoMember(4)]
+    public int Discount;
+}

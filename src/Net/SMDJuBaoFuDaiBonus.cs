@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+/// <summary>
+/// A lucky-bag bonus entry.
+/// </summary>
+[ProtoContract]
+public class SMDJuBaoFuDaiBonus
+{
+}

@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+/// <summary>
+/// A lucky-bag lottery record entry.
+/// </summary>
+[ProtoContract]
+public class SMDJuBaoFuDaiLotteryRecord
+{
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+/// <summary>
+/// Treasure-pen state.
+/// </summary>
+[ProtoContract]
+public class SMDJuBaoFuDaiUnit
+{
+    [ProtoMember(1)]
+    public List<int> RewardList = new List<int>();
+
+    [ProtoMember(2)]
+    public List<int> RechargeList = new List<int>();
+}

@@ -1,0 +1,14 @@
+using ProtoBuf;
+
+/// <summary>
+/// One money balance (MONEYTYPE value and count).
+/// </summary>
+[ProtoContract]
+public class SMDMoney
+{
+    [ProtoMember(1)]
+    public int Type;
+
+    [ProtoMember(2)]
+    public int Count;
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// 主角基础属性
+/// </summary>
+public class AttrData
+{
+    public int Level = 0;
+    public int MenPai = 0;
+    public int Sex = 0;
+}

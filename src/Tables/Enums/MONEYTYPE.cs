@@ -1,0 +1,9 @@
+/// <summary>
+/// Currencies of the player.
+/// </summary>
+public enum MONEYTYPE
+{
+    MONEYTYPE_Coin = 0,
+    MONEYTYPE_YuanBao = 1,
+    MONEYTYPE_BindYuanBao = 2,
+}

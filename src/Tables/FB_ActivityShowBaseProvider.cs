@@ -1,0 +1,1 @@
+public class FB_ActivityShowBaseProvider : DataInstance<FB_ActivityShowBase> { }

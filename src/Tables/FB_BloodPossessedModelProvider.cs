@@ -1,0 +1,1 @@
+public class FB_BloodPossessedModelProvider : DataInstance<FB_BloodPossessedModel> { }

@@ -1,0 +1,1 @@
+public class FB_CameraEffectProvider : DataInstance<FB_CameraEffect> { }

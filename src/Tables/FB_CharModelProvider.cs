@@ -1,0 +1,1 @@
+public class FB_CharModelProvider : DataInstance<FB_CharModel> { }

@@ -1,0 +1,1 @@
+public class FB_ClientConfigProvider : DataInstance<FB_ClientConfig> { }

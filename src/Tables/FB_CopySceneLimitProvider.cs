@@ -1,0 +1,1 @@
+public class FB_CopySceneLimitProvider : DataInstance<Shark.FB_CopySceneLimit> { }

@@ -1,0 +1,1 @@
+public class FB_CreatePlayerProvider : DataInstance<FB_CreatePlayer> { }

@@ -1,0 +1,1 @@
+public class FB_DiamondGongZhenAllProvider : DataInstance<FB_DiamondGongZhenAll> { }

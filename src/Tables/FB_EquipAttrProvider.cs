@@ -1,0 +1,1 @@
+public class FB_EquipAttrProvider : DataInstance<FB_EquipAttr> { }

@@ -1,0 +1,46 @@
+/// <summary>
+/// 闪电大厅福利：Type 为 EFlashFuliType；VIP 行 Param = VIP 等级，其余为字典 id；奖励 id <= 0 为空位（Resources/Table/FlashDaTingReward.txt）
+/// </summary>
+public class FB_FlashDaTingReward : IDataUnit
+{
+    public int ID;
+    public int Type;
+    public int Param;
+    private int[] m_RewardIDList = new int[0];
+    private int[] m_RewardCountList = new int[0];
+
+    public int RewardIDListLength
+    {
+        get { return m_RewardIDList.Length; }
+    }
+
+    public int GetRewardIDList(int j)
+    {
+        return m_RewardIDList[j];
+    }
+
+    public int RewardCountListLength
+    {
+        get { return m_RewardCountList.Length; }
+    }
+
+    public int GetRewardCountList(int j)
+    {
+        return m_RewardCountList[j];
+    }
+
+    public void Load(string dataRow)
+    {
+        string[] list = TableParser.Split(dataRow, 5);
+        ID = TableParser.Int(list[0]);
+        Type = TableParser.Int(list[1]);
+        Param = TableParser.Int(list[2]);
+        m_RewardIDList = TableParser.IntList(list[3]);
+        m_RewardCountList = TableParser.IntList(list[4]);
+    }
+
+    public int GetId()
+    {
+        return ID;
+    }
+}

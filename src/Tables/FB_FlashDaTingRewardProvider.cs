@@ -1,0 +1,1 @@
+public class FB_FlashDaTingRewardProvider : DataInstance<FB_FlashDaTingReward> { }

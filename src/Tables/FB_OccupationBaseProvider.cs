@@ -1,0 +1,1 @@
+public class FB_OccupationBaseProvider : DataInstance<FB_OccupationBase> { }

@@ -1,0 +1,1 @@
+public class FB_PlayerSkinBaseProvider : DataInstance<FB_PlayerSkinBase> { }

@@ -1,0 +1,1 @@
+public class FB_QQDaTingRewardProvider : DataInstance<FB_QQDaTingReward> { }

@@ -1,0 +1,1 @@
+public class FB_QQDaWanKaProvider : DataInstance<FB_QQDaWanKa> { }

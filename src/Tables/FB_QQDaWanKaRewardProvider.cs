@@ -1,0 +1,1 @@
+public class FB_QQDaWanKaRewardProvider : DataInstance<FB_QQDaWanKaReward> { }

@@ -1,0 +1,1 @@
+public class FB_RoleBaseAttrProvider : DataInstance<FB_RoleBaseAttr> { }

@@ -1,0 +1,1 @@
+public class FB_SYHJuBaoFuDaiRewardProvider : DataInstance<FB_SYHJuBaoFuDaiReward> { }

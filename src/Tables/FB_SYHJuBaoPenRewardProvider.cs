@@ -1,0 +1,1 @@
+public class FB_SYHJuBaoPenRewardProvider : DataInstance<FB_SYHJuBaoPenReward> { }

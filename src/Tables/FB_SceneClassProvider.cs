@@ -1,0 +1,1 @@
+public class FB_SceneClassProvider : DataInstance<Shark.FB_SceneClass> { }

@@ -1,0 +1,1 @@
+public class FB_StrDictionaryProvider : DataInstance<FB_StrDictionary> { }

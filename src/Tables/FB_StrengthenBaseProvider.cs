@@ -1,0 +1,1 @@
+public class FB_StrengthenBaseProvider : DataInstance<FB_StrengthenBase> { }

@@ -1,0 +1,1 @@
+public class FB_fwqlistProvider : DataInstance<FB_fwqlist> { }

@@ -1,0 +1,1 @@
+public class FB_gonggaoProvider : DataInstance<FB_gonggao> { }

@@ -1,0 +1,92 @@
+// Stand-in for the game's CDN and account web service: over HTTP on loopback it serves the CDN
+// texts from the cdn folder (serverlist.txt, notice.txt, maintain.txt, secserverlist.txt,
+// hotfixcfg.txt; "{port}" in them becomes the game server's port) and GET /roles?account=NAME,
+// the account's roles on every server as JSON.
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+public class CdnHttpServer
+{
+    private readonly HttpListener m_Listener = new HttpListener();
+    private readonly string m_CdnDir;
+    private readonly ServerWorld m_World;
+    private readonly int m_GamePort;
+
+    public CdnHttpServer(int port, string cdnDir, ServerWorld world, int gamePort)
+    {
+        m_CdnDir = cdnDir;
+        m_World = world;
+        m_GamePort = gamePort;
+        m_Listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+    }
+
+    public void Start()
+    {
+        m_Listener.Start();
+        Thread t = new Thread(Run);
+        t.IsBackground = true;
+        t.Name = "CdnHttpServer";
+        t.Start();
+    }
+
+    public void Stop()
+    {
+        m_Listener.Close();
+    }
+
+    private void Run()
+    {
+        while (m_Listener.IsListening)
+        {
+            HttpListenerContext ctx;
+            try
+            {
+                ctx = m_Listener.GetContext();
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            try
+            {
+                Answer(ctx);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("http: " + e.Message);
+            }
+        }
+    }
+
+    private void Answer(HttpListenerContext ctx)
+    {
+        string path = ctx.Request.Url.AbsolutePath.TrimStart('/');
+        string body = null;
+        string type = "text/plain; charset=utf-8";
+        if (path == "roles")
+        {
+            lock (m_World.SyncRoot)
+            {
+                body = m_World.RolesJson(ctx.Request.QueryString["account"]);
+            }
+            type = "application/json; charset=utf-8";
+        }
+        else if (path.Length > 0 && path.IndexOfAny(new char[] { '/', '\\' }) < 0 && !path.StartsWith("."))
+        {
+            string file = Path.Combine(m_CdnDir, path);
+            if (File.Exists(file))
+            {
+                body = File.ReadAllText(file).Replace("{port}", m_GamePort.ToString());
+            }
+        }
+        byte[] bytes = Encoding.UTF8.GetBytes(body ?? "not found");
+        ctx.Response.StatusCode = body == null ? 404 : 200;
+        ctx.Response.ContentType = type;
+        ctx.Response.ContentLength64 = bytes.Length;
+        ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+        ctx.Response.Close();
+    }
+}

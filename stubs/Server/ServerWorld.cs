@@ -1,0 +1,187 @@
+// Stand-in for the game's server side: the accounts, their characters and each character's state,
+// seeded from seed.txt and kept in memory.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using LitJson;
+
+public class ServerWorld
+{
+    private readonly Dictionary<string, ServerAccount> m_Accounts = new Dictionary<string, ServerAccount>();
+    private readonly Dictionary<long, ServerCharacter> m_Characters = new Dictionary<long, ServerCharacter>();
+
+    /// <summary>The server id this stand-in plays: login lists the characters on it.</summary>
+    public int ServerId = 1;
+
+    /// <summary>The client version the server asks for (the fourth part of GameVersion).</summary>
+    public string ClientVersion = "0";
+
+    /// <summary>Login requests answered so far (under SyncRoot).</summary>
+    public int LoginRequests;
+
+    public object SyncRoot
+    {
+        get
+        {
+            return m_Accounts;
+        }
+    }
+
+    /// <summary>
+    /// Reads the seed: tab-separated lines, '#' lines and blank lines skipped.
+    ///   account NAME
+    ///   char    ACCOUNT SERVER GUID NAME LEVEL MENPAI SEX HAIR CLOTH WEAPON AVATAR EQUIP LAST BANMIN POWER YUANSHEN
+    ///   flag    GUID FLAGID
+    ///   data    GUID DATAID VALUE
+    ///   money   GUID MONEYTYPE COUNT
+    ///   qq      GUID LEVEL SCORE BINDING(0/1) DISCOUNT
+    /// EQUIP is a ','-list of item ids or '-'; LAST 1 marks the last played; BANMIN minutes of ban left.
+    /// </summary>
+    public void LoadSeed(string text)
+    {
+        foreach (string raw in text.Split('\n'))
+        {
+            string line = raw.TrimEnd('\r');
+            if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#"))
+            {
+                continue;
+            }
+            string[] f = line.Split('\t');
+            switch (f[0])
+            {
+                case "account":
+                    GetOrCreate(f[1]);
+                    break;
+                case "char":
+                    AddCharacter(f);
+                    break;
+                case "flag":
+                    Character(f[1]).Flags.Add(Int(f[2]));
+                    break;
+                case "data":
+                    Character(f[1]).Data[Int(f[2])] = Int(f[3]);
+                    break;
+                case "money":
+                    Character(f[1]).Money[Int(f[2])] = long.Parse(f[3], CultureInfo.InvariantCulture);
+                    break;
+                case "qq":
+                    SMDQQGameData qq = Character(f[1]).QQ;
+                    qq.Level = Int(f[2]);
+                    qq.Score = Int(f[3]);
+                    qq.Binding = f[4] == "1";
+                    qq.Discount = Int(f[5]);
+                    break;
+                default:
+                    throw new FormatException("seed: unknown line " + line);
+            }
+        }
+    }
+
+    private void AddCharacter(string[] f)
+    {
+        ServerCharacter c = new ServerCharacter();
+        c.Account = f[1];
+        c.ServerId = Int(f[2]);
+        c.Guid = long.Parse(f[3], CultureInfo.InvariantCulture);
+        c.Name = f[4];
+        c.Level = Int(f[5]);
+        c.MenPai = Int(f[6]);
+        c.Sex = Int(f[7]);
+        c.Hair = Int(f[8]);
+        c.Cloth = Int(f[9]);
+        c.Weapon = Int(f[10]);
+        c.ActivityAvatar = Int(f[11]);
+        if (f[12] != "-")
+        {
+            foreach (string id in f[12].Split(','))
+            {
+                c.Equip.Add(Int(id));
+            }
+        }
+        int ban = Int(f[14]);
+        if (ban > 0)
+        {
+            c.BanUntil = DateTime.Now.AddMinutes(ban);
+        }
+        c.CombatPower = long.Parse(f[15], CultureInfo.InvariantCulture);
+        c.YuanShenLevel = Int(f[16]);
+        ServerAccount account = GetOrCreate(c.Account);
+        account.Characters.Add(c);
+        if (f[13] == "1")
+        {
+            account.LastPlayed = c.Guid;
+        }
+        m_Characters[c.Guid] = c;
+    }
+
+    public ServerAccount GetOrCreate(string name)
+    {
+        ServerAccount account;
+        if (!m_Accounts.TryGetValue(name, out account))
+        {
+            account = new ServerAccount(name);
+            m_Accounts[name] = account;
+        }
+        return account;
+    }
+
+    public ServerAccount FindAccount(string name)
+    {
+        ServerAccount account;
+        return m_Accounts.TryGetValue(name ?? "", out account) ? account : null;
+    }
+
+    public ServerCharacter FindCharacter(long guid)
+    {
+        ServerCharacter c;
+        return m_Characters.TryGetValue(guid, out c) ? c : null;
+    }
+
+    private ServerCharacter Character(string guid)
+    {
+        ServerCharacter c = FindCharacter(long.Parse(guid, CultureInfo.InvariantCulture));
+        if (c == null)
+        {
+            throw new FormatException("seed: no character " + guid);
+        }
+        return c;
+    }
+
+    /// <summary>
+    /// The account's characters on every server as JSON, the last played first:
+    /// [{"charName":..,"nLevel":..,"nServerId":..,"nMenPai":..,"sex":..,"lCharId":..}].
+    /// </summary>
+    public string RolesJson(string accountName)
+    {
+        JsonData list = new JsonData();
+        list.SetJsonType(JsonType.Array);
+        ServerAccount account = FindAccount(accountName);
+        if (account != null)
+        {
+            List<ServerCharacter> chars = new List<ServerCharacter>(account.Characters);
+            ServerCharacter last = chars.Find(c => c.Guid == account.LastPlayed);
+            if (last != null)
+            {
+                chars.Remove(last);
+                chars.Insert(0, last);
+            }
+            foreach (ServerCharacter c in chars)
+            {
+                JsonData o = new JsonData();
+                o["charName"] = c.Name;
+                o["nLevel"] = c.Level;
+                o["nServerId"] = c.ServerId;
+                o["nMenPai"] = c.MenPai;
+                o["sex"] = c.Sex;
+                o["lCharId"] = c.Guid;
+                list.Add(o);
+            }
+        }
+        return list.ToJson();
+    }
+
+    private static int Int(string s)
+    {
+        return int.Parse(s, CultureInfo.InvariantCulture);
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for the Unity engine's Behaviour: a component that can be enabled or disabled.
+namespace UnityEngine
+{
+    public class Behaviour : Component
+    {
+        private bool m_Enabled = true;
+        // Lifecycle state, kept by the player loop (never copied by Instantiate).
+        internal bool m_Awoken;
+        internal bool m_On;
+        internal bool m_Started;
+
+        public bool enabled
+        {
+            get { return m_Enabled; }
+            set
+            {
+                if (m_Enabled == value)
+                {
+                    return;
+                }
+                m_Enabled = value;
+                if (!m_Destroyed && !ReferenceEquals(m_GameObject, null))
+                {
+                    Lifecycle.RefreshBehaviour(this);
+                }
+            }
+        }
+
+        internal void SetEnabledQuiet(bool value)
+        {
+            m_Enabled = value;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in for NGUI's EventDelegate: a callback kept in a widget's event list.
+using System.Collections.Generic;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+
+    private readonly Callback m_Callback;
+
+    public EventDelegate(Callback call)
+    {
+        m_Callback = call;
+    }
+
+    public void Execute()
+    {
+        if (m_Callback != null)
+        {
+            m_Callback();
+        }
+    }
+
+    public static void Execute(List<EventDelegate> list)
+    {
+        foreach (EventDelegate d in list.ToArray())
+        {
+            d.Execute();
+        }
+    }
+}

@@ -1,0 +1,82 @@
+// Stand-in for the Unity engine's PlayerPrefs: saved values kept in a JSON file (setting `prefs=FILE`, default PlayerPrefs.txt).
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class PlayerPrefs
+    {
+        private static Dictionary<string, string> s_Values = new Dictionary<string, string>();
+        private static readonly object s_Lock = new object();
+        private static string s_LoadedPath;
+
+        // The values of the file the setting names now (read again when the setting changes). Caller holds the lock.
+        private static Dictionary<string, string> Values()
+        {
+            string path = Path.GetFullPath(LaunchSettings.Get("prefs", "PlayerPrefs.txt"));
+            if (path != s_LoadedPath)
+            {
+                s_LoadedPath = path;
+                s_Values = File.Exists(path) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(path)) : new Dictionary<string, string>();
+            }
+            return s_Values;
+        }
+
+        private static string Get(string key)
+        {
+            lock (s_Lock)
+            {
+                string v;
+                return Values().TryGetValue(key, out v) ? v : null;
+            }
+        }
+
+        private static void Set(string key, string value)
+        {
+            lock (s_Lock)
+            {
+                Values()[key] = value;
+                Write();
+            }
+        }
+
+        private static void Write()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(s_LoadedPath));
+            File.WriteAllText(s_LoadedPath, JsonSerializer.Serialize(s_Values));
+        }
+
+        // Every change is written at once; this writes the file again.
+        public static void Save()
+        {
+            lock (s_Lock)
+            {
+                Values();
+                Write();
+            }
+        }
+
+        public static int GetInt(string key, int defaultValue = 0)
+        {
+            int v;
+            return int.TryParse(Get(key), NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
+        }
+
+        public static void SetInt(string key, int value)
+        {
+            Set(key, value.ToString(CultureInfo.InvariantCulture));
+        }
+
+        public static string GetString(string key, string defaultValue = "")
+        {
+            return Get(key) ?? defaultValue;
+        }
+
+        public static void SetString(string key, string value)
+        {
+            Set(key, value ?? "");
+        }
+    }
+}

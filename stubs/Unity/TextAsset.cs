@@ -1,0 +1,23 @@
+// Stand-in for the Unity engine's TextAsset: the text of a file under Resources.
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        private readonly string m_Text;
+
+        public TextAsset(string text)
+        {
+            m_Text = text ?? "";
+        }
+
+        public string text
+        {
+            get { return m_Text; }
+        }
+
+        public override string ToString()
+        {
+            return m_Text;
+        }
+    }
+}

@@ -1,0 +1,285 @@
+using System;
+using System.Threading;
+using Games.LogicObj;
+using Shark;
+using UnityEngine;
+using Xunit;
+
+[Collection("Game")]
+public class GameManagerTests
+{
+    static GameManager Boot()
+    {
+        EngineLoop.Reset();
+        LaunchSettings.Clear();
+        DataInstance<Tab_fwqlist>.Instance.Load("");
+        DataInstance<Tab_gonggao>.Instance.Load("");
+        Singleton<HotfixCfgMgr>.Instance.Parse("");
+        new GameObject("GameLauncher").AddComponent<GameLauncher>();
+        for (int i = 0; i < 1000 && UIManager.GetUIByUIInfo(31) == null; i++)
+        {
+            EngineLoop.Tick();
+            Thread.Sleep(2);
+        }
+        Assert.NotNull(UIManager.GetUIByUIInfo(31));
+        return GameManager.gameManager;
+    }
+
+    // The back key is read on Android and in the editor.
+    static void Escape()
+    {
+        LaunchSettings.Set("platform", "android");
+        EngineLoop.PressKey(KeyCode.Escape);
+        EngineLoop.Tick();
+    }
+
+    static void ClickOK()
+    {
+        EngineLoop.Click(UIManager.GetUIByUIInfo(700).transform.Find("OK").gameObject);
+        EngineLoop.Tick();
+    }
+
+    static Func<int> Count(EEventType e)
+    {
+        int n = 0;
+        CEventManager.Instance.RegisterEvent(e, () => n++);
+        return () => n;
+    }
+
+    [Fact]
+    public void FrameLoopSwitchesAndDelayedRedPointCheck()
+    {
+        var gm = Boot();
+        int ticks = gm.UpAndRedPointManager.UpdateCount;
+        EngineLoop.Tick();
+        Assert.Equal(ticks + 1, gm.UpAndRedPointManager.UpdateCount);
+        UnityPlayerInvoke.IsRedUpdate = false;
+        EngineLoop.Tick();
+        UnityPlayerInvoke.IsRedUpdate = true;
+        Assert.Equal(ticks + 1, gm.UpAndRedPointManager.UpdateCount);
+
+        var checks = Count(EEventType.Event_CheckAllRedPoint);
+        gm.OnItemAdd();
+        EngineLoop.Tick(2f);
+        gm.OnItemAdd();
+        EngineLoop.Tick(2f);
+        Assert.Equal(0, checks());
+        EngineLoop.Tick(2f);
+        EngineLoop.Tick(2f);
+        Assert.Equal(1, checks());
+    }
+
+    [Fact]
+    public void BackKeyOrderThenExitBox()
+    {
+        var gm = Boot();
+        UIManager.ShowUI(468);
+        var shot = Count(EEventType.Event_CloseChatPanel_Shot);
+        var chatSet = Count(EEventType.Event_CloseChatingSetPanel);
+        gm.PlayerDataPool.IsChatRoomShot = true;
+        MainChatUILogic.IsShowingChatingSetPanel = true;
+        Escape();
+        gm.PlayerDataPool.IsChatRoomShot = false;
+        Escape();
+        MainChatUILogic.IsShowingChatingSetPanel = false;
+        Assert.Equal(1, shot());
+        Assert.Equal(1, chatSet());
+        Assert.NotNull(UIManager.GetUIByUIInfo(468));
+
+        Escape();
+        Assert.Null(UIManager.GetUIByUIInfo(468));
+        Escape();
+        Assert.NotNull(UIManager.GetUIByUIInfo(700));
+        Escape(); // tips close first
+        Assert.Null(UIManager.GetUIByUIInfo(700));
+        Escape();
+        ClickOK();
+        Assert.True(EngineLoop.IsQuit);
+    }
+
+    [Fact]
+    public void BackKeyOnActorScene()
+    {
+        var gm = Boot();
+        gm.RunningScene = (int)ESceneType.ESCENETYPE_ACTOR;
+        UIManager.ShowUI(75);
+        Escape();
+        Assert.NotNull(UIManager.GetUIByUIInfo(75));
+
+        UIManager.ShowUI(90);
+        gm.PlayerDataPool.AvatarData.EquipHairId = 5;
+        Escape();
+        Assert.Equal(31, UIManager.Instance().m_CurUIId);
+        Assert.Equal(-1, gm.PlayerDataPool.AvatarData.EquipHairId);
+    }
+
+    [Fact]
+    public void BackToLogin()
+    {
+        var gm = Boot();
+        var atLogin = gm.MissionManager;
+        gm.BackToLogin();
+        Assert.Same(atLogin, gm.MissionManager);
+
+        UIManager.CloseUI(31);
+        UIManager.ShowUI(468);
+        gm.BackToLogin();
+        Assert.NotSame(atLogin, gm.MissionManager);
+        Assert.Null(UIManager.GetUIByUIInfo(468));
+        Assert.NotNull(UIManager.GetUIByUIInfo(31));
+        Assert.Equal((int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN, gm.RunningScene);
+    }
+
+    [Fact]
+    public void DungeonCooldown()
+    {
+        var gm = Boot();
+        ServerTimeHelper.SyncServerTime(new DateTime(2026, 3, 10, 12, 0, 0).Ticks / 10000);
+        var m = gm.MissionManager.Missions;
+        m.SetMissionData(2001, 310115000); // 03-10 11:50:00, cooldown 1800 s
+        Assert.True(gm.IsCopySceneCD(201, false));
+        Assert.Null(UIManager.GetUIByUIInfo(700));
+        m.SetMissionData(2001, 310112959);
+        Assert.False(gm.IsCopySceneCD(201));
+        m.SetMissionData(2001, 0);
+        Assert.False(gm.IsCopySceneCD(201));
+        Assert.False(gm.IsCopySceneCD(203));
+
+        ServerTimeHelper.SyncServerTime(new DateTime(2026, 1, 1, 0, 10, 0).Ticks / 10000);
+        m.SetMissionData(2001, 1231235500); // Dec 31 this year
+        Assert.False(gm.IsCopySceneCD(201));
+        m.SetMissionData(2001, 101000500);
+        Assert.True(gm.IsCopySceneCD(201));
+        ClickOK();
+        var tips = MessageTipManager.RecentTips;
+        Assert.Equal(StrDictionary.GetClientDictionaryString(3103), tips[tips.Count - 1]);
+        ServerTimeHelper.SyncServerTime(ServerTimeHelper.CurLocalTime);
+    }
+
+    [Fact]
+    public void QualityAndScreenScale()
+    {
+        var gm = Boot();
+        gm.ResetRenderTexture(2);
+        Assert.Equal(1200, gm.FakeTexture.width);
+        var shown = new GameObject("T").AddComponent<UITexture>();
+        shown.transform.parent = UIRoot.list[0].transform;
+        shown.mainTexture = gm.FakeTexture;
+        gm.ActiveScene.FakeObjRoot = new GameObject("Fake");
+        var cam = gm.ActiveScene.FakeObjRoot.AddComponent<Camera>();
+        gm.ResetRenderTexture(0);
+        Assert.Equal(1800, gm.FakeTexture.width);
+        Assert.Same(gm.FakeTexture, cam.targetTexture);
+        Assert.Same(gm.FakeTexture, shown.mainTexture);
+
+        int quality = PlayerPreferenceData.GameFrameQuality;
+        Screen.SetResolution(1920, 1080, true);
+        LaunchSettings.Set("platform", "android");
+        PlayerPreferenceData.GameFrameQuality = (int)EGameQualitySetting.Low;
+        gm.OnApplicationPause(false);
+        Assert.Equal(756, Screen.currentResolution.height);
+        PlayerPreferenceData.GameFrameQuality = (int)EGameQualitySetting.VeryHigh;
+        gm.OnApplicationPause(false);
+        Assert.Equal(1080, Screen.currentResolution.height);
+        PlayerPreferenceData.GameFrameQuality = quality;
+    }
+
+    [Fact]
+    public void VersionCheckQueuesOnce()
+    {
+        var gm = Boot();
+        GfxLogicBrige.Instance.GameVersion = "1.2.3.40";
+        gm.CheckUpdate("40");
+        gm.CheckUpdate("41");
+        gm.CheckUpdate("45");
+        Assert.Equal(1, gm.FuncEventManager.CacheEventCount);
+    }
+
+    [Fact]
+    public void SceneEffects()
+    {
+        var gm = Boot();
+        GameObject dust = new GameObject("D"), zone = new GameObject("Z");
+        gm.CacheSceneEffectList.Add(new DymaticSceneEffect(800124, dust));
+        gm.CacheSceneEffectList.Add(new DymaticSceneEffect(1000000, zone) { AnQuanQuRadius = 30 });
+        gm.RunningScene = 112;
+        gm.OnSceneLoadEnd();
+        Assert.True(dust.activeSelf);
+        gm.ShowChiJiSceneEffect();
+        Assert.Equal(30f, zone.transform.localScale.x);
+        gm.UnLoadSceneEffect();
+        Assert.False(dust.activeSelf);
+    }
+
+    static T Bind<T>(int id, Vector3 pos) where T : Obj_Character, new()
+    {
+        var go = new GameObject(typeof(T).Name + id);
+        go.transform.position = pos;
+        var obj = ObjFactory.Inst.AddComponent<T>(go);
+        obj.ServerID = id;
+        Singleton<ObjManager>.Instance.AddObjCharacter(obj);
+        return obj;
+    }
+
+    [Fact]
+    public void KingWorshipHeights()
+    {
+        var gm = Boot();
+        Bind<Obj_OtherPlayer>(1, Vector3.zero).BaseAttr.RoleBaseID = 1; // model 1.85 high
+        Bind<Obj_OtherPlayer>(2, Vector3.one).BaseAttr.RoleBaseID = 2; // model 1.7 high
+        gm.KingMoBaiEffect(1, 2, EKingMoBaiType.Worship);
+        var root = UnityInvoke.Instance.gameObject.transform;
+        var item = ComponentFactory.Inst.FindComponent<MoBaiEffectItem>(root.GetChild(root.childCount - 1).gameObject);
+        Assert.Equal(0.925f, item.StartPos.y, 3);
+        Assert.Equal(2.02f, item.EndPos.y, 3);
+    }
+
+    [Fact]
+    public void NameBoardHeights()
+    {
+        var gm = Boot();
+        var me = Bind<Obj_MainPlayer>(1, Vector3.zero);
+        me.MountID = 3;
+        me.MountNameBoardHeight = 0.5f;
+        Singleton<ObjManager>.Instance.SetMainPlayer(me);
+        Func<GameObject, bool, float> height = (go, bridge) =>
+        {
+            var b = new BillBoard { m_BindObj = go, IsJumpBridge = bridge, fDeltaHeight = 9f };
+            gm.BillSetAttr(b);
+            return b.fDeltaHeight;
+        };
+        Assert.Equal(2.5f, height(me.gameObject, false));
+        Assert.Equal(2.5f, height(new GameObject("Bridge"), true));
+        var other = Bind<Obj_OtherPlayer>(2, Vector3.zero);
+        other.IsFlying = true;
+        other.FlyNameBoardHeight = 1f;
+        Assert.Equal(3f, height(other.gameObject, false));
+        Assert.Equal(2f, height(Bind<Obj_NPC>(3, Vector3.zero).gameObject, false));
+        var point = new GameObject("Point");
+        ObjFactory.Inst.AddComponent<Obj_GroupPoint>(point);
+        Assert.Equal(1f, height(point, false));
+        var soul = new GameObject("XingHun");
+        ComponentFactory.Inst.CheckAndCreateComponent<Obj_XingHun>(soul);
+        Assert.Equal(1.8f, height(soul, false));
+        // Lookups only find: an unmatched object keeps its height.
+        Assert.Equal(9f, height(new GameObject("Rock"), false));
+    }
+
+    [Fact]
+    public void HeadIconsAndCameraEffects()
+    {
+        var gm = Boot();
+        var head = new GameObject("Head").AddComponent<UISprite>();
+        gm.SetHeadIcon(head, 3, 1);
+        Assert.Equal("touxiang_icon_3_01", head.spriteName);
+        gm.SetHeadIconHui(head, 20, 2);
+        Assert.Equal("touxiang_icon_20_02_hui", head.spriteName);
+
+        var effects = GfxLogicBrige.Instance.CameraEffectManager;
+        gm.ShowCameraEffect(2);
+        Assert.True(effects.transform.Find("Effect_2").gameObject.activeSelf);
+        Assert.Equal(new[] { 1f, 0.2f, 0.2f, 0.3f }, effects.GetParams(2).ToArray());
+        gm.HideCameraEffect(2);
+        Assert.False(effects.IsShowing(2));
+    }
+}

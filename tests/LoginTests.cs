@@ -1,0 +1,175 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Shark;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Login and role select against the server stand-in, started in the test, on the 360-Wan
+/// auto-login path (HotFixStart.AutoLogin) with the server list from the stand-in's CDN side.
+/// </summary>
+[Collection("Game")]
+public class LoginTests : IDisposable
+{
+    private readonly GameServerStub m_Server;
+
+    public LoginTests()
+    {
+        m_Server = GameServerStub.Start(FreePort());
+    }
+
+    public void Dispose()
+    {
+        NetworkSystem.Instance.Reset(true);
+        m_Server.Dispose();
+    }
+
+    static int FreePort()
+    {
+        for (int i = 0; ; i++)
+        {
+            int port = 20000 + new System.Random().Next(20000);
+            try
+            {
+                TcpListener a = new TcpListener(IPAddress.Loopback, port);
+                TcpListener b = new TcpListener(IPAddress.Loopback, port + 1);
+                a.Start();
+                b.Start();
+                a.Stop();
+                b.Stop();
+                return port;
+            }
+            catch (SocketException) when (i < 20)
+            {
+            }
+        }
+    }
+
+    /// <summary>Starts the game as a 360-Wan launch and runs frames until the condition holds.</summary>
+    void Boot(string account, string skey, Func<bool> until, string extra = "")
+    {
+        Start(until, "ly=wan360", "skey=" + skey, "uid=" + account, extra);
+    }
+
+    void Start(Func<bool> until, params string[] settings)
+    {
+        EngineLoop.Reset();
+        LaunchSettings.Clear();
+        LaunchSettings.Parse(settings);
+        LaunchSettings.Set("cdn", "http://127.0.0.1:" + (m_Server.Port + 1) + "/");
+        DataInstance<Tab_fwqlist>.Instance.Load("");
+        HotFixStart.LoginSuccess = false;
+        new GameObject("GameLauncher").AddComponent<GameLauncher>();
+        Run(until);
+    }
+
+    static void Run(Func<bool> until)
+    {
+        for (int i = 0; i < 1500 && !until(); i++)
+        {
+            EngineLoop.Tick();
+            Thread.Sleep(2);
+        }
+    }
+
+    int LoginRequests
+    {
+        get
+        {
+            lock (m_Server.World.SyncRoot)
+            {
+                return m_Server.World.LoginRequests;
+            }
+        }
+    }
+
+    [Fact]
+    public void AutoLoginSendsOneLoginAndTheReplyOpensRoleSelect()
+    {
+        Boot("alice", "S1", () => UIManager.GetUIByUIInfo(90) != null);
+
+        Assert.True(HotFixStart.LoginSuccess);
+        Assert.Equal(1, LoginRequests);
+        SelectRoleUILogic select = ComponentFactory.Inst.FindComponent<SelectRoleUILogic>(UIManager.GetUIByUIInfo(90));
+        Assert.NotNull(select);
+        // More frames on the same connection send nothing more.
+        Run(() => false);
+        Assert.Equal(1, LoginRequests);
+    }
+
+    [Fact]
+    public void LoginScreenSendsOneLoginPerConnectionAndOpensRoleSelect()
+    {
+        Start(() => UIManager.GetUIByUIInfo(31) != null);
+        GameManager.gameManager.LoginInfo.AccData.m_account = "alice";
+
+        NetworkSystem.Instance.ConnectServer("127.0.0.1", m_Server.Port);
+        Run(() => UIManager.GetUIByUIInfo(90) != null);
+        Run(() => EngineLoop.Frame > 250);
+
+        Assert.Equal(1, LoginRequests);
+        Assert.True(HotFixStart.LoginSuccess);
+        Assert.NotNull(ComponentFactory.Inst.FindComponent<SelectRoleUILogic>(UIManager.GetUIByUIInfo(90)));
+    }
+
+    [Fact]
+    public void EachNewConnectionLogsInAgain()
+    {
+        Boot("alice", "S1", () => HotFixStart.LoginSuccess);
+        Boot("bob", "S1", () => HotFixStart.LoginSuccess);
+
+        Assert.Equal(2, LoginRequests);
+    }
+
+    [Fact]
+    public void SelectRoleBringsTheCharactersStateBack()
+    {
+        Boot("alice", "S1", () => HotFixStart.LoginSuccess);
+        GameManager gm = GameManager.gameManager;
+
+        NetworkSystem.Instance.SelectRole("Amber", 10002, 120);
+        Run(() => gm.PlayerDataPool.AttrData.Level == 120);
+
+        Missions missions = gm.MissionManager.Missions;
+        Assert.Equal(120, gm.PlayerDataPool.AttrData.Level);
+        Assert.True(missions.GetMissionFlagById(EMissionFlagId.EMF_QQDaTingNewUser));
+        Assert.False(missions.GetMissionFlagById(EMissionFlagId.MF_FlashBindMobileReward));
+        Assert.Equal(32000, missions.GetMissionDataById(EMissionDataId.EMD_TotalRechargeMoney));
+        Assert.True(FlashMgr.Instance.IsSuperVip());
+        Assert.True(gm.PlayerDataPool.Money.CanDelMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 80));
+        Assert.Equal("Amber", PlayerPreferenceData.RoleName);
+    }
+
+    [Fact]
+    public void ClaimsUpdateMissionsAndFireTheirEvents()
+    {
+        Boot("alice", "S1", () => HotFixStart.LoginSuccess, "vip_level=3");
+        GameManager gm = GameManager.gameManager;
+        NetworkSystem.Instance.SelectRole("Amber", 10002, 120);
+        Run(() => gm.PlayerDataPool.AttrData.Level == 120);
+        int flashId = 0;
+        int qqCount = 0;
+        Action<int> onFlash = id => flashId = id;
+        Action<int> onQQ = id => qqCount++;
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_UpdteFlashDaTing, onFlash);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_QQDaTingRewardInit, onQQ);
+        FB_QQDaTingReward daily = FB_QQDaTingRewardProvider.Instance.GetDataById(11);
+        Assert.True(FlashMgr.Instance.IsCanGetDayVipLvl(2));
+        Assert.Equal((int)EMissionFlag.MissionFlag_Reward, gm.PlayerDataPool.QQGameData.CheckGetQQDaTingReward(daily));
+
+        NetworkSystem.Instance.SendMessage(new CG_FlashDaTingReward_Ask() { Id = 2 });
+        NetworkSystem.Instance.SendMessage(new CG_QQDaTingReward_Ask() { Id = 11 });
+        NetworkSystem.Instance.SendMessage(new CG_QQDaTingReward_Ask() { Id = 11 });
+        Run(() => flashId == 2 && qqCount == 1 && EngineLoop.Frame > 220);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_UpdteFlashDaTing, onFlash);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_QQDaTingRewardInit, onQQ);
+
+        Assert.False(FlashMgr.Instance.IsCanGetDayVipLvl(2));
+        Assert.True(FlashMgr.Instance.IsCanGetDayVipLvl(3));
+        Assert.Equal((int)EMissionFlag.MissionFlag_Finished, gm.PlayerDataPool.QQGameData.CheckGetQQDaTingReward(daily));
+        // The second daily claim of the day is refused: no second event.
+        Assert.Equal(1, qqCount);
+    }
+}
