@@ -4,31 +4,20 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
-using System.Reflection;
 using System.Threading;
 using UnityEngine;
 
 internal static class Program
 {
     private static readonly ConcurrentQueue<string> s_Commands = new ConcurrentQueue<string>();
-    private static volatile bool s_InputClosed;
     private static float s_WaitUntil = -1f;
 
-    /// <summary>dotnet run --project player -- key=value ...; then commands on stdin (see Help).</summary>
-    private static int Main(string[] args)
+    // dotnet run --project player -- key=value ...; then commands on stdin (see the default case of Run).
+    private static void Main(string[] args)
     {
         LaunchSettings.Parse(args);
-        Type launcher = Type.GetType("GameLauncher, Game");
-        if (launcher == null)
-        {
-            Console.Error.WriteLine("GameLauncher not found in the Game assembly");
-            return 1;
-        }
-        GameObject startUp = new GameObject("StartUp");
-        startUp.AddComponent(launcher);
-        Thread reader = new Thread(ReadInput);
-        reader.IsBackground = true;
-        reader.Start();
+        new GameObject("StartUp").AddComponent<GameLauncher>();
+        new Thread(ReadInput) { IsBackground = true }.Start();
 
         Stopwatch clock = Stopwatch.StartNew();
         double next = 0;
@@ -37,13 +26,13 @@ internal static class Program
             if (Time.time >= s_WaitUntil)
             {
                 string line;
-                if (s_Commands.TryDequeue(out line))
-                {
-                    Run(line.Trim());
-                }
-                else if (s_InputClosed)
+                if (s_Commands.TryDequeue(out line) && line == null)
                 {
                     Application.Quit();
+                }
+                else if (line != null)
+                {
+                    Run(line.Trim());
                 }
             }
             int fps = Application.targetFrameRate > 0 ? Application.targetFrameRate : 30;
@@ -55,17 +44,18 @@ internal static class Program
                 Thread.Sleep(sleep);
             }
         }
-        return 0;
     }
 
+    // Every line typed, then null when the input ends.
     private static void ReadInput()
     {
         string line;
-        while ((line = Console.ReadLine()) != null)
+        do
         {
+            line = Console.ReadLine();
             s_Commands.Enqueue(line);
         }
-        s_InputClosed = true;
+        while (line != null);
     }
 
     private static void Run(string line)
@@ -77,6 +67,7 @@ internal static class Program
         Console.WriteLine("> " + line);
         string rest;
         string cmd = NextWord(line, out rest);
+        rest = rest.Trim();
         try
         {
             switch (cmd.ToLowerInvariant())
@@ -98,18 +89,23 @@ internal static class Program
                     {
                         text = text.Substring(1, text.Length - 2);
                     }
-                    if (go != null && !EngineLoop.Type(go, text))
+                    UILabel label = go == null ? null : go.GetComponent<UILabel>();
+                    if (label != null)
                     {
-                        Console.WriteLine("no input or label on " + EngineLoop.PathOf(go));
+                        label.text = text;
+                    }
+                    else if (go != null)
+                    {
+                        Console.WriteLine("no label on " + EngineLoop.PathOf(go));
                     }
                     break;
                 }
                 case "key":
-                    EngineLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest.Trim(), true));
+                    EngineLoop.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest, true));
                     break;
                 case "tree":
                 {
-                    bool all = rest.Trim().Length == 0;
+                    bool all = rest.Length == 0;
                     GameObject go = all ? null : Find(NextWord(rest, out rest));
                     if (go != null || all)
                     {
@@ -118,13 +114,13 @@ internal static class Program
                     break;
                 }
                 case "open":
-                    OpenUI(int.Parse(rest.Trim(), CultureInfo.InvariantCulture));
+                    UIManager.ShowUI(int.Parse(rest, CultureInfo.InvariantCulture));
                     break;
                 case "wait":
-                    s_WaitUntil = Time.time + float.Parse(rest.Trim(), CultureInfo.InvariantCulture);
+                    s_WaitUntil = Time.time + float.Parse(rest, CultureInfo.InvariantCulture);
                     break;
                 case "pause":
-                    EngineLoop.Pause(rest.Trim() == "1" || rest.Trim().Equals("on", StringComparison.OrdinalIgnoreCase));
+                    EngineLoop.Pause(rest == "1" || rest.Equals("on", StringComparison.OrdinalIgnoreCase));
                     break;
                 case "quit":
                     Application.Quit();
@@ -136,39 +132,28 @@ internal static class Program
         }
         catch (Exception e)
         {
-            Console.WriteLine("Error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e));
+            Console.WriteLine("Error: " + e);
         }
     }
 
-    /// <summary>The first word (or a "quoted" one) of s; rest is what follows it.</summary>
+    // The first word (or a "quoted" one) of s; rest is what follows it.
     private static string NextWord(string s, out string rest)
     {
         s = s.TrimStart();
-        int end;
-        string word;
-        if (s.StartsWith("\""))
-        {
-            end = s.IndexOf('"', 1);
-            end = end < 0 ? s.Length : end;
-            word = s.Substring(1, end - 1);
-            end = Math.Min(end + 1, s.Length);
-        }
-        else
-        {
-            end = s.IndexOf(' ');
-            end = end < 0 ? s.Length : end;
-            word = s.Substring(0, end);
-        }
-        rest = end < s.Length ? s.Substring(end + 1) : "";
+        bool quoted = s.StartsWith("\"");
+        int end = s.IndexOf(quoted ? '"' : ' ', quoted ? 1 : 0);
+        end = end < 0 ? s.Length : end;
+        string word = quoted ? s.Substring(1, end - 1) : s.Substring(0, end);
+        rest = end + 1 < s.Length ? s.Substring(end + 1) : "";
         return word;
     }
 
     private static GameObject Find(string path)
     {
-        GameObject go = EngineLoop.FindPath(path);
+        List<GameObject> all;
+        GameObject go = EngineLoop.FindPath(path, out all);
         if (go == null)
         {
-            List<GameObject> all = EngineLoop.FindMatches(path);
             Console.WriteLine(all.Count == 0 ? "no object at " + path : "more than one object at " + path + ":");
             foreach (GameObject g in all)
             {
@@ -176,44 +161,5 @@ internal static class Program
             }
         }
         return go;
-    }
-
-    /// <summary>UIManager.ShowUI(id, null) of the game, found by reflection.</summary>
-    private static void OpenUI(int id)
-    {
-        Type ui = Type.GetType("UIManager, Game");
-        MethodInfo show = null;
-        if (ui != null)
-        {
-            foreach (MethodInfo m in ui.GetMethods(BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public))
-            {
-                ParameterInfo[] ps = m.GetParameters();
-                bool idFirst = ps.Length >= 2 && (ps[0].ParameterType == typeof(int) || ps[0].ParameterType.IsEnum);
-                if (m.Name == "ShowUI" && idFirst && (show == null || ps.Length < show.GetParameters().Length))
-                {
-                    show = m;
-                }
-            }
-        }
-        if (show == null)
-        {
-            Console.WriteLine("UIManager.ShowUI not found");
-            return;
-        }
-        ParameterInfo[] pars = show.GetParameters();
-        object[] values = new object[pars.Length];
-        values[0] = pars[0].ParameterType.IsEnum ? Enum.ToObject(pars[0].ParameterType, id) : id;
-        for (int i = 2; i < pars.Length; i++)
-        {
-            bool isParams = pars[i].IsDefined(typeof(ParamArrayAttribute), false);
-            values[i] = isParams ? Array.CreateInstance(pars[i].ParameterType.GetElementType(), 0) : (pars[i].HasDefaultValue ? pars[i].DefaultValue : null);
-        }
-        object target = null;
-        if (!show.IsStatic)
-        {
-            MethodInfo instance = ui.GetMethod("Instance", BindingFlags.Static | BindingFlags.Public, Type.EmptyTypes);
-            target = instance != null ? instance.Invoke(null, null) : null;
-        }
-        show.Invoke(target, values);
     }
 }

@@ -240,8 +240,8 @@ public class QQGameData
 			return (int)EMissionFlag.MissionFlag_Invalid;
 		}
 		
-		// Mended: answered Reward once fetched reached the total and Finished while some was left;
-		// it is the other way round, as CheckFanLiYuanbaoCanGet shows. Zero total is Invalid.
+		// Reward is returned while some of the total is left, Finished once fetched has reached it;
+		// zero total is Invalid.
 		if (totalCount > fetchedCount)
 		{
 			return (int)EMissionFlag.MissionFlag_Reward;
@@ -322,8 +322,7 @@ public class QQGameData
 		{
 			FB_QQDaWanKaReward reward = pair.Value;
 
-			// Mended: matched reward.Level against the reward type; it is the reward's Type that must
-			// match, as in CheckQQDatingRedPiont.
+			// Matches on the reward's Type, with Once or Weekly type values as the key.
 			if (reward.Type == nType)
 			{
 				if (CheckGetDaWanKaReward(reward) == (int)EMissionFlag.MissionFlag_Reward)

@@ -1,6 +1,3 @@
-/// <summary>
-/// Bit flags packed in an int.
-/// </summary>
 public static class BitOperator
 {
     public static bool GetBitFlag(int value, int bitIndex)

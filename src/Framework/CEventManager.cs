@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// Hot-fix event bus. Handlers take no argument (Action) or one payload (Action&lt;T&gt;, int here).
-/// A handler is held once however often it is registered. FireEvent(e) calls the handlers without
-/// an argument; FireEvent(e, arg) calls the Action&lt;T&gt; handlers with arg and the plain ones too.
-/// </summary>
+// A handler is held once however often it is registered; FireEvent(e, arg) also calls the plain handlers.
 public class CEventManager
 {
     private static CEventManager s_Instance;
@@ -49,11 +45,7 @@ public class CEventManager
         Delegate[] handlers = Snapshot(e);
         for (int i = 0; i < handlers.Length; i++)
         {
-            Action action = handlers[i] as Action;
-            if (action != null)
-            {
-                Invoke(e, () => action());
-            }
+            Invoke(e, handlers[i] as Action);
         }
     }
 
@@ -63,16 +55,7 @@ public class CEventManager
         for (int i = 0; i < handlers.Length; i++)
         {
             Action<T> withArg = handlers[i] as Action<T>;
-            if (withArg != null)
-            {
-                Invoke(e, () => withArg(arg));
-                continue;
-            }
-            Action action = handlers[i] as Action;
-            if (action != null)
-            {
-                Invoke(e, () => action());
-            }
+            Invoke(e, withArg != null ? () => withArg(arg) : handlers[i] as Action);
         }
     }
 
@@ -106,15 +89,15 @@ public class CEventManager
     private Delegate[] Snapshot(EEventType e)
     {
         List<Delegate> list;
-        if (!m_Handlers.TryGetValue(e, out list) || list.Count == 0)
-        {
-            return Array.Empty<Delegate>();
-        }
-        return list.ToArray();
+        return m_Handlers.TryGetValue(e, out list) ? list.ToArray() : new Delegate[0];
     }
 
     private static void Invoke(EEventType e, Action call)
     {
+        if (call == null)
+        {
+            return;
+        }
         try
         {
             call();

@@ -2,13 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Hot-fix logic component: a plain class bound to a GameObject through a ComponentHolder.
-/// Awake runs when it is bound; OnEnable/OnDisable follow the object's active state (OnEnable right
-/// after Awake when the object is active); OnDestroy when the object or the component is removed.
-/// Update runs once a frame after CreateUpdateTimer(FRAME) (or CheckAndAddComp(go, true)), or
-/// through GameManager.AddComponentBase, and only while the object is active.
-/// </summary>
+// Hot-fix logic bound to a GameObject through a ComponentHolder; Update runs only after
+// CreateUpdateTimer (or through GameManager, IsObj) and while the object is active.
 public class ComponentBase
 {
     private GameObject m_GameObject;
@@ -20,11 +15,6 @@ public class ComponentBase
     internal ComponentHolder m_Holder;
 
     public bool IsObj { get; set; }
-
-    /// <summary>
-    /// The optional second argument of ComponentFactory.GetComponent.
-    /// </summary>
-    public object UserData { get; set; }
 
     public GameObject gameObject
     {
@@ -69,16 +59,9 @@ public class ComponentBase
 
     public AttributeList GetAttrList()
     {
-        if (m_GameObject == null)
-        {
-            return null;
-        }
-        return m_GameObject.GetComponent<AttributeList>();
+        return m_GameObject != null ? m_GameObject.GetComponent<AttributeList>() : null;
     }
 
-    /// <summary>
-    /// Gets the T on go, or adds one (its Awake runs now). bUpdate: T's Update runs every frame.
-    /// </summary>
     public T CheckAndAddComp<T>(GameObject go, bool bUpdate = false) where T : ComponentBase, new()
     {
         T comp = ComponentFactory.Inst.CheckAndCreateComponent<T>(go);
@@ -91,10 +74,7 @@ public class ComponentBase
 
     public void SetRootObjActive(bool active)
     {
-        if (m_GameObject != null && m_GameObject.activeSelf != active)
-        {
-            m_GameObject.SetActive(active);
-        }
+        UIChecker.SetActive(m_GameObject, active);
     }
 
     public static GameObject Instantiate(GameObject original)
@@ -107,26 +87,17 @@ public class ComponentBase
         return UnityEngine.Object.Instantiate(original, parent) as GameObject;
     }
 
-    /// <summary>
-    /// For a GameObject the hot-fix logic on it and below it is removed first (OnDestroy now).
-    /// </summary>
     public static void Destroy(UnityEngine.Object obj)
     {
         if (obj == null)
         {
             return;
         }
-        GameObject go = obj as GameObject;
-        if (go != null)
-        {
-            ComponentFactory.Inst.DestroyChildren<ComponentBase>(go);
-        }
+        // The hot-fix logic on and below a GameObject goes first (OnDestroy now).
+        ComponentFactory.Inst.DestroyChildren<ComponentBase>(obj as GameObject);
         UnityEngine.Object.Destroy(obj);
     }
 
-    /// <summary>
-    /// Runs Update every frame from TimerManager. A second call keeps the one timer.
-    /// </summary>
     public void CreateUpdateTimer(UpdateTimerType type)
     {
         if (m_Destroyed || (m_UpdateTimerId != -1 && TimerManager.Inst.HasTimer(m_UpdateTimerId)))
@@ -139,9 +110,6 @@ public class ComponentBase
         }
     }
 
-    /// <summary>
-    /// A timer owned by this component (removed with it). Returns the timer id.
-    /// </summary>
     public int CreateAndAddTimer(float delay, float interval, int repeat, bool bRunNow, Action<object> callback, object param)
     {
         if (m_Destroyed)
@@ -149,7 +117,7 @@ public class ComponentBase
             return -1;
         }
         int id = TimerManager.Inst.AddTimer(delay, interval, repeat, bRunNow, callback, param);
-        if (id != -1 && TimerManager.Inst.HasTimer(id))
+        if (TimerManager.Inst.HasTimer(id))
         {
             m_TimerIds.Add(id);
         }
@@ -164,15 +132,10 @@ public class ComponentBase
 
     public void ProcessUpdate()
     {
-        if (m_Destroyed || !m_Awoken)
+        if (!m_Destroyed && m_Awoken && (m_GameObject == null || m_GameObject.activeInHierarchy))
         {
-            return;
+            Update();
         }
-        if (m_GameObject != null && !m_GameObject.activeInHierarchy)
-        {
-            return;
-        }
-        Update();
     }
 
     private void OnFrameTimer(object param)

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Binds ComponentBase logic to GameObjects (one ComponentHolder each) and keeps every live one.
-/// </summary>
 public class ComponentFactory
 {
     private static ComponentFactory s_Inst;
@@ -23,30 +20,11 @@ public class ComponentFactory
         }
     }
 
-    /// <summary>
-    /// The T on go, or null.
-    /// </summary>
     public T FindComponent<T>(GameObject go) where T : ComponentBase
     {
-        if (go == null)
-        {
-            return null;
-        }
-        ComponentHolder[] holders = go.GetComponents<ComponentHolder>();
-        for (int i = 0; i < holders.Length; i++)
-        {
-            T comp = holders[i].Comp as T;
-            if (comp != null && !comp.m_Destroyed)
-            {
-                return comp;
-            }
-        }
-        return null;
+        return Find(typeof(T), go) as T;
     }
 
-    /// <summary>
-    /// The T on go, or a new one bound to it.
-    /// </summary>
     public T CheckAndCreateComponent<T>(GameObject go) where T : ComponentBase, new()
     {
         if (go == null)
@@ -54,54 +32,30 @@ public class ComponentFactory
             LogModule.ErrorLog("CheckAndCreateComponent<" + typeof(T).Name + ">: no GameObject");
             return null;
         }
-        T comp = FindComponent<T>(go);
-        if (comp == null)
-        {
-            comp = new T();
-            AddToObject(comp, go);
-        }
-        return comp;
+        return (T)CheckAndCreateComponent(typeof(T), go);
     }
 
-    /// <summary>
-    /// The logicType on go, or a new one (UIManager adds window logic this way).
-    /// </summary>
     public ComponentBase CheckAndCreateComponent(Type logicType, GameObject go)
     {
         if (go == null || logicType == null || !typeof(ComponentBase).IsAssignableFrom(logicType))
         {
             return null;
         }
-        ComponentHolder[] holders = go.GetComponents<ComponentHolder>();
-        for (int i = 0; i < holders.Length; i++)
+        ComponentBase comp = Find(logicType, go);
+        if (comp == null)
         {
-            ComponentBase found = holders[i].Comp;
-            if (found != null && !found.m_Destroyed && logicType.IsInstanceOfType(found))
-            {
-                return found;
-            }
+            comp = (ComponentBase)Activator.CreateInstance(logicType);
+            AddToObject(comp, go);
         }
-        ComponentBase comp = (ComponentBase)Activator.CreateInstance(logicType);
-        AddToObject(comp, go);
         return comp;
     }
 
-    /// <summary>
-    /// Same as FindComponent (null when go carries no T); initParam is kept in the component's UserData.
-    /// </summary>
+    // initParam is not used.
     public T GetComponent<T>(GameObject go, object initParam = null) where T : ComponentBase
     {
-        T comp = FindComponent<T>(go);
-        if (comp != null && initParam != null)
-        {
-            comp.UserData = initParam;
-        }
-        return comp;
+        return FindComponent<T>(go);
     }
 
-    /// <summary>
-    /// Removes (OnDestroy) every T on go and below it.
-    /// </summary>
     public void DestroyChildren<T>(GameObject go) where T : ComponentBase
     {
         if (go == null)
@@ -168,14 +122,31 @@ public class ComponentFactory
         m_All.Remove(comp);
     }
 
+    private ComponentBase Find(Type type, GameObject go)
+    {
+        if (go == null)
+        {
+            return null;
+        }
+        ComponentHolder[] holders = go.GetComponents<ComponentHolder>();
+        for (int i = 0; i < holders.Length; i++)
+        {
+            ComponentBase comp = holders[i].Comp;
+            if (comp != null && !comp.m_Destroyed && type.IsInstanceOfType(comp))
+            {
+                return comp;
+            }
+        }
+        return null;
+    }
+
     private void AddToObject(ComponentBase comp, GameObject go)
     {
         ComponentHolder.s_Pending = comp;
         ComponentHolder holder = go.AddComponent<ComponentHolder>();
         if (ComponentHolder.s_Pending == comp)
         {
-            // The object is inactive, so the holder has not woken yet: bind here and wake the
-            // logic now.
+            // The object is inactive, so the holder has not woken yet: bind and wake here.
             ComponentHolder.s_Pending = null;
             holder.Attach(comp);
             Track(comp);

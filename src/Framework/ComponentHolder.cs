@@ -1,11 +1,8 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// The MonoBehaviour that carries one ComponentBase on its GameObject and passes the engine's
-/// messages on. A copy made by Instantiate still points at the original's component; it gets a
-/// fresh component of the same type, bound to the copy.
-/// </summary>
+// Carries one ComponentBase on its GameObject and passes the engine's messages on. A copy made by
+// Instantiate still points at the original's component, so it binds a fresh one of the same type.
 public class ComponentHolder : MonoBehaviour
 {
     // Handed over by ComponentFactory while AddComponent runs (Awake may run inside it).
@@ -14,9 +11,6 @@ public class ComponentHolder : MonoBehaviour
     public ComponentBase m_Comp;
     public string m_TypeName;
 
-    /// <summary>
-    /// The component bound to this object (a copied holder binds its own one first).
-    /// </summary>
     public ComponentBase Comp
     {
         get
@@ -53,7 +47,6 @@ public class ComponentHolder : MonoBehaviour
             ComponentFactory.Inst.Track(pending);
             return;
         }
-        // Copied from another object: bind a fresh instance of the same type.
         Type type = m_Comp != null ? m_Comp.GetType() : (string.IsNullOrEmpty(m_TypeName) ? null : Type.GetType(m_TypeName));
         m_Comp = null;
         if (type == null)

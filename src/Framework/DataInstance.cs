@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// A table of rows read from tab-separated text: one row a line, lines starting with '#' and blank
-/// lines skipped, rows keyed by their GetId(). Providers derive from it (Tab_gonggaoProvider).
-/// </summary>
+// Rows of a tab-separated text keyed by GetId(): '#' and blank lines are skipped, a later row with the
+// same id takes the earlier one's place, and a row that fails to parse leaves the old rows as they were.
 public class DataInstance<T> where T : class, IDataUnit, new()
 {
-    private static DataInstance<T> s_Instance;
-    private static readonly object s_InstLock = new object();
+    private static readonly DataInstance<T> s_Instance = new DataInstance<T>();
 
     private readonly Dictionary<int, T> m_Data = new Dictionary<int, T>();
     private readonly List<T> m_ListData = new List<T>();
@@ -16,25 +13,9 @@ public class DataInstance<T> where T : class, IDataUnit, new()
 
     public static DataInstance<T> Instance
     {
-        get
-        {
-            if (s_Instance == null)
-            {
-                lock (s_InstLock)
-                {
-                    if (s_Instance == null)
-                    {
-                        s_Instance = new DataInstance<T>();
-                    }
-                }
-            }
-            return s_Instance;
-        }
+        get { return s_Instance; }
     }
 
-    /// <summary>
-    /// Rows in text order (a later row with the same id takes the earlier one's place).
-    /// </summary>
     public List<T> ListData
     {
         get { return m_ListData; }
@@ -50,18 +31,11 @@ public class DataInstance<T> where T : class, IDataUnit, new()
         lock (m_Lock)
         {
             T row;
-            if (m_Data.TryGetValue(id, out row))
-            {
-                return row;
-            }
-            return null;
+            m_Data.TryGetValue(id, out row);
+            return row;
         }
     }
 
-    /// <summary>
-    /// Replaces every row with the rows of the text. A row that fails to parse throws, and the rows
-    /// held before stay as they were.
-    /// </summary>
     public void Load(string text)
     {
         List<T> rows = new List<T>();
@@ -106,9 +80,6 @@ public class DataInstance<T> where T : class, IDataUnit, new()
         }
     }
 
-    /// <summary>
-    /// Loads Resources/Table/&lt;tableName&gt;.txt. Returns false when the file is missing.
-    /// </summary>
     public bool LoadResource(string tableName)
     {
         TextAsset asset = Resources.Load<TextAsset>("Table/" + tableName);

@@ -1,6 +1,3 @@
-/// <summary>
-/// Hot-fix event ids for CEventManager.
-/// </summary>
 public enum EEventType
 {
     Event_UpdteFlashDaTing,

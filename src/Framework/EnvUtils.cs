@@ -1,14 +1,8 @@
 using UnityEngine;
 
-/// <summary>
-/// Build and launch flags. A real build bakes these in; here they come from the launch settings
-/// (`key=value` words): editor=1, hotfix (default 1), development=1, arm64=1, abmod=1,
-/// customaccount=1, ly=flash|wan360|qq, and platform (read through Application.platform).
-/// </summary>
+// Build and launch flags, read from the launch settings here (a real build bakes them in).
 public static class EnvUtils
 {
-    private const int LowIOSMemoryMB = 2048;
-
     public static bool IsUnity_Editor()
     {
         return IsOn("editor", 0);
@@ -29,17 +23,12 @@ public static class EnvUtils
         return IsOn("arm64", 0);
     }
 
-    /// <summary>
-    /// Editor loading through asset bundles instead of the project folders.
-    /// </summary>
     public static bool IsEDITOR_ABMOD()
     {
         return IsOn("abmod", 0);
     }
 
-    /// <summary>
-    /// The account is typed on the login screen instead of coming from the channel SDK.
-    /// </summary>
+    // The account is typed on the login screen instead of coming from the channel SDK.
     public static bool IsCustomAccout()
     {
         return IsOn("customaccount", 0);
@@ -72,7 +61,7 @@ public static class EnvUtils
 
     public static bool IsLowiOS()
     {
-        return IsUNITY_IOS() && SystemInfo.systemMemorySize < LowIOSMemoryMB;
+        return IsUNITY_IOS() && SystemInfo.systemMemorySize < 2048;
     }
 
     private static string Ly()

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// Helpers over table rows' list accessors (GetXList(i) + XListLength).
-/// </summary>
 public static class FBTools
 {
     public static List<float> GetListFloat(Func<int, float> getter, int length)

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Start-up funnel: the furthest activation step this device has reached is kept and logged once.
-/// </summary>
 public static class GameStatics
 {
     private const string StepKey = "DeviceActivationStep";

@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// One entry of TimerManager.
-/// </summary>
 public class GameTimer
 {
     public int Id;

@@ -1,6 +1,3 @@
-/// <summary>
-/// One row of a tab-separated table: fills itself from the row text and names its key.
-/// </summary>
 public interface IDataUnit
 {
     void Load(string dataRow);

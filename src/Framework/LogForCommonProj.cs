@@ -2,9 +2,7 @@ using System;
 
 namespace Shark
 {
-    /// <summary>
-    /// Log sink of the code shared with the server side; GameManager points it at its client log.
-    /// </summary>
+    // Log sink of the code shared with the server side; GameManager points it at its client log.
     public static class LogForCommonProj
     {
         private static Action<string> s_Output;
@@ -12,18 +10,6 @@ namespace Shark
         public static void SetOutput(Action<string> output)
         {
             s_Output = output;
-        }
-
-        public static void Log(string msg)
-        {
-            if (s_Output != null)
-            {
-                s_Output(msg);
-            }
-            else
-            {
-                UnityEngine.Debug.Log(msg);
-            }
         }
     }
 }

@@ -1,6 +1,3 @@
-/// <summary>
-/// The project's log front: errors and debug lines go to the engine log.
-/// </summary>
 public static class LogModule
 {
     public static void ErrorLog(string msg)

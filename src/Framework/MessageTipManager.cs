@@ -1,18 +1,11 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// Short tips by dictionary id. The tip widget of the screen shown (MessageTips.Current) shows
-/// them; without one the floating tip UI 701 does. Every tip is logged and kept in RecentTips.
-/// </summary>
 public class MessageTipManager
 {
     private const int MaxRecent = 10;
 
     private static readonly List<string> s_Recent = new List<string>();
 
-    /// <summary>
-    /// The latest tips, oldest first.
-    /// </summary>
     public static IList<string> RecentTips
     {
         get { return s_Recent.AsReadOnly(); }
@@ -42,9 +35,6 @@ public class MessageTipManager
         }
     }
 
-    /// <summary>
-    /// Forgets the tips of the session (back to login).
-    /// </summary>
     public void CleanUp()
     {
         s_Recent.Clear();

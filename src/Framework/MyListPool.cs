@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// Pool of Lists: Get an empty one, Recycle it when done.
-/// </summary>
 public static class MyListPool<T>
 {
     private const int MaxPooled = 8;

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 
-/// <summary>
-/// Pool of StringBuilders: Get a cleared one, Recycle it after ToString().
-/// </summary>
 public static class MyStrBuilder
 {
     private const int MaxPooled = 8;

@@ -3,12 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
-/// <summary>
-/// Registry of plain logic objects (Obj_NPC, Obj_OtherPlayer, Obj_GroupPoint, Obj_SelectRole…) bound
-/// to GameObjects, one per object. GetComponent&lt;T&gt; returns the object's T, creates one when the
-/// object has no logic object yet, and returns null when it is bound to another kind.
-/// ObjUpdate calls each object's Update() (where its class has one) while its GameObject lives.
-/// </summary>
 public class ObjFactory
 {
     private static ObjFactory s_Inst;
@@ -41,9 +35,6 @@ public class ObjFactory
         return obj as T;
     }
 
-    /// <summary>
-    /// Binds a new T to go whatever it carries (a T already bound is returned; another kind is replaced).
-    /// </summary>
     public T AddComponent<T>(GameObject go) where T : class, new()
     {
         if (go == null)
@@ -66,9 +57,6 @@ public class ObjFactory
         return created;
     }
 
-    /// <summary>
-    /// The GameObject an object is bound to, or null.
-    /// </summary>
     public GameObject GetGameObject(object obj)
     {
         GameObject go;

@@ -1,6 +1,3 @@
-/// <summary>
-/// Tagged log lines (start-up timing and the like).
-/// </summary>
 public static class OutLog
 {
     public enum LogType

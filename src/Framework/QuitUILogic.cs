@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// The quit box (UI 862) the window-close hook opens: OK quits the application, Cancel keeps playing.
-/// </summary>
 public class QuitUILogic : ComponentBase
 {
     public const int UIId = 862;

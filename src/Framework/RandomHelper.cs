@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// Integer random numbers, max exclusive.
-/// </summary>
 public class RandomHelper
 {
     private static RandomHelper s_Instance;

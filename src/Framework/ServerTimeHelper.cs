@@ -1,9 +1,6 @@
 using System;
 
-/// <summary>
-/// Clocks in milliseconds since 0001-01-01 (DateTime ticks / 10000), wall-clock time.
-/// The server's clock is the local one moved by the offset last given to SyncServerTime.
-/// </summary>
+// Milliseconds since 0001-01-01 (DateTime ticks / 10000).
 public static class ServerTimeHelper
 {
     private static long s_OffsetMs;
@@ -18,9 +15,6 @@ public static class ServerTimeHelper
         get { return CurLocalTime + s_OffsetMs; }
     }
 
-    /// <summary>
-    /// Takes the server's current time (same unit) from a server reply.
-    /// </summary>
     public static void SyncServerTime(long serverTimeMs)
     {
         s_OffsetMs = serverTimeMs - CurLocalTime;

@@ -1,6 +1,3 @@
-/// <summary>
-/// Lazily created single instance of a plain class.
-/// </summary>
 public class Singleton<T> where T : class, new()
 {
     private static T s_Instance;

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-/// <summary>
-/// Client text by dictionary id (FB_StrDictionary), formatted with {0}.. arguments. A missing id
-/// gives "&lt;id&gt; not found" (as the label hook does) and is logged once.
-/// </summary>
 public static class StrDictionary
 {
     private static readonly HashSet<int> s_ReportedMissing = new HashSet<int>();
@@ -40,9 +36,6 @@ public static class StrDictionary
         }
     }
 
-    /// <summary>
-    /// Forgets which ids were reported missing (after the tables are read again).
-    /// </summary>
     public static void ResetMissingReport()
     {
         lock (s_ReportedMissing)

@@ -1,14 +1,9 @@
 using System;
 
-/// <summary>
-/// Reset-cycle checks on days packed as YYMMDD.
-/// </summary>
+// Days packed as YYMMDD. CheckRefreshTime returns day when it lies in the current cycle (weekly: since
+// Monday 00:00 server time), else the cycle's first day.
 public static class TimeCheckHelp
 {
-    /// <summary>
-    /// Returns `day` when it lies in the current cycle (weekly: since Monday 00:00 server time),
-    /// else the first day of the current cycle, packed the same way.
-    /// </summary>
     public static int CheckRefreshTime(int day, ERefreshType type)
     {
         DateTime now = new DateTime(ServerTimeHelper.CurServerTime * TimeSpan.TicksPerMillisecond).Date;

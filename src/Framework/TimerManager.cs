@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Game-time timers, ticked once a frame by GameManager.UIUpdate. A timer first fires `delay`
-/// seconds after it was added, then every `interval` seconds, `repeat` times in all (-1 = until
-/// removed); it fires at most once per Update. Frame timers fire on every Update.
-/// </summary>
+// Game-time timers ticked once a frame: a timer first fires `delay` seconds after it was added, then
+// every `interval`, `repeat` times in all (-1 = until removed), at most once per Update. Frame timers
+// fire on every Update.
 public class TimerManager
 {
     private static TimerManager s_Inst;
@@ -45,24 +43,17 @@ public class TimerManager
         }
     }
 
-    /// <summary>
-    /// bRunNow: also fire once right away (it counts toward repeat).
-    /// </summary>
+    // bRunNow: also fire once right away (it counts toward repeat).
     public int AddTimer(float delay, float interval, int repeat, bool bRunNow, Action<object> callback, object param)
     {
         if (callback == null)
         {
             return -1;
         }
-        GameTimer timer = new GameTimer();
-        timer.Id = m_NextId++;
+        GameTimer timer = Add(callback, param);
         timer.NextTime = Now + Math.Max(0f, delay);
         timer.Interval = Math.Max(0f, interval);
         timer.Repeat = repeat == 0 ? 1 : repeat;
-        timer.Callback = callback;
-        timer.Param = param;
-        m_Timers.Add(timer);
-        m_ById.Add(timer.Id, timer);
         if (bRunNow)
         {
             Fire(timer, false);
@@ -76,14 +67,9 @@ public class TimerManager
         {
             return -1;
         }
-        GameTimer timer = new GameTimer();
-        timer.Id = m_NextId++;
+        GameTimer timer = Add(callback, param);
         timer.IsFrame = true;
         timer.Repeat = -1;
-        timer.Callback = callback;
-        timer.Param = param;
-        m_Timers.Add(timer);
-        m_ById.Add(timer.Id, timer);
         return timer.Id;
     }
 
@@ -105,27 +91,19 @@ public class TimerManager
         return m_ById.ContainsKey(timerId);
     }
 
-    /// <summary>
-    /// One frame on the engine clock (Time.time).
-    /// </summary>
     public void Update()
     {
         Run(Time.time);
         m_EngineClock = true;
     }
 
-    /// <summary>
-    /// Runs the timers due at `now` (game seconds). Timers added during the pass wait for the next one.
-    /// </summary>
     public void Update(float now)
     {
         Run(now);
         m_EngineClock = false;
     }
 
-    /// <summary>
-    /// When the clock was set back (a new session), each wait keeps what was left of it.
-    /// </summary>
+    // When the clock was set back (a new session), each wait keeps what was left of it.
     private void Rebase(float now)
     {
         if (m_HasClock && now < m_Now)
@@ -137,6 +115,17 @@ public class TimerManager
             }
             m_Now = now;
         }
+    }
+
+    private GameTimer Add(Action<object> callback, object param)
+    {
+        GameTimer timer = new GameTimer();
+        timer.Id = m_NextId++;
+        timer.Callback = callback;
+        timer.Param = param;
+        m_Timers.Add(timer);
+        m_ById.Add(timer.Id, timer);
+        return timer;
     }
 
     private void Run(float now)

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Null-safe widget setters that only touch what changes.
-/// </summary>
 public static class UIChecker
 {
     public static void SetActive(GameObject go, bool active)

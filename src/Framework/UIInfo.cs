@@ -1,6 +1,3 @@
-/// <summary>
-/// Window ids (UIManager registry).
-/// </summary>
 public static class UIInfo
 {
     public const int DiaGongZhenAttr = 601;

@@ -2,11 +2,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 
-/// <summary>
-/// Opens and closes the UIs of the registry (id → view under Resources/UI, logic class, layer)
-/// under one UI root. ShowUI loads the view synchronously, adds the logic, makes the UI current and
-/// calls back with the parameters it was given.
-/// </summary>
 public class UIManager
 {
     public delegate void OnOpenUIDelegate(bool bSuccess, object[] param);
@@ -15,40 +10,34 @@ public class UIManager
 
     private static readonly Dictionary<int, UIConfig> s_Registry = new Dictionary<int, UIConfig>();
 
-    // Attribute keys shown as percentages: values are in hundredths of a percent (250 → 2.5%).
-    private static readonly HashSet<int> s_RateAttrKeys = new HashSet<int> { 55, 245 };
-
     static UIManager()
     {
-        Register(new UIConfig(31, "UI/LoginUI", typeof(LoginUI), UILayer.Screen));
-        Register(new UIConfig(90, "UI/SelectRoleUI", typeof(SelectRoleUILogic), UILayer.Screen));
-        Register(new UIConfig(168, "UI/ConnectingUI", null, UILayer.Window));
-        Register(new UIConfig(UIType.WindowBackground, "UI/WindowBackground", null, UILayer.Window));
-        Register(new UIConfig(861, "UI/QQDaTingUI", typeof(QQDaTingUI), UILayer.Window));
-        Register(new UIConfig(UIInfo.DiaGongZhenAttr, "UI/DiaGongZhenAttr", typeof(DiaGongZhenAttr), UILayer.Window));
-        Register(new UIConfig(UIInfo.FlashDaTingUI, "UI/FlashDaTingUI", typeof(FlashDaTingUI), UILayer.Window));
-        Register(new UIConfig(UIInfo.FlashSuperVipUI, "UI/FlashSuperVipUI", typeof(FlashSuperVipUI), UILayer.Window));
-        Register(new UIConfig(UIInfo.RechargeUI, "UI/RechargeUI", null, UILayer.Window));
-        Register(new UIConfig(UIInfo.GuShenAttrSource, "UI/GuShenAttrSource", typeof(GuShenAttrSource), UILayer.Window));
-        Register(new UIConfig(75, "UI/ChatShotUI", null, UILayer.Window));
-        Register(new UIConfig(468, "UI/KneadFaceUI", null, UILayer.Window));
-        Register(new UIConfig(MessageBoxLogic.UIId, "UI/MessageBox", typeof(MessageBoxLogic), UILayer.Tip));
-        Register(new UIConfig(MessageTipLogic.UIId, "UI/MessageTip", typeof(MessageTipLogic), UILayer.Tip));
-        Register(new UIConfig(QuitUILogic.UIId, "UI/QuitUI", typeof(QuitUILogic), UILayer.Tip));
+        Register(31, "UI/LoginUI", typeof(LoginUI), UILayer.Screen);
+        Register(90, "UI/SelectRoleUI", typeof(SelectRoleUILogic), UILayer.Screen);
+        Register(168, "UI/ConnectingUI", null, UILayer.Window);
+        Register(UIType.WindowBackground, "UI/WindowBackground", null, UILayer.Window);
+        Register(861, "UI/QQDaTingUI", typeof(QQDaTingUI), UILayer.Window);
+        Register(UIInfo.DiaGongZhenAttr, "UI/DiaGongZhenAttr", typeof(DiaGongZhenAttr), UILayer.Window);
+        Register(UIInfo.FlashDaTingUI, "UI/FlashDaTingUI", typeof(FlashDaTingUI), UILayer.Window);
+        Register(UIInfo.FlashSuperVipUI, "UI/FlashSuperVipUI", typeof(FlashSuperVipUI), UILayer.Window);
+        Register(UIInfo.RechargeUI, "UI/RechargeUI", null, UILayer.Window);
+        Register(UIInfo.GuShenAttrSource, "UI/GuShenAttrSource", typeof(GuShenAttrSource), UILayer.Window);
+        Register(75, "UI/ChatShotUI", null, UILayer.Window);
+        Register(468, "UI/KneadFaceUI", null, UILayer.Window);
+        Register(MessageBoxLogic.UIId, "UI/MessageBox", typeof(MessageBoxLogic), UILayer.Tip);
+        Register(MessageTipLogic.UIId, "UI/MessageTip", typeof(MessageTipLogic), UILayer.Tip);
+        Register(QuitUILogic.UIId, "UI/QuitUI", typeof(QuitUILogic), UILayer.Tip);
     }
 
-    private static void Register(UIConfig config)
+    private static void Register(int id, string path, System.Type logic, UILayer layer)
     {
-        s_Registry[config.Id] = config;
+        s_Registry[id] = new UIConfig(path, logic, layer);
     }
 
     private Transform m_BaseUIRoot;
     private readonly Dictionary<int, GameObject> m_OpenUIs = new Dictionary<int, GameObject>();
     private readonly List<int> m_OpenOrder = new List<int>();
 
-    /// <summary>
-    /// The current (last shown, still open) screen or window; tips do not count. -1 for none.
-    /// </summary>
     public int m_CurUIId = -1;
 
     public static UIManager Instance()
@@ -92,17 +81,11 @@ public class UIManager
         Purge();
     }
 
-    /// <summary>
-    /// Forgets UIs whose objects were destroyed elsewhere.
-    /// </summary>
     public void Update()
     {
         Purge();
     }
 
-    /// <summary>
-    /// Closes every open UI (back to login).
-    /// </summary>
     public void Reset()
     {
         int[] ids = m_OpenOrder.ToArray();
@@ -132,11 +115,8 @@ public class UIManager
         UIManager mgr = Instance();
         mgr.Purge();
         GameObject go;
-        if (mgr.m_OpenUIs.TryGetValue(uiId, out go) && go != null)
-        {
-            return go;
-        }
-        return null;
+        mgr.m_OpenUIs.TryGetValue(uiId, out go);
+        return go;
     }
 
     public static bool CheckIsHasTipUI()
@@ -145,8 +125,7 @@ public class UIManager
         mgr.Purge();
         for (int i = 0; i < mgr.m_OpenOrder.Count; i++)
         {
-            int id = mgr.m_OpenOrder[i];
-            if (GetLayer(id) == UILayer.Tip && mgr.m_OpenUIs[id] != null)
+            if (GetLayer(mgr.m_OpenOrder[i]) == UILayer.Tip)
             {
                 return true;
             }
@@ -156,20 +135,9 @@ public class UIManager
 
     public static void CloseAllTipUI()
     {
-        UIManager mgr = Instance();
-        int[] ids = mgr.m_OpenOrder.ToArray();
-        for (int i = 0; i < ids.Length; i++)
-        {
-            if (GetLayer(ids[i]) == UILayer.Tip)
-            {
-                mgr.Close(ids[i]);
-            }
-        }
+        Instance().CloseLayer(UILayer.Tip, -1);
     }
 
-    /// <summary>
-    /// An empty child node of parent (used as a pool root for NGUITools.GetChild/HideChildren).
-    /// </summary>
     public static GameObject CreateEmptyNode(GameObject parent)
     {
         GameObject node = new GameObject("PoolRoot");
@@ -195,12 +163,10 @@ public class UIManager
         UIChecker.SetSprite(sprite, spriteName);
     }
 
-    /// <summary>
-    /// An attribute value as shown: rate keys as a percentage of hundredths, others as the number.
-    /// </summary>
     public static string GetAttrValueTxt(int value, EPropertyType type)
     {
-        if (s_RateAttrKeys.Contains((int)type))
+        // Rates are in hundredths of a percent (250 → 2.5%).
+        if (type == EPropertyType.PROPERTY_DAMAGEREDUCE || type == EPropertyType.PROPERTY_LIFESTEAL)
         {
             return (value / 100f).ToString("0.##", CultureInfo.InvariantCulture) + "%";
         }
@@ -234,20 +200,18 @@ public class UIManager
             }
             if (config.Layer == UILayer.Screen)
             {
-                CloseOtherScreens(uiId);
+                CloseLayer(UILayer.Screen, uiId);
             }
             go = Object.Instantiate(template, BaseUIRoot) as GameObject;
             go.name = template.name;
             m_OpenUIs[uiId] = go;
-            m_OpenOrder.Remove(uiId);
-            m_OpenOrder.Add(uiId);
         }
         else
         {
-            m_OpenOrder.Remove(uiId);
-            m_OpenOrder.Add(uiId);
             go.transform.SetAsLastSibling();
         }
+        m_OpenOrder.Remove(uiId);
+        m_OpenOrder.Add(uiId);
 
         if (!go.activeSelf)
         {
@@ -282,12 +246,12 @@ public class UIManager
         }
     }
 
-    private void CloseOtherScreens(int uiId)
+    private void CloseLayer(UILayer layer, int keepId)
     {
         int[] ids = m_OpenOrder.ToArray();
         for (int i = 0; i < ids.Length; i++)
         {
-            if (ids[i] != uiId && GetLayer(ids[i]) == UILayer.Screen)
+            if (ids[i] != keepId && GetLayer(ids[i]) == layer)
             {
                 Close(ids[i]);
             }

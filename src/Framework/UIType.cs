@@ -1,6 +1,3 @@
-/// <summary>
-/// Screen ids (UIManager registry).
-/// </summary>
 public static class UIType
 {
     public const int LoginInterface = 31;

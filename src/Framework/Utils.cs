@@ -1,16 +1,10 @@
 using System.Globalization;
 using UnityEngine;
 
-/// <summary>
-/// Assorted client helpers.
-/// </summary>
 public static class Utils
 {
     private static int s_SceneMusicId = -1;
 
-    /// <summary>
-    /// "RRGGBB" or "RRGGBBAA" (a leading '#' is allowed) to a Color; bad text gives white.
-    /// </summary>
     public static Color GetColorByString(string hex)
     {
         if (string.IsNullOrEmpty(hex))
@@ -50,17 +44,12 @@ public static class Utils
         s_SceneMusicId = -1;
     }
 
-    /// <summary>
-    /// Called once the managers are set up: dictionary misses are reported afresh.
-    /// </summary>
     public static void InitCommonStr()
     {
         StrDictionary.ResetMissingReport();
     }
 
-    /// <summary>
-    /// UIAnchor hook: screens of desktop and web builds are not held to a phone's safe area.
-    /// </summary>
+    // UIAnchor hook: desktop and web screens are not held to a phone's safe area.
     public static bool IsExternScreenNotLimit()
     {
         return !EnvUtils.IsUNITY_ANDROID() && !EnvUtils.IsUNITY_IOS();

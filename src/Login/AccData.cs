@@ -1,6 +1,3 @@
-/// <summary>
-/// The channel sign-in data of the account, sent with the login request.
-/// </summary>
 public class AccData
 {
     public string m_account = string.Empty;

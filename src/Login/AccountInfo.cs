@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
 
-/// <summary>
-/// Asks the CDN side of the server for the account's roles on every server
-/// (`roles?account=NAME` answers a JSON list of {charName,nLevel,nServerId,nMenPai,sex,lCharId}).
-/// </summary>
 public static class AccountInfo
 {
     public static void StartGetAccount()
@@ -25,19 +21,7 @@ public static class AccountInfo
         }
         try
         {
-            JsonData list = JsonMapper.ToObject(text);
-            for (int i = 0; i < list.Count; i++)
-            {
-                JsonData r = list[i];
-                OwnedAccount a = new OwnedAccount();
-                a.charName = (string)r["charName"];
-                a.nLevel = (int)r["nLevel"];
-                a.nServerId = (int)r["nServerId"];
-                a.nMenPai = (int)r["nMenPai"];
-                a.sex = (int)r["sex"];
-                a.lCharId = r["lCharId"].IsLong ? (long)r["lCharId"] : (int)r["lCharId"];
-                owned.Add(a);
-            }
+            owned.AddRange(JsonMapper.ToObject<List<OwnedAccount>>(text));
         }
         catch (Exception e)
         {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Runs load tasks in the order they come; a task added while another runs waits its turn.
-/// </summary>
 public class AssetBundleManager
 {
     private readonly Queue<LoadTask> m_Tasks = new Queue<LoadTask>();

@@ -3,9 +3,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using UnityEngine;
 
-/// <summary>
-/// HTTP GETs of CDN texts at the address from the launch setting `cdn`.
-/// </summary>
 public static class CdnHttp
 {
     private static readonly HttpClient s_Client = new HttpClient() { Timeout = TimeSpan.FromSeconds(5) };
@@ -23,7 +20,6 @@ public static class CdnHttp
         }
     }
 
-    /// <summary>The text at BaseUrl + path, or null when there is no address or the GET fails.</summary>
     public static string Get(string path)
     {
         try

@@ -3,18 +3,11 @@ using LitJson;
 using Sdk;
 using UnityEngine;
 
-/// <summary>
-/// The project's bridge to the channel sign-in SDK: login, real-name queries, exit, the channel's
-/// names and ids, and the analytics events the game reports.
-/// </summary>
 public static class ChanConnector
 {
     public static bool s_IsLogined = false;
     public static bool bGameServerLoggedin = false;
 
-    /// <summary>
-    /// The login screen registers its handlers for the SDK's answers; null handlers unregister.
-    /// </summary>
     public static void RegisterLoginCallbacks(Action<string> onSuccess, Action<string> onFail,
         Action<string> onUserRealNameWithUserType, Action<string> onRealNameInfo)
     {
@@ -116,9 +109,6 @@ public static class ChanConnector
         return ChannelSdk.GameKey;
     }
 
-    /// <summary>
-    /// A fresh analytics record holding the channel and device fields every event carries.
-    /// </summary>
     public static JsonData GetJsonData()
     {
         JsonData jd = new JsonData();

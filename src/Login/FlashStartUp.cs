@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The Flash-lobby start parameters, handed to the game by the lobby's launcher (launch settings
-/// uid, token, source, gkey, fcext, callback_info, vip_level, bind_mobile, is_adult).
-/// </summary>
 public class FlashStartUp
 {
     private static FlashStartUp s_Instance;
@@ -41,7 +37,6 @@ public class FlashStartUp
         return s;
     }
 
-    /// <summary>Tells the lobby page the game is closing.</summary>
     public void ExitGame()
     {
         IsInit = false;

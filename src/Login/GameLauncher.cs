@@ -1,13 +1,7 @@
 using UnityEngine;
 
-/// <summary>
-/// The main program's start-up object: sets up the bridge objects the hot-fix code reaches,
-/// starts it, and drives its frame hooks. The start-up progress the hot-fix code reports is kept
-/// for the main program's loading bar.
-/// </summary>
 public class GameLauncher : MonoBehaviour
 {
-    public float Progress;
     public bool IsLoginShown;
 
     private void Awake()
@@ -21,7 +15,6 @@ public class GameLauncher : MonoBehaviour
         FlashStartUp.Load();
         WanStartUp.Load();
         QQGameWebSocket.Load();
-        GfxLogicBrige.GfxEventManager.Register(GfxEventType.HotfixDataDownload, OnProgress);
         GfxLogicBrige.GfxEventManager.Register(GfxEventType.GsEnter, args => IsLoginShown = true);
         GfxLogicBrige.GfxEventManager.Register(GfxEventType.GsExit, args => IsLoginShown = false);
     }
@@ -64,14 +57,6 @@ public class GameLauncher : MonoBehaviour
         if (UnityInvoke.Instance.ActOnApplicationQuit != null)
         {
             UnityInvoke.Instance.ActOnApplicationQuit();
-        }
-    }
-
-    private void OnProgress(object[] args)
-    {
-        if (args != null && args.Length > 0 && args[0] is float)
-        {
-            Progress = (float)args[0];
         }
     }
 }

@@ -2,25 +2,13 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// The bridge between the main program and the hot-fix code: what the main program knows (device,
-/// version, CDN address and the CDN texts it fetched, platform switches from the launch settings)
-/// and the services it offers (asset loading, tips, events).
-/// </summary>
 public class GfxLogicBrige
 {
     private static GfxLogicBrige s_Instance;
 
     public static GfxLogicBrige Instance
     {
-        get
-        {
-            if (s_Instance == null)
-            {
-                s_Instance = new GfxLogicBrige();
-            }
-            return s_Instance;
-        }
+        get { return s_Instance ?? Create(); }
     }
 
     public static GfxEventManager GfxEventManager
@@ -38,7 +26,6 @@ public class GfxLogicBrige
     public string m_BatchSubVersion = LaunchSettings.Get("batchsubversion", "0");
     public bool IsTiShen = LaunchSettings.Get("tishen", "0") == "1";
     public bool UseTcp = LaunchSettings.Get("tcp", "0") == "1";
-    public bool IsDynamicBone;
 
     public string TxtServerList;
     public string TxtNoticeList;
@@ -54,12 +41,6 @@ public class GfxLogicBrige
     public string ServerName = string.Empty;
     public string UMID = string.Empty;
 
-    /// <summary>The last tip the hot-fix code asked the main program to show.</summary>
-    public string TipForScriptMain;
-
-    /// <summary>
-    /// A fresh bridge for a new run of the game (the launcher makes one when it wakes).
-    /// </summary>
     public static GfxLogicBrige Create()
     {
         s_Instance = new GfxLogicBrige();
@@ -68,13 +49,11 @@ public class GfxLogicBrige
 
     public void ShowTipsForScriptMain(string tip)
     {
-        TipForScriptMain = tip;
         Debug.LogError("[Tip] " + tip);
     }
 
     public void SetIsDynamicBone(bool b)
     {
-        IsDynamicBone = b;
     }
 
     public bool IsAutoGongGao()
@@ -87,16 +66,9 @@ public class GfxLogicBrige
         return GameVersion;
     }
 
-    /// <summary>
-    /// The types of the hot-fix assembly, read once until the domain is reset.
-    /// </summary>
     public List<Type> GetHotfixTypes()
     {
-        if (m_HotfixTypes == null)
-        {
-            m_HotfixTypes = new List<Type>(typeof(HotFixStart).Assembly.GetTypes());
-        }
-        return m_HotfixTypes;
+        return m_HotfixTypes ?? (m_HotfixTypes = new List<Type>(typeof(HotFixStart).Assembly.GetTypes()));
     }
 
     public void ResetAppDomin()
@@ -104,9 +76,6 @@ public class GfxLogicBrige
         m_HotfixTypes = null;
     }
 
-    /// <summary>
-    /// Releases what the main program holds open before quitting: pending loads and the log output.
-    /// </summary>
     public void FileDispose()
     {
         ABManager.Clear();

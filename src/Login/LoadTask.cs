@@ -1,10 +1,6 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// A resource load the AssetBundleManager runs: the path to load, where to put the result, and who
-/// to tell.
-/// </summary>
 public abstract class LoadTask
 {
     public string Path;
@@ -20,10 +16,7 @@ public abstract class LoadTask
 
     public abstract void Execute();
 
-    /// <summary>
-    /// Loads the view at Path and puts a copy under Parent; null (logged) when there is none.
-    /// </summary>
-    protected GameObject InstantiateFromResources()
+    public GameObject Load()
     {
         GameObject template = Resources.Load(Path) as GameObject;
         if (template == null)
@@ -40,11 +33,20 @@ public abstract class LoadTask
         return go;
     }
 
-    protected void Finish(GameObject go)
+    public void Done(GameObject go)
     {
         if (OnLoaded != null)
         {
             OnLoaded(go, null, null, null);
+        }
+    }
+
+    public void LoadAndDone()
+    {
+        GameObject go = Load();
+        if (go != null)
+        {
+            Done(go);
         }
     }
 }

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 
-/// <summary>
-/// What the client knows about the signed-in account: the channel's sign-in data, the account's
-/// roles on every server and the secondary server list.
-/// </summary>
 public class LoginData
 {
     public AccData AccData = new AccData();

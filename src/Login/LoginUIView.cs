@@ -2,16 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// The login screen's view half: binding the view, the server list and its popup (my roles,
-/// recommended, pages of servers), the default server, the tip, the notice panel, and the
-/// channel SDK's callbacks.
-/// </summary>
 public partial class LoginUI : ComponentBase
 {
     public static bool IsShowSvrLst = false;
 
-    /// <summary>The open login screen, or null.</summary>
     public static LoginUI Current;
 
     private const float NEXT_PRESS_TIME_DELAY = 3.0f;
@@ -151,9 +145,6 @@ public partial class LoginUI : ComponentBase
         IsShowSvrLst = false;
     }
 
-    /// <summary>
-    /// The server chosen last time, when the player comes back to this screen from the game.
-    /// </summary>
     private int GetfwqIndex()
     {
         string last = GameManager.gameManager.LoginInfo.AccData.m_strServerName;
@@ -195,9 +186,6 @@ public partial class LoginUI : ComponentBase
         m_Placard.Show();
     }
 
-    /// <summary>
-    /// One tab a page of servers, the newest page first, after the "my roles" and recommended tabs.
-    /// </summary>
     private void BuildPageTabs()
     {
         int pages = (m_lstServer.Count + SERVERS_PER_PAGE - 1) / SERVERS_PER_PAGE;

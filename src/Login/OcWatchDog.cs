@@ -2,9 +2,6 @@ using System;
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;
 
-/// <summary>
-/// Times a start-up step: `using (new OcWatchDog("step")) {...}` logs how long the step took.
-/// </summary>
 public class OcWatchDog : IDisposable
 {
     private readonly string m_Name;

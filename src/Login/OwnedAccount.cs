@@ -1,6 +1,3 @@
-/// <summary>
-/// One of the account's roles on some server, as the "my roles" tab lists it.
-/// </summary>
 public class OwnedAccount
 {
     public string charName;

@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// The notice panel: a tab per notice of the notice table, the chosen notice's title, text and
-/// signature.
-/// </summary>
 public class PlacardUI : ComponentBase
 {
     public static PlacardUI inst;
@@ -40,7 +36,6 @@ public class PlacardUI : ComponentBase
         }
     }
 
-    /// <summary>Opens the panel on the first notice.</summary>
     public void Show()
     {
         gameObject.SetActive(true);

@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The QQ-lobby connection's start parameters (launch settings openid, key, pfkey).
-/// </summary>
 public class QQGameWebSocket
 {
     private static QQGameWebSocket s_Instance;
@@ -15,7 +12,6 @@ public class QQGameWebSocket
     public string Openid;
     public string Key;
     public string Pfkey;
-    public bool IsOpen;
 
     public static QQGameWebSocket Load()
     {
@@ -23,15 +19,12 @@ public class QQGameWebSocket
         s.Openid = LaunchSettings.Get("openid", "");
         s.Key = LaunchSettings.Get("key", "");
         s.Pfkey = LaunchSettings.Get("pfkey", "");
-        s.IsOpen = !string.IsNullOrEmpty(s.Openid);
         s_Instance = s;
         return s;
     }
 
-    /// <summary>Closes the link to the QQ lobby.</summary>
     public void ExitGame()
     {
-        IsOpen = false;
         Debug.Log("QQGameWebSocket: lobby link closed");
     }
 }

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using LitJson;
 
-/// <summary>
-/// Analytics dots sent through the channel SDK; each dot is kept as its JSON text.
-/// </summary>
 public static class SdkEvent
 {
     public static readonly List<string> Records = new List<string>();

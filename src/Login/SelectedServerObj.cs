@@ -1,6 +1,3 @@
-/// <summary>
-/// The server shown on the login screen's server button.
-/// </summary>
 public class SelectedServerObj
 {
     public UISprite m_stateIcon;

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// One row of the server-list popup: a server (state icon, name, opening time) or, on the
-/// "my roles" tab, one of the account's roles with its server.
-/// </summary>
 public class ServerItemProperty : ComponentBase
 {
     public string ServerName;
@@ -53,9 +49,6 @@ public class ServerItemProperty : ComponentBase
         m_faceIconSprite = t.Find("Face/Icon").GetComponent<UISprite>();
     }
 
-    /// <summary>
-    /// Shows the server's name inside the role info (the "my roles" rows) or on the row itself.
-    /// </summary>
     public void SetServerNameInPlayerInfo(bool inPlayerInfo)
     {
         m_roleServerLabel.text = inPlayerInfo ? ServerName : string.Empty;

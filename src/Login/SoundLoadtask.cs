@@ -3,9 +3,6 @@ using UnityEngine;
 
 namespace myUnitTask
 {
-    /// <summary>
-    /// A sound load of the main program's task system; the hot-fix code does the load (_actExecute).
-    /// </summary>
     public class SoundLoadtask : LoadTask
     {
         public static Action<object> _actExecute;
@@ -18,16 +15,6 @@ namespace myUnitTask
         public override void Execute()
         {
             _actExecute(this);
-        }
-
-        public void Done(GameObject go)
-        {
-            Finish(go);
-        }
-
-        public GameObject Load()
-        {
-            return InstantiateFromResources();
         }
     }
 }

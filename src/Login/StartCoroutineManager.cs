@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Runs the hot-fix code's coroutines on the launcher's object.
-/// </summary>
 public class StartCoroutineManager : MonoBehaviour
 {
     public static StartCoroutineManager inst { get; private set; }

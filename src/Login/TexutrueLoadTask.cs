@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Loads a texture into a UITexture.
-/// </summary>
 public class TexutrueLoadTask : LoadTask
 {
     private readonly UITexture m_Target;

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 
-/// <summary>
-/// The main program's frame hooks the hot-fix code fills in; the launcher calls them each frame.
-/// </summary>
 public class UnityInvoke
 {
     public static UnityInvoke Instance { get; private set; }

@@ -1,9 +1,5 @@
 using System;
 
-/// <summary>
-/// The main program's per-frame player hook, and the switches that turn each subsystem's update
-/// on or off (all on by default).
-/// </summary>
 public class UnityPlayerInvoke
 {
     public static UnityPlayerInvoke Instance { get; private set; }

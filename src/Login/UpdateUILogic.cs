@@ -1,7 +1,3 @@
-/// <summary>
-/// Fetches the CDN texts the login needs into GfxLogicBrige: server list, notices, maintenance
-/// text and the secondary server list.
-/// </summary>
 public static class UpdateUILogic
 {
     public static bool CanVisitCDN()
@@ -9,27 +5,18 @@ public static class UpdateUILogic
         return !string.IsNullOrEmpty(GfxLogicBrige.Instance.CdnUrl);
     }
 
-    /// <summary>
-    /// GETs each text still missing; a failed GET leaves its text empty for the caller's retry.
-    /// </summary>
+    // A text a GET failed to fetch stays empty, for the caller's retry.
     public static void RequestConfig()
     {
         GfxLogicBrige brige = GfxLogicBrige.Instance;
-        if (string.IsNullOrEmpty(brige.TxtServerList))
-        {
-            brige.TxtServerList = CdnHttp.Get("serverlist.txt");
-        }
-        if (string.IsNullOrEmpty(brige.TxtNoticeList))
-        {
-            brige.TxtNoticeList = CdnHttp.Get("notice.txt");
-        }
-        if (string.IsNullOrEmpty(brige.TxtMaintainInfo))
-        {
-            brige.TxtMaintainInfo = CdnHttp.Get("maintain.txt");
-        }
-        if (string.IsNullOrEmpty(brige.TxtSecServerList))
-        {
-            brige.TxtSecServerList = CdnHttp.Get("secserverlist.txt");
-        }
+        brige.TxtServerList = GetIfMissing(brige.TxtServerList, "serverlist.txt");
+        brige.TxtNoticeList = GetIfMissing(brige.TxtNoticeList, "notice.txt");
+        brige.TxtMaintainInfo = GetIfMissing(brige.TxtMaintainInfo, "maintain.txt");
+        brige.TxtSecServerList = GetIfMissing(brige.TxtSecServerList, "secserverlist.txt");
+    }
+
+    private static string GetIfMissing(string text, string path)
+    {
+        return string.IsNullOrEmpty(text) ? CdnHttp.Get(path) : text;
     }
 }

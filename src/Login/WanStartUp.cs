@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The 360-Wan start parameters from the platform's launcher (launch settings skey, uid).
-/// </summary>
 public class WanStartUp
 {
     private static WanStartUp s_Instance;
@@ -26,7 +23,6 @@ public class WanStartUp
         return s;
     }
 
-    /// <summary>Tells the 360-Wan launcher the game is closing.</summary>
     public void ExitGame()
     {
         IsInit = false;

@@ -4,19 +4,8 @@ using UnityEngine;
 
 public static class AndroidFuction
 {
-    private static string m_LastMethod = null;
-
-    /// <summary>
-    /// The last activity method called.
-    /// </summary>
-    public static string LastMethod
-    {
-        get { return m_LastMethod; }
-    }
-
     public static T CallUnityPlayerActivityMethod<T>(string method, params object[] args)
     {
-        m_LastMethod = method;
         Debug.Log("UnityPlayerActivity." + method);
         if (method == "quit")
         {

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Full-screen camera effects (FB_CameraEffect rows). Each effect type is a child object named
-/// "Effect_{type}" of the manager's object; Show turns it on with the row's parameters, Hide
-/// turns it off. HotFixStart gets it from the view Prefab/Logic/CameraEffectManager.
-/// </summary>
+// Each effect type is a child object named "Effect_{type}".
 public class CameraEffectManager : MonoBehaviour
 {
     private Dictionary<int, List<float>> m_ShowingParams = new Dictionary<int, List<float>>();
@@ -15,9 +11,6 @@ public class CameraEffectManager : MonoBehaviour
         return m_ShowingParams.ContainsKey(type);
     }
 
-    /// <summary>
-    /// Parameters the effect is shown with, null when it does not show.
-    /// </summary>
     public List<float> GetParams(int type)
     {
         List<float> param;
@@ -28,26 +21,21 @@ public class CameraEffectManager : MonoBehaviour
     public void Show(int type, List<float> param)
     {
         m_ShowingParams[type] = param != null ? param : new List<float>();
-        GameObject effect = FindEffect(type);
-        if (effect != null)
-        {
-            effect.SetActive(true);
-        }
+        SetEffectActive(type, true);
     }
 
     public void Hide(int type)
     {
         m_ShowingParams.Remove(type);
-        GameObject effect = FindEffect(type);
-        if (effect != null)
-        {
-            effect.SetActive(false);
-        }
+        SetEffectActive(type, false);
     }
 
-    private GameObject FindEffect(int type)
+    private void SetEffectActive(int type, bool active)
     {
         Transform t = transform.Find("Effect_" + type);
-        return t != null ? t.gameObject : null;
+        if (t != null)
+        {
+            t.gameObject.SetActive(active);
+        }
     }
 }

@@ -3,9 +3,6 @@ using Games.LogicObj;
 
 namespace Games.Engine
 {
-    /// <summary>
-    /// Keeps the scene's main camera behind the main player, after the objects moved.
-    /// </summary>
     public class CameraLogic
     {
         private static CameraLogic m_Instance = new CameraLogic();
@@ -15,10 +12,8 @@ namespace Games.Engine
             get { return m_Instance; }
         }
 
-        /// <summary>
-        /// Camera offset from the player at scale 1; GameManager.CameraScale stretches it.
-        /// </summary>
-        public Vector3 Offset = new Vector3(0, 6, -8);
+        // Offset from the player at scale 1; GameManager.CameraScale stretches it.
+        private static readonly Vector3 Offset = new Vector3(0, 6, -8);
 
         public void DoLateUpdate()
         {
@@ -32,10 +27,7 @@ namespace Games.Engine
             {
                 return;
             }
-            Vector3 target = mainPlayer.gameObject.transform.position;
-            float scale = gm.CameraScale;
-            Transform cam = gm.ActiveScene.MainCamera.transform;
-            cam.position = new Vector3(target.x + Offset.x * scale, target.y + Offset.y * scale, target.z + Offset.z * scale);
+            gm.ActiveScene.MainCamera.transform.position = mainPlayer.gameObject.transform.position + Offset * gm.CameraScale;
         }
     }
 }

@@ -1,7 +1,5 @@
 namespace GameFramework
 {
-    // Per-account managers GameManager builds in Awake and again in Reset; nothing in this
-    // client calls into them yet, so each is only its class.
     public class FriendManager { }
 
     public class GuildManager { }

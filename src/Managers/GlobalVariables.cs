@@ -1,8 +1,5 @@
 namespace hotfix
 {
-    /// <summary>
-    /// Shared variables of code that runs on both client and server sides.
-    /// </summary>
     public class GlobalVariables
     {
         private static GlobalVariables m_Instance = new GlobalVariables();
@@ -12,9 +9,6 @@ namespace hotfix
             get { return m_Instance; }
         }
 
-        /// <summary>
-        /// Set by GameManager.Awake: this process is the game client.
-        /// </summary>
         public bool IsClient = false;
     }
 }

@@ -2,9 +2,6 @@ using ProtoBuf;
 
 namespace Shark
 {
-    /// <summary>
-    /// Asks to clear a dungeon's entry cooldown for bound currency.
-    /// </summary>
     [ProtoContract]
     public class CG_ClearCopySceneCD_Ask : PacketBase
     {

@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// Claims a Flash-lobby gift row (FB_FlashDaTingReward id).
-/// </summary>
 [ProtoContract]
 public class CG_FlashDaTingReward_Ask : PacketBase
 {

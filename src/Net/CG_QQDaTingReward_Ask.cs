@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// Claims a QQ-hall gift row (FB_QQDaTingReward id).
-/// </summary>
 [ProtoContract]
 public class CG_QQDaTingReward_Ask : PacketBase
 {

@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// Enters the game with the chosen character.
-/// </summary>
 [ProtoContract]
 public class CG_SelectRole_Ask : PacketBase
 {

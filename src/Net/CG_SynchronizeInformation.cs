@@ -2,9 +2,6 @@ using ProtoBuf;
 
 namespace Shark
 {
-    /// <summary>
-    /// Device information, sent once after entering the game.
-    /// </summary>
     [ProtoContract]
     public class CG_SynchronizeInformation : PacketBase
     {

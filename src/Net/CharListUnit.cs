@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// Character summary from the server's role list.
-/// </summary>
 [ProtoContract]
 public class CharListUnit
 {

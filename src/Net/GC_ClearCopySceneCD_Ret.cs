@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// Cooldown clear result: the cleared cooldown data and the money left.
-/// </summary>
 [ProtoContract]
 public class GC_ClearCopySceneCD_Ret : PacketBase
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// Flash-lobby claim result: the flags set and the data changed by the claim.
-/// </summary>
 [ProtoContract]
 public class GC_FlashDaTingReward_Ret : PacketBase
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// QQ-hall claim result: the flags set and the data changed by the claim.
-/// </summary>
 [ProtoContract]
 public class GC_QQDaTingReward_Ret : PacketBase
 {

@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// Order answer for a goods request: Result 0 means the order is open.
-/// </summary>
 [ProtoContract]
 public class GC_RequestBuyGoods_Ret : PacketBase
 {

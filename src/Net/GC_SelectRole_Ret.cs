@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// The chosen character's state: level, mission flags (ids set) and data, money.
-/// Result 0 is success.
-/// </summary>
 [ProtoContract]
 public class GC_SelectRole_Ret : PacketBase
 {

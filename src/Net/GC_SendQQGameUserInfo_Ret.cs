@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// QQ-lobby membership snapshot.
-/// </summary>
 [ProtoContract]
 public class GC_SendQQGameUserInfo_Ret : PacketBase
 {

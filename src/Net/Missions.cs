@@ -2,10 +2,6 @@ using System.Collections.Generic;
 
 namespace Shark
 {
-    /// <summary>
-    /// The character's mission flags and mission data by id; an id the server never sent reads
-    /// false or 0.
-    /// </summary>
     public class Missions
     {
         private readonly Dictionary<int, bool> m_Flags = new Dictionary<int, bool>();

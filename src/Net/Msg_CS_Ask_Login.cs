@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// Login request, sent once per connection with the account and device fields.
-/// </summary>
 [ProtoContract]
 public class Msg_CS_Ask_Login : PacketBase
 {

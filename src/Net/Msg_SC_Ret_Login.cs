@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// Login result: Result 0 is success, then the account's characters on this server.
-/// </summary>
 [ProtoContract]
 public class Msg_SC_Ret_Login : PacketBase
 {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using Shark;
 using UnityEngine;
 
-/// <summary>
-/// Handlers of the server's replies, run by NetworkSystem.Tick() on the frame loop.
-/// </summary>
 public static class NetMsgHandler
 {
     public static void Register(NetworkSystem net)
@@ -20,11 +17,6 @@ public static class NetMsgHandler
         net.RegisterHandler<GC_RequestBuyGoods_Ret>(OnBuyGoods);
     }
 
-    /// <summary>
-    /// Login result: marks the login done and opens role select (UI 90) with the role list,
-    /// through the login screen's OpenSelectRoleOK when the login screen is up (it closes the
-    /// connecting window too), else (360-Wan auto login has no login screen) the same way directly.
-    /// </summary>
     private static void OnLogin(Msg_SC_Ret_Login msg)
     {
         if (msg.Result != 0)
@@ -47,6 +39,7 @@ public static class NetMsgHandler
         UIManager.ShowUI(90, open, roles);
     }
 
+    // As LoginUI.OpenSelectRoleOK, for the 360-Wan auto login, which has no login screen.
     private static void OpenSelectRole(bool bSuccess, object[] param)
     {
         GameObject go = UIManager.GetUIByUIInfo(90);
@@ -57,7 +50,6 @@ public static class NetMsgHandler
         UIManager.CloseUI(168);
     }
 
-    /// <summary>The chosen character's state replaces what the client held.</summary>
     private static void OnSelectRole(GC_SelectRole_Ret msg)
     {
         if (msg.Result != 0)
@@ -105,7 +97,6 @@ public static class NetMsgHandler
         ApplyMoney(msg.Money);
         if (msg.Result != 0)
         {
-            // Not enough bound currency on the server's side, the client's own tip.
             MessageTipManager.ShowTips(3103);
             return;
         }

@@ -1,26 +1,17 @@
 namespace Shark
 {
-    /// <summary>
-    /// Connection state as the login code asks for it.
-    /// </summary>
     public class NetWorkHelper
     {
         private static readonly NetWorkHelper s_Instance = new NetWorkHelper();
 
         public static NetWorkHelper Instance
         {
-            get
-            {
-                return s_Instance;
-            }
+            get { return s_Instance; }
         }
 
         public bool IsConnected
         {
-            get
-            {
-                return NetworkSystem.Instance.IsConnected;
-            }
+            get { return NetworkSystem.Instance.IsConnected; }
         }
     }
 }

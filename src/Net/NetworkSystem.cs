@@ -1,26 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 
 namespace Shark
 {
-    /// <summary>
-    /// The game connection: one TCP connection at a time, frames by PacketCodec. Sends may come
-    /// from any thread; received messages queue up and are handled in Tick() on the frame loop.
-    /// </summary>
     public class NetworkSystem
     {
         private static readonly NetworkSystem s_Instance = new NetworkSystem();
 
         public static NetworkSystem Instance
         {
-            get
-            {
-                return s_Instance;
-            }
+            get { return s_Instance; }
         }
 
         private readonly object m_Lock = new object();
@@ -34,21 +26,13 @@ namespace Shark
         private volatile bool m_Connected;
         private string m_Fault;
 
-        /// <summary>Set when the login request of the current connection went out.</summary>
         public bool IsSendLogin { get; set; }
-
-        /// <summary>False stops Tick() from handling the queued messages (back to login).</summary>
         public bool CanProcessMsg { get; set; }
-
-        /// <summary>Set when the client drops the connection on purpose, so its end is not reported as lost.</summary>
         public bool IsTrytoResetClient { get; set; }
 
         public bool IsConnected
         {
-            get
-            {
-                return m_Connected;
-            }
+            get { return m_Connected; }
         }
 
         private NetworkSystem()
@@ -69,10 +53,6 @@ namespace Shark
             CanProcessMsg = true;
         }
 
-        /// <summary>
-        /// Starts connecting in the background; IsConnected turns true once it is up. A new
-        /// connection needs its own login request, and its messages are handled again.
-        /// </summary>
         public void ConnectServer(string ip, int port)
         {
             TcpClient client = new TcpClient();
@@ -164,10 +144,6 @@ namespace Shark
             }
         }
 
-        /// <summary>
-        /// Frames and writes the message; safe from any thread. Without a connection the message
-        /// is dropped.
-        /// </summary>
         public void SendMessage(PacketBase msg)
         {
             if (msg == null)
@@ -207,7 +183,6 @@ namespace Shark
             }
         }
 
-        /// <summary>Sends the chosen character and remembers it as the last played one.</summary>
         public void SelectRole(string name, long guid, int level)
         {
             PlayerPreferenceData.RoleName = name;
@@ -219,7 +194,6 @@ namespace Shark
             SendMessage(msg);
         }
 
-        /// <summary>Handles the received messages, in order, on the frame loop.</summary>
         public void Tick()
         {
             string fault;
@@ -268,10 +242,6 @@ namespace Shark
             }
         }
 
-        /// <summary>
-        /// Closes the connection; the next one needs its own login. With bClearMsg the messages
-        /// received but not yet handled are dropped as well.
-        /// </summary>
         public void Reset(bool bClearMsg = false)
         {
             lock (m_Lock)

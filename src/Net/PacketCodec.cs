@@ -3,11 +3,7 @@ using System.IO;
 using System.Text;
 using ProtoBuf;
 
-/// <summary>
-/// The frame of the game connection, used by the client and the server stand-in alike:
-/// a 4-byte big-endian length of what follows, a 2-byte big-endian length of the type name,
-/// the UTF-8 type name (ProtoBuf.PType.GetName), then the protobuf-net body.
-/// </summary>
+// Frame, both ways: 4-byte big-endian length of the rest, 2-byte big-endian name length, the PType name (UTF-8), the protobuf body.
 public static class PacketCodec
 {
     public const int MaxFrameLength = 1 << 20;
@@ -30,9 +26,6 @@ public static class PacketCodec
         return frame;
     }
 
-    /// <summary>
-    /// Reads one frame (without its length prefix); null when the stream ends between frames.
-    /// </summary>
     public static byte[] ReadFrame(Stream stream)
     {
         byte[] head = new byte[4];
@@ -50,9 +43,6 @@ public static class PacketCodec
         return frame;
     }
 
-    /// <summary>
-    /// Decodes a frame; null when its name is not registered in PType or is not a message.
-    /// </summary>
     public static PacketBase Decode(byte[] frame, out string name)
     {
         int nameLen = (frame[0] << 8) | frame[1];

@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// An equipped item of a listed character.
-/// </summary>
 [ProtoContract]
 public class SMDEquipItem
 {

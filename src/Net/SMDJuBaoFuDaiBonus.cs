@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// A lucky-bag bonus entry.
-/// </summary>
 [ProtoContract]
 public class SMDJuBaoFuDaiBonus
 {

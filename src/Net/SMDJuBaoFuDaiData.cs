@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// Lucky-bag activity data.
-/// </summary>
 [ProtoContract]
 public class SMDJuBaoFuDaiData
 {

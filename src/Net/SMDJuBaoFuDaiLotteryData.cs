@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// Lucky-bag lottery state.
-/// </summary>
 [ProtoContract]
 public class SMDJuBaoFuDaiLotteryData
 {

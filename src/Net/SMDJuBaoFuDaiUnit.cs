@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// Treasure-pen state.
-/// </summary>
 [ProtoContract]
 public class SMDJuBaoFuDaiUnit
 {

@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// An item in the lottery bag.
-/// </summary>
 [ProtoContract]
 public class SMDLotteryPrizeItem
 {

@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// One mission data entry.
-/// </summary>
 [ProtoContract]
 public class SMDMissionData
 {

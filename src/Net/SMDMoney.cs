@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// One money balance (MONEYTYPE value and count).
-/// </summary>
 [ProtoContract]
 public class SMDMoney
 {

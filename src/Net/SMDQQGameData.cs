@@ -1,8 +1,5 @@
 using ProtoBuf;
 
-/// <summary>
-/// QQ-lobby membership as kept on the client.
-/// </summary>
 [ProtoContract]
 public class SMDQQGameData
 {

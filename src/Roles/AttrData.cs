@@ -1,6 +1,3 @@
-/// <summary>
-/// 主角基础属性
-/// </summary>
 public class AttrData
 {
     public int Level = 0;

@@ -1,6 +1,4 @@
-/// <summary>
-/// 外观数据：-1 表示没有试穿的发型或时装
-/// </summary>
+// -1: no hair or clothes being tried on.
 public class AvatarData
 {
     public int EquipHairId = -1;

@@ -1,8 +1,3 @@
-using UnityEngine;
-
-/// <summary>
-/// 选角界面的战斗力显示
-/// </summary>
 public class CombatShow : ComponentBase
 {
     private UILabel m_NumLabel;

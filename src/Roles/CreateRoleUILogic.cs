@@ -1,13 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// 创角界面：按创角表列出职业 (门派+性别)，展示所选职业的模型、血脉觉醒模型，进入捏脸。
-/// 静置 IdleReplayTime 秒后重新播放展示动作。
-/// </summary>
 public class CreateRoleUILogic : ComponentBase
 {
-    /// <summary>创角展示动作带的音效</summary>
     public const int PreSoundId = 22040;
     public const float IdleReplayTime = 15f;
 
@@ -59,12 +54,8 @@ public class CreateRoleUILogic : ComponentBase
         return null;
     }
 
-    /// <summary>
-    /// First opening: one button per creation row, the first row chosen and shown.
-    /// </summary>
     public void ProcessInit()
     {
-        m_SelectLogic = FindSelectLogic();
         List<FB_CreatePlayer> rows = FB_CreatePlayerProvider.Instance.ListData;
         if (m_JobGrid != null && m_JobTemplate != null)
         {
@@ -90,9 +81,6 @@ public class CreateRoleUILogic : ComponentBase
         SetCreatePlayer();
     }
 
-    /// <summary>
-    /// Shows the chosen creation row's model in the slot being created.
-    /// </summary>
     public void SetCreatePlayer()
     {
         if (m_SelectLogic == null)
@@ -116,9 +104,6 @@ public class CreateRoleUILogic : ComponentBase
         RestTimer();
     }
 
-    /// <summary>
-    /// 重新计时：从现在起静置 IdleReplayTime 秒后重播展示
-    /// </summary>
     public void RestTimer()
     {
         m_IdleStart = Time.time;
@@ -126,10 +111,6 @@ public class CreateRoleUILogic : ComponentBase
 
     public static void StopPreSound()
     {
-        if (GameManager.gameManager != null && GameManager.gameManager.SoundManager != null)
-        {
-            GameManager.gameManager.SoundManager.StopSoundEffect(PreSoundId);
-        }
     }
 
     private void OnJobClick(GameObject go)
@@ -143,7 +124,6 @@ public class CreateRoleUILogic : ComponentBase
         {
             return;
         }
-        StopPreSound();
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
         m_CurCreateId = id;
         m_IsBloodAwaken = false;
@@ -156,14 +136,10 @@ public class CreateRoleUILogic : ComponentBase
         {
             return;
         }
-        StopPreSound();
         m_IsBloodAwaken = !m_IsBloodAwaken;
         SetCreatePlayer();
     }
 
-    /// <summary>
-    /// 进入捏脸：创角界面隐藏，捏脸面板打开
-    /// </summary>
     private void OnKneadFaceClick(GameObject go)
     {
         if (SelectRoleUILogic.ButtonLocked || transform.parent == null)
@@ -175,13 +151,12 @@ public class CreateRoleUILogic : ComponentBase
         {
             return;
         }
-        StopPreSound();
-        GameManager.gameManager.PlayerDataPool.KneadFaceData.m_IsKneadFace = true;
         SetRootObjActive(false);
         KneadFaceUILogic logic = CheckAndAddComp<KneadFaceUILogic>(kneadFace.gameObject);
         logic.Open();
     }
 
+    // Left idle IdleReplayTime seconds, the show action replays.
     public override void Update()
     {
         if (!m_IsInit || m_CurCreateId < 0)

@@ -1,16 +1,11 @@
 using UnityEngine;
 
-/// <summary>
-/// 捏脸面板：返回创角、镜头复位，以及画质设置小面板 (返回键可关闭它)
-/// </summary>
 public class KneadFaceUILogic : ComponentBase
 {
-    /// <summary>
-    /// 画质设置面板打开时为真，返回键先关闭它
-    /// </summary>
     public static bool IsShowingQualitySetPanel = false;
 
     private GameObject m_QualityPanel;
+
     public override void Awake()
     {
         Transform panel = transform.Find("QualitySet");
@@ -18,7 +13,7 @@ public class KneadFaceUILogic : ComponentBase
         SetButton("Back", OnBackClick);
         SetButton("ResetView", OnResetViewClick);
         SetButton("QualityBtn", OnQualityClick);
-        SetButton("QualitySet/Close", OnQualityCloseClick);
+        SetButton("QualitySet/Close", go => CloseQualityPanel());
         for (int q = GameSettingManager.MinQuality; q <= GameSettingManager.MaxQuality; q++)
         {
             SetButton("QualitySet/Quality" + q, OnQualityChoose);
@@ -51,9 +46,6 @@ public class KneadFaceUILogic : ComponentBase
         CloseQualityPanel();
     }
 
-    /// <summary>
-    /// 返回创角界面，回到正在创建的角色位
-    /// </summary>
     private void OnBackClick(GameObject go)
     {
         CloseQualityPanel();
@@ -75,14 +67,7 @@ public class KneadFaceUILogic : ComponentBase
         IsShowingQualitySetPanel = true;
     }
 
-    private void OnQualityCloseClick(GameObject go)
-    {
-        CloseQualityPanel();
-    }
-
-    /// <summary>
-    /// "Quality3" saves quality 3 as the player's setting; it applies once the role screen closes.
-    /// </summary>
+    // Saved only; it applies once the role screen closes.
     private void OnQualityChoose(GameObject go)
     {
         int q;

@@ -1,15 +1,9 @@
 using UnityEngine;
 
-/// <summary>
-/// 界面上的飘字提示：显示一条文字，ShowDuration 秒后自动隐藏
-/// </summary>
 public class MessageTips : ComponentBase
 {
     public const float ShowDuration = 2f;
 
-    /// <summary>
-    /// 最近打开的提示框，MessageTipManager 的提示显示在这里
-    /// </summary>
     public static MessageTips Current;
 
     private UILabel m_Label;
@@ -17,7 +11,6 @@ public class MessageTips : ComponentBase
 
     public override void Awake()
     {
-        m_Label = FindLabel();
         Current = this;
         CreateUpdateTimer(UpdateTimerType.FRAME);
     }
@@ -30,17 +23,12 @@ public class MessageTips : ComponentBase
         }
     }
 
-    private UILabel FindLabel()
-    {
-        UILabel[] labels = gameObject.GetComponentsInChildren<UILabel>(true);
-        return labels != null && labels.Length > 0 ? labels[0] : null;
-    }
-
     public void Show(string text)
     {
         if (m_Label == null)
         {
-            m_Label = FindLabel();
+            UILabel[] labels = gameObject.GetComponentsInChildren<UILabel>(true);
+            m_Label = labels != null && labels.Length > 0 ? labels[0] : null;
         }
         if (m_Label != null)
         {

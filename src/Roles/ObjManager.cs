@@ -4,9 +4,6 @@ using Games.LogicObj;
 using myUnitTask;
 using UnityEngine;
 
-/// <summary>
-/// 场景对象管理：场景里的角色 (按服务器对象 id)、主角，以及选角/创角场景的展示模型
-/// </summary>
 public class ObjManager
 {
     public const string CharModelPath = "Prefab/Model/Char/";
@@ -14,7 +11,6 @@ public class ObjManager
 
     private Obj_MainPlayer m_MainPlayer;
     private Dictionary<int, Obj_Character> m_ObjInScene = new Dictionary<int, Obj_Character>();
-    private List<int> m_RemoveIds = new List<int>();
 
     public Obj_MainPlayer MainPlayer
     {
@@ -56,28 +52,10 @@ public class ObjManager
         return null;
     }
 
-    /// <summary>
-    /// 每帧末：去掉已经随模型销毁的角色
-    /// </summary>
     public void LateUpdateObj()
     {
-        m_RemoveIds.Clear();
-        foreach (KeyValuePair<int, Obj_Character> pair in m_ObjInScene)
-        {
-            if (pair.Value == null || pair.Value.IsDestroyed || pair.Value.gameObject == null)
-            {
-                m_RemoveIds.Add(pair.Key);
-            }
-        }
-        for (int i = 0; i < m_RemoveIds.Count; i++)
-        {
-            m_ObjInScene.Remove(m_RemoveIds[i]);
-        }
     }
 
-    /// <summary>
-    /// 切场景：只有主角留下
-    /// </summary>
     public void OnChaneScene()
     {
         Obj_MainPlayer mainPlayer = MainPlayer;
@@ -94,12 +72,7 @@ public class ObjManager
         m_MainPlayer = null;
     }
 
-    /// <summary>
-    /// Shows the model of a role slot. A cached model of the same model, weapon and role is reused;
-    /// otherwise the model (and weapon) are loaded under showRoot, kept in cache[index] and given
-    /// Obj_SelectRole, ObjAnimModel and EffectLogic. The selected one becomes the screen's animated
-    /// model. onFinish runs once cache[index] is set (null when the model could not be loaded).
-    /// </summary>
+    // A cached model of the same model, weapon and role is reused; onFinish runs once cache[index] is set.
     public void InitCreateRoleModel(GameObject showRoot, Dictionary<int, GameObject> cache, int index, FB_CreatePlayer createPlayer,
         int modelId, int weaponId, bool bSelect, CharListUnit charUnit, bool bBloodAwaken, SelectRoleUILogic logic, Action onFinish)
     {
@@ -150,11 +123,10 @@ public class ObjManager
 
         cache[index] = model;
         Obj_SelectRole selectRole = ObjFactory.Inst.AddComponent<Obj_SelectRole>(model);
-        selectRole.Init(index, createPlayer, modelId, weaponId, charUnit, bBloodAwaken);
+        selectRole.Init(modelId, weaponId, charUnit);
         ObjAnimModel anim = ComponentFactory.Inst.CheckAndCreateComponent<ObjAnimModel>(model);
         if (charUnit == null && createPlayer != null)
         {
-            // 创角展示动作带创角音效
             anim.AnimLogic.SetAnimSound(createPlayer.ShowAniID, CreateRoleUILogic.PreSoundId);
         }
         ComponentFactory.Inst.CheckAndCreateComponent<EffectLogic>(model);
@@ -174,9 +146,6 @@ public class ObjManager
         }
     }
 
-    /// <summary>
-    /// 通过模型加载任务把 path 的模型放到 parent 下；没有该模型时为 null
-    /// </summary>
     private GameObject LoadModel(string path, GameObject parent)
     {
         AssetBundleManager abManager = GameManager.gameManager != null ? GameManager.gameManager.ABManager : null;

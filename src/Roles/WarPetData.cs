@@ -1,6 +1,3 @@
-/// <summary>
-/// 战宠数据：战术等级由服务器下发
-/// </summary>
 public class WarPetData
 {
     private int m_TacticalLevel = 1;
@@ -10,9 +7,6 @@ public class WarPetData
         return m_TacticalLevel;
     }
 
-    /// <summary>
-    /// 战术等级最低为 1
-    /// </summary>
     public void SetTacticalLevel(int level)
     {
         m_TacticalLevel = level < 1 ? 1 : level;

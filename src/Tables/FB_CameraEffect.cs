@@ -1,9 +1,5 @@
-/// <summary>
-/// 镜头效果：类型及其参数（Resources/Table/CameraEffect.txt）
-/// </summary>
-public class FB_CameraEffect : IDataUnit
+public class FB_CameraEffect : TableRow
 {
-    public int ID;
     public int Type;
     private float[] m_ParamList = new float[0];
 
@@ -17,16 +13,11 @@ public class FB_CameraEffect : IDataUnit
         return m_ParamList[j];
     }
 
-    public void Load(string dataRow)
+    public override void Load(string dataRow)
     {
         string[] list = TableParser.Split(dataRow, 3);
         ID = TableParser.Int(list[0]);
         Type = TableParser.Int(list[1]);
         m_ParamList = TableParser.FloatList(list[2]);
-    }
-
-    public int GetId()
-    {
-        return ID;
     }
 }

@@ -1,9 +1,5 @@
-/// <summary>
-/// 创建角色：门派、性别、模型、动作与选角/创角镜头参数（Resources/Table/CreatePlayer.txt）
-/// </summary>
-public class FB_CreatePlayer : IDataUnit
+public class FB_CreatePlayer : TableRow
 {
-    public int ID;
     public int MenPai;
     public int Sex;
     public int BloodPossessedModelId;
@@ -43,7 +39,7 @@ public class FB_CreatePlayer : IDataUnit
     public int CharModelID;
     public int WeapenModelID;
 
-    public void Load(string dataRow)
+    public override void Load(string dataRow)
     {
         string[] list = TableParser.Split(dataRow, 39);
         ID = TableParser.Int(list[0]);
@@ -85,10 +81,5 @@ public class FB_CreatePlayer : IDataUnit
         XueMaiCameraNearRotoZ = TableParser.Float(list[36]);
         CharModelID = TableParser.Int(list[37]);
         WeapenModelID = TableParser.Int(list[38]);
-    }
-
-    public int GetId()
-    {
-        return ID;
     }
 }

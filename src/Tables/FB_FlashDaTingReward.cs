@@ -1,9 +1,7 @@
-/// <summary>
-/// 闪电大厅福利：Type 为 EFlashFuliType；VIP 行 Param = VIP 等级，其余为字典 id；奖励 id <= 0 为空位（Resources/Table/FlashDaTingReward.txt）
-/// </summary>
-public class FB_FlashDaTingReward : IDataUnit
+// Type is an EFlashFuliType; Param is the VIP tier on VIP rows, else a StrDictionary id.
+// Reward ids <= 0 are empty slots.
+public class FB_FlashDaTingReward : TableRow
 {
-    public int ID;
     public int Type;
     public int Param;
     private int[] m_RewardIDList = new int[0];
@@ -29,7 +27,7 @@ public class FB_FlashDaTingReward : IDataUnit
         return m_RewardCountList[j];
     }
 
-    public void Load(string dataRow)
+    public override void Load(string dataRow)
     {
         string[] list = TableParser.Split(dataRow, 5);
         ID = TableParser.Int(list[0]);
@@ -37,10 +35,5 @@ public class FB_FlashDaTingReward : IDataUnit
         Param = TableParser.Int(list[2]);
         m_RewardIDList = TableParser.IntList(list[3]);
         m_RewardCountList = TableParser.IntList(list[4]);
-    }
-
-    public int GetId()
-    {
-        return ID;
     }
 }

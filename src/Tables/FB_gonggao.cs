@@ -1,9 +1,5 @@
-/// <summary>
-/// 公告（包内兜底）；列顺序与 CDN 公告及 Tab_gonggao 相同（Resources/Table/gonggao.txt）
-/// </summary>
-public class FB_gonggao : IDataUnit
+public class FB_gonggao : TableRow
 {
-    public int ID;
     public string Name;
     public string RightTitle;
     public string Content;
@@ -11,7 +7,7 @@ public class FB_gonggao : IDataUnit
     public string SignatureDate;
     public bool SignatureVisible;
 
-    public void Load(string dataRow)
+    public override void Load(string dataRow)
     {
         string[] list = TableParser.Split(dataRow, 7);
         ID = TableParser.Int(list[0]);
@@ -21,10 +17,5 @@ public class FB_gonggao : IDataUnit
         SignatureName = list[4];
         SignatureDate = list[5];
         SignatureVisible = TableParser.Bool(list[6]);
-    }
-
-    public int GetId()
-    {
-        return ID;
     }
 }

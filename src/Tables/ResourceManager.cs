@@ -3,63 +3,47 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
-/// <summary>
-/// Reads the data tables (Resources/Table/&lt;Name&gt;.txt) into their providers and instantiates
-/// resources by path. Tables that give no data are handed to the no-data handler, which keeps
-/// their names until FlushLostDataTbToFile writes them out.
-/// </summary>
 public static class ResourceManager
 {
     public const string LostDataFileName = "LostDataTb.txt";
 
-    /// <summary>
-    /// LostDataTb.txt beside the program.
-    /// </summary>
-    public static string LostDataFile
-    {
-        get { return Path.Combine(AppContext.BaseDirectory, LostDataFileName); }
-    }
-
-    private static Action<string> s_NoDataHandler;
+    private static bool s_RecordNoData;
     private static readonly List<string> s_LostTables = new List<string>();
     private static readonly object s_Lock = new object();
 
     public static void RegisterHanderForNoData()
     {
-        s_NoDataHandler = RecordLostTable;
+        s_RecordNoData = true;
     }
 
-    /// <summary>
-    /// Loads every table, then marks the tables as read, even when some failed, so start-up goes
-    /// on (a failed table is logged and handed to the no-data handler). Runs on a worker thread.
-    /// </summary>
+    // Runs on a worker thread; the tables count as read even when some failed, so start-up goes on.
     public static void LoadFBTable()
     {
         try
         {
-            LoadTable("ActivityShowBase", FB_ActivityShowBaseProvider.Instance.LoadResource);
-            LoadTable("BloodPossessedModel", FB_BloodPossessedModelProvider.Instance.LoadResource);
-            LoadTable("CameraEffect", FB_CameraEffectProvider.Instance.LoadResource);
-            LoadTable("CharModel", FB_CharModelProvider.Instance.LoadResource);
-            LoadTable("ClientConfig", FB_ClientConfigProvider.Instance.LoadResource);
-            LoadTable("CopySceneLimit", FB_CopySceneLimitProvider.Instance.LoadResource);
-            LoadTable("CreatePlayer", FB_CreatePlayerProvider.Instance.LoadResource);
-            LoadTable("DiamondGongZhenAll", FB_DiamondGongZhenAllProvider.Instance.LoadResource);
-            LoadTable("EquipAttr", FB_EquipAttrProvider.Instance.LoadResource);
-            LoadTable("FlashDaTingReward", FB_FlashDaTingRewardProvider.Instance.LoadResource);
-            LoadTable("fwqlist", FB_fwqlistProvider.Instance.LoadResource);
-            LoadTable("gonggao", FB_gonggaoProvider.Instance.LoadResource);
-            LoadTable("OccupationBase", FB_OccupationBaseProvider.Instance.LoadResource);
-            LoadTable("PlayerSkinBase", FB_PlayerSkinBaseProvider.Instance.LoadResource);
-            LoadTable("QQDaTingReward", FB_QQDaTingRewardProvider.Instance.LoadResource);
-            LoadTable("QQDaWanKa", FB_QQDaWanKaProvider.Instance.LoadResource);
-            LoadTable("QQDaWanKaReward", FB_QQDaWanKaRewardProvider.Instance.LoadResource);
-            LoadTable("RoleBaseAttr", FB_RoleBaseAttrProvider.Instance.LoadResource);
-            LoadTable("SceneClass", FB_SceneClassProvider.Instance.LoadResource);
-            LoadTable("StrDictionary", FB_StrDictionaryProvider.Instance.LoadResource);
-            LoadTable("StrengthenBase", FB_StrengthenBaseProvider.Instance.LoadResource);
-            LoadTable("SYHJuBaoFuDaiReward", FB_SYHJuBaoFuDaiRewardProvider.Instance.LoadResource);
-            LoadTable("SYHJuBaoPenReward", FB_SYHJuBaoPenRewardProvider.Instance.LoadResource);
+            LoadTable<FB_ActivityShowBase>();
+            LoadTable<FB_BloodPossessedModel>();
+            LoadTable<FB_CameraEffect>();
+            LoadTable<FB_CharModel>();
+            LoadTable<FB_ClientConfig>();
+            LoadTable<Shark.FB_CopySceneLimit>();
+            LoadTable<FB_CreatePlayer>();
+            LoadTable<FB_DiamondGongZhenAll>();
+            LoadTable<FB_EquipAttr>();
+            LoadTable<FB_FlashDaTingReward>();
+            LoadTable<FB_fwqlist>();
+            LoadTable<FB_gonggao>();
+            LoadTable<FB_OccupationBase>();
+            LoadTable<FB_PlayerSkinBase>();
+            LoadTable<FB_QQDaTingReward>();
+            LoadTable<FB_QQDaWanKa>();
+            LoadTable<FB_QQDaWanKaReward>();
+            LoadTable<FB_RoleBaseAttr>();
+            LoadTable<Shark.FB_SceneClass>();
+            LoadTable<FB_StrDictionary>();
+            LoadTable<FB_StrengthenBase>();
+            LoadTable<FB_SYHJuBaoFuDaiReward>();
+            LoadTable<FB_SYHJuBaoPenReward>();
             StrDictionary.ResetMissingReport();
         }
         finally
@@ -68,40 +52,32 @@ public static class ResourceManager
         }
     }
 
-    private static void LoadTable(string tableName, Func<string, bool> load)
+    // Reads Resources/Table/<T's name without "FB_">.txt; tables without data are kept for FlushLostDataTbToFile.
+    private static void LoadTable<T>() where T : class, IDataUnit, new()
     {
+        string tableName = typeof(T).Name.Substring(3);
         bool bHasData;
         try
         {
-            bHasData = load(tableName);
+            bHasData = DataInstance<T>.Instance.LoadResource(tableName);
         }
         catch (Exception e)
         {
             LogModule.ErrorLog(string.Format("table {0} failed to load: {1}", tableName, e.Message));
             bHasData = false;
         }
-
-        Action<string> handler = s_NoDataHandler;
-        if (!bHasData && handler != null)
+        if (!bHasData && s_RecordNoData)
         {
-            handler(tableName);
-        }
-    }
-
-    private static void RecordLostTable(string tableName)
-    {
-        lock (s_Lock)
-        {
-            if (!s_LostTables.Contains(tableName))
+            lock (s_Lock)
             {
-                s_LostTables.Add(tableName);
+                if (!s_LostTables.Contains(tableName))
+                {
+                    s_LostTables.Add(tableName);
+                }
             }
         }
     }
 
-    /// <summary>
-    /// Loads the resource at path and returns a copy named name, or null when there is none.
-    /// </summary>
     public static UnityEngine.Object InstantiateResource(string path, string name)
     {
         UnityEngine.Object res = Resources.Load(path);
@@ -115,10 +91,6 @@ public static class ResourceManager
         return inst;
     }
 
-    /// <summary>
-    /// Appends the names of the tables that had no data to LostDataFile, one a line, and forgets
-    /// them. Nothing is written when there are none.
-    /// </summary>
     public static void FlushLostDataTbToFile()
     {
         List<string> lost;
@@ -134,7 +106,7 @@ public static class ResourceManager
 
         try
         {
-            File.AppendAllLines(LostDataFile, lost);
+            File.AppendAllLines(Path.Combine(AppContext.BaseDirectory, LostDataFileName), lost);
         }
         catch (Exception e)
         {

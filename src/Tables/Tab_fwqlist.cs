@@ -1,37 +1,14 @@
-/// <summary>
-/// One server of the server list the CDN sends (and of the fallback table fwqlist.txt, same
-/// columns): Id, ServerName, Ip, Port, ServerState, IsTuiJian, ServerStartTime, Weight, WorldId.
-/// </summary>
+// One server of the CDN server list. ServerStartTime is YYMMDDhhmm or -1.
 public class Tab_fwqlist : IDataUnit
 {
     public int Id;
-
     public string ServerName;
-
     public string Ip;
-
     public int Port;
-
-    /// <summary>
-    /// Index of the state icon on the login screen (3 = not open yet, shown by start time).
-    /// </summary>
     public int ServerState;
-
-    /// <summary>
-    /// 1 = recommended
-    /// </summary>
     public int IsTuiJian;
-
-    /// <summary>
-    /// Opening time packed as YYMMDDhhmm, or -1 for none.
-    /// </summary>
     public long ServerStartTime;
-
     public int Weight;
-
-    /// <summary>
-    /// The world the server belongs to; owned roles name their server by it.
-    /// </summary>
     public int WorldId;
 
     public void Load(string dataRow)

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using ProtoBuf;
 
-/// <summary>
-/// 一件已穿戴的古神装备及其属性（属性id与数值一一对应）
-/// </summary>
 [ProtoContract]
 public class GuShenEquip
 {

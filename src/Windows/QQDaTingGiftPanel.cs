@@ -1,13 +1,8 @@
-using System.Collections.Generic;
 using Shark;
 using UnityEngine;
 
-/// <summary>
-/// Description：QQ大厅礼包列表，每行一条 FB_QQDaTingReward 及其领取状态
-/// </summary>
 public class QQDaTingGiftPanel : ComponentBase
 {
-    // 1 新手福利 2 每日大玩咖 3 等级大玩咖
     private static readonly string[] s_TabNames = { "", "新手福利", "每日大玩咖", "等级大玩咖" };
 
     private UIScrollView m_ScrollView;
@@ -22,28 +17,22 @@ public class QQDaTingGiftPanel : ComponentBase
         m_Grid = tAttrList.m_lstGameObj[1].GetComponent<UIGrid>();
         m_RowTemplate = tAttrList.m_lstGameObj[2];
         m_RowTemplate.SetActive(false);
-
-        if (m_ItemRoot == null)
-        {
-            m_ItemRoot = UIManager.CreateEmptyNode(gameObject);
-            m_ItemRoot.name = "itemRoot";
-        }
+        m_ItemRoot = UIManager.CreateEmptyNode(gameObject);
+        m_ItemRoot.name = "itemRoot";
     }
 
-    /// <summary>
-    /// Lists the rows of one tab. A tab switch puts the list back at its top; the refresh after a
-    /// claim passes false and keeps the place.
-    /// </summary>
     public void UpdateList(QQDaTingUI.TabType nType, bool bResetPosition = true)
     {
         NGUITools.HideChildren(m_Grid, m_ItemRoot);
 
-        List<FB_QQDaTingReward> vDatas = GetRewardList(nType);
-        for (int i = 0; i < vDatas.Count; i++)
+        foreach (FB_QQDaTingReward item in FB_QQDaTingRewardProvider.Instance.ListData)
         {
-            GameObject go = NGUITools.GetChild(m_Grid.gameObject, m_ItemRoot, m_RowTemplate);
-            go.SetActive(true);
-            InitRow(go, vDatas[i]);
+            if (item.Type == (int)nType)
+            {
+                GameObject go = NGUITools.GetChild(m_Grid.gameObject, m_ItemRoot, m_RowTemplate);
+                go.SetActive(true);
+                InitRow(go, item);
+            }
         }
 
         m_Grid.Reposition();
@@ -53,22 +42,6 @@ public class QQDaTingGiftPanel : ComponentBase
         }
     }
 
-    List<FB_QQDaTingReward> GetRewardList(QQDaTingUI.TabType nType)
-    {
-        List<FB_QQDaTingReward> tRlt = new List<FB_QQDaTingReward>();
-        foreach (FB_QQDaTingReward item in FB_QQDaTingRewardProvider.Instance.ListData)
-        {
-            if (item.Type == (int)nType)
-            {
-                tRlt.Add(item);
-            }
-        }
-        return tRlt;
-    }
-
-    /// <summary>
-    /// Row objects: 0 claim button, 1 taken mark, 2 not-reached mark; label 0 the title.
-    /// </summary>
     void InitRow(GameObject go, FB_QQDaTingReward reward)
     {
         AttributeList tRowAttr = go.GetComponent<AttributeList>();
@@ -92,10 +65,7 @@ public class QQDaTingGiftPanel : ComponentBase
         UIEventListener.Get(tGetBtn).onClick = (GameObject vObj) => OnClickTakeReward(nId);
     }
 
-    /// <summary>
-    /// Only the request is sent; the row turns when the server's reply fires
-    /// Event_QQDaTingRewardInit.
-    /// </summary>
+    // The row turns when the server's reply fires Event_QQDaTingRewardInit.
     void OnClickTakeReward(int nId)
     {
         CG_QQDaTingReward_Ask msg = new CG_QQDaTingReward_Ask();

@@ -1,7 +1,4 @@
-// Stand-in for the game's CDN and account web service: over HTTP on loopback it serves the CDN
-// texts from the cdn folder (serverlist.txt, notice.txt, maintain.txt, secserverlist.txt,
-// hotfixcfg.txt; "{port}" in them becomes the game server's port) and GET /roles?account=NAME,
-// the account's roles on every server as JSON.
+// Stand-in for the game's CDN and account web service: the cdn folder's texts ("{port}" becomes the game port) and GET /roles?account=NAME.
 using System;
 using System.IO;
 using System.Net;

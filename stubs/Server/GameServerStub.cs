@@ -1,5 +1,4 @@
-// Stand-in for the game's server side: the game server on TCP port N and the CDN/account web
-// service on HTTP port N + 1, loopback only. Tests start it in-process with Start(port).
+// Stand-in for the game's server side: the game server on TCP port N and its HTTP side on port N + 1, loopback only.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,10 +16,6 @@ public class GameServerStub : IDisposable
     public readonly ServerWorld World = new ServerWorld();
     public readonly int Port;
 
-    /// <summary>
-    /// dataDir holds seed.txt and cdn/ (default: beside the program, else stubs/Server found
-    /// upwards); tableDir the game's Resources/Table (default: found upwards).
-    /// </summary>
     public static GameServerStub Start(int port, string dataDir = null, string tableDir = null, int serverId = 1)
     {
         GameServerStub stub = new GameServerStub(port, dataDir ?? FindDataDir(), tableDir ?? FindTableDir(), serverId);
@@ -43,7 +38,6 @@ public class GameServerStub : IDisposable
         m_Http = new CdnHttpServer(port + 1, Path.Combine(dataDir, "cdn"), World, port);
     }
 
-    /// <summary>Names every message type as the client's HotFixStart.InitProto does.</summary>
     private static void RegisterMessages()
     {
         foreach (Type type in typeof(PacketBase).Assembly.GetTypes())

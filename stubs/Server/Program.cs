@@ -1,32 +1,20 @@
-// Stand-in for the game's server side: `dotnet run --project stubs/Server -- port=7000 [server=1]
-// [version=0] [data=DIR] [tables=DIR]` runs the game server and its HTTP side until Enter or Ctrl+C.
+// Stand-in for the game's server side: `dotnet run --project stubs/Server -- port=7000 [server=1] [version=0] [data=DIR] [tables=DIR]`, until Enter or Ctrl+C.
 using System;
-using System.Collections.Generic;
 using System.Threading;
+using UnityEngine;
 
 public static class Program
 {
     public static void Main(string[] args)
     {
-        Dictionary<string, string> settings = new Dictionary<string, string>();
-        foreach (string arg in args)
+        LaunchSettings.Parse(args);
+        int port = LaunchSettings.GetInt("port", 7000);
+        int serverId = LaunchSettings.GetInt("server", 1);
+        using (GameServerStub stub = GameServerStub.Start(port, LaunchSettings.Get("data", null), LaunchSettings.Get("tables", null), serverId))
         {
-            int eq = arg.IndexOf('=');
-            if (eq > 0)
+            if (LaunchSettings.Has("version"))
             {
-                settings[arg.Substring(0, eq)] = arg.Substring(eq + 1);
-            }
-        }
-        string value;
-        int port = settings.TryGetValue("port", out value) ? int.Parse(value) : 7000;
-        int serverId = settings.TryGetValue("server", out value) ? int.Parse(value) : 1;
-        string data = settings.TryGetValue("data", out value) ? value : null;
-        string tables = settings.TryGetValue("tables", out value) ? value : null;
-        using (GameServerStub stub = GameServerStub.Start(port, data, tables, serverId))
-        {
-            if (settings.TryGetValue("version", out value))
-            {
-                stub.World.ClientVersion = value;
+                stub.World.ClientVersion = LaunchSettings.Get("version");
             }
             ManualResetEvent quit = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) =>

@@ -5,7 +5,6 @@ public class ServerAccount
 {
     public string Name;
     public List<ServerCharacter> Characters = new List<ServerCharacter>();
-    /// <summary>Guid of the character entered last (0: none).</summary>
     public long LastPlayed;
 
     public ServerAccount(string name)

@@ -24,7 +24,6 @@ public class ServerCharacter
     public Dictionary<int, long> Money = new Dictionary<int, long>();
     public SMDQQGameData QQ = new SMDQQGameData();
     public List<int> Orders = new List<int>();
-    public string Device;
 
     public CharListUnit ToCharListUnit()
     {

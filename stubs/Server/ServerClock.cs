@@ -3,7 +3,6 @@ using System;
 
 public static class ServerClock
 {
-    /// <summary>Milliseconds since DateTime's zero point, as ServerTimeHelper.CurServerTime counts.</summary>
     public static long NowMs()
     {
         return ToMs(DateTime.Now);
@@ -14,7 +13,6 @@ public static class ServerClock
         return t.Ticks / TimeSpan.TicksPerMillisecond;
     }
 
-    /// <summary>Today as YYMMDD, the date the claims store.</summary>
     public static int TodayYYMMDD()
     {
         DateTime now = DateTime.Now;

@@ -1,6 +1,4 @@
-// Stand-in for the game's server side: the reward claims and the cooldown clear, checked against
-// the game's own tables (Resources/Table) and applied to the character's state.
-using System;
+// Stand-in for the game's server side: the reward claims and the cooldown clear, checked against the game's tables.
 using System.Collections.Generic;
 using System.IO;
 using Shark;
@@ -26,10 +24,7 @@ public class ServerRules
         return File.Exists(path) ? File.ReadAllText(path) : "";
     }
 
-    /// <summary>
-    /// Flash-lobby gift: a VIP tier stores today's YYMMDD in mission data 2901 + tier - 1, the
-    /// other three set their flag. Result 1: no such row, 2: already claimed.
-    /// </summary>
+    // Result 1: no such row, 2: already claimed. A VIP tier keeps today's YYMMDD in mission data 2901 + tier - 1.
     public GC_FlashDaTingReward_Ret ClaimFlash(ServerCharacter c, int id)
     {
         GC_FlashDaTingReward_Ret ret = new GC_FlashDaTingReward_Ret();
@@ -78,10 +73,7 @@ public class ServerRules
         return ret;
     }
 
-    /// <summary>
-    /// QQ-hall gift: newcomer sets its flag, daily stores day * 1000 + count, the others need
-    /// the level (Param) and set the row's flag. Result 1: no row, 2: already claimed, 3: level.
-    /// </summary>
+    // Result 1: no such row, 2: already claimed, 3: level too low. Daily keeps day * 1000 + count.
     public GC_QQDaTingReward_Ret ClaimQQ(ServerCharacter c, int id)
     {
         GC_QQDaTingReward_Ret ret = new GC_QQDaTingReward_Ret();
@@ -121,10 +113,7 @@ public class ServerRules
         return ret;
     }
 
-    /// <summary>
-    /// Clears a dungeon's entry cooldown for 50 bound currency. Result 1: no cooldown there,
-    /// 2: not enough money.
-    /// </summary>
+    // Result 1: no cooldown there, 2: not enough money.
     public GC_ClearCopySceneCD_Ret ClearCopySceneCD(ServerCharacter c, int copySceneId)
     {
         GC_ClearCopySceneCD_Ret ret = new GC_ClearCopySceneCD_Ret();

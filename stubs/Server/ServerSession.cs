@@ -123,8 +123,6 @@ public class ServerSession
         }
         if (msg is CG_SynchronizeInformation)
         {
-            CG_SynchronizeInformation info = (CG_SynchronizeInformation)msg;
-            m_Character.Device = string.Format("{0} {1} {2}", info.ClientVersion, info.ModelInformation, info.DeviceInformation);
             GC_SynchronizeInformation_Ret ver = new GC_SynchronizeInformation_Ret();
             ver.ServerVersion = m_World.ClientVersion;
             return ver;
@@ -142,7 +140,6 @@ public class ServerSession
         return null;
     }
 
-    /// <summary>An unknown account is created with no characters.</summary>
     private PacketBase Login(Msg_CS_Ask_Login login)
     {
         m_World.LoginRequests++;
@@ -167,7 +164,6 @@ public class ServerSession
         return ret;
     }
 
-    /// <summary>Result 1: not logged in or not this account's character here, 2: banned.</summary>
     private PacketBase SelectRole(CG_SelectRole_Ask select)
     {
         GC_SelectRole_Ret ret = new GC_SelectRole_Ret();

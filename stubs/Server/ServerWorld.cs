@@ -1,5 +1,4 @@
-// Stand-in for the game's server side: the accounts, their characters and each character's state,
-// seeded from seed.txt and kept in memory.
+// Stand-in for the game's server side: the accounts and their characters, seeded from seed.txt and kept in memory.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -10,33 +9,15 @@ public class ServerWorld
     private readonly Dictionary<string, ServerAccount> m_Accounts = new Dictionary<string, ServerAccount>();
     private readonly Dictionary<long, ServerCharacter> m_Characters = new Dictionary<long, ServerCharacter>();
 
-    /// <summary>The server id this stand-in plays: login lists the characters on it.</summary>
     public int ServerId = 1;
-
-    /// <summary>The client version the server asks for (the fourth part of GameVersion).</summary>
     public string ClientVersion = "0";
-
-    /// <summary>Login requests answered so far (under SyncRoot).</summary>
     public int LoginRequests;
 
     public object SyncRoot
     {
-        get
-        {
-            return m_Accounts;
-        }
+        get { return m_Accounts; }
     }
 
-    /// <summary>
-    /// Reads the seed: tab-separated lines, '#' lines and blank lines skipped.
-    ///   account NAME
-    ///   char    ACCOUNT SERVER GUID NAME LEVEL MENPAI SEX HAIR CLOTH WEAPON AVATAR EQUIP LAST BANMIN POWER YUANSHEN
-    ///   flag    GUID FLAGID
-    ///   data    GUID DATAID VALUE
-    ///   money   GUID MONEYTYPE COUNT
-    ///   qq      GUID LEVEL SCORE BINDING(0/1) DISCOUNT
-    /// EQUIP is a ','-list of item ids or '-'; LAST 1 marks the last played; BANMIN minutes of ban left.
-    /// </summary>
     public void LoadSeed(string text)
     {
         foreach (string raw in text.Split('\n'))
@@ -125,12 +106,6 @@ public class ServerWorld
         return account;
     }
 
-    public ServerAccount FindAccount(string name)
-    {
-        ServerAccount account;
-        return m_Accounts.TryGetValue(name ?? "", out account) ? account : null;
-    }
-
     public ServerCharacter FindCharacter(long guid)
     {
         ServerCharacter c;
@@ -147,37 +122,25 @@ public class ServerWorld
         return c;
     }
 
-    /// <summary>
-    /// The account's characters on every server as JSON, the last played first:
-    /// [{"charName":..,"nLevel":..,"nServerId":..,"nMenPai":..,"sex":..,"lCharId":..}].
-    /// </summary>
     public string RolesJson(string accountName)
     {
-        JsonData list = new JsonData();
-        list.SetJsonType(JsonType.Array);
-        ServerAccount account = FindAccount(accountName);
-        if (account != null)
+        List<OwnedAccount> roles = new List<OwnedAccount>();
+        ServerAccount account;
+        if (m_Accounts.TryGetValue(accountName ?? "", out account))
         {
-            List<ServerCharacter> chars = new List<ServerCharacter>(account.Characters);
-            ServerCharacter last = chars.Find(c => c.Guid == account.LastPlayed);
-            if (last != null)
+            foreach (ServerCharacter c in account.Characters)
             {
-                chars.Remove(last);
-                chars.Insert(0, last);
-            }
-            foreach (ServerCharacter c in chars)
-            {
-                JsonData o = new JsonData();
-                o["charName"] = c.Name;
-                o["nLevel"] = c.Level;
-                o["nServerId"] = c.ServerId;
-                o["nMenPai"] = c.MenPai;
-                o["sex"] = c.Sex;
-                o["lCharId"] = c.Guid;
-                list.Add(o);
+                OwnedAccount role = new OwnedAccount();
+                role.charName = c.Name;
+                role.nLevel = c.Level;
+                role.nServerId = c.ServerId;
+                role.nMenPai = c.MenPai;
+                role.sex = c.Sex;
+                role.lCharId = c.Guid;
+                roles.Insert(c.Guid == account.LastPlayed ? 0 : roles.Count, role);
             }
         }
-        return list.ToJson();
+        return JsonMapper.ToJson(roles);
     }
 
     private static int Int(string s)

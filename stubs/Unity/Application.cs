@@ -10,28 +10,22 @@ namespace UnityEngine
         {
             get
             {
-                switch (LaunchSettings.Get("platform").ToLowerInvariant())
+                return LaunchSettings.Get("platform").ToLowerInvariant() switch
                 {
-                    case "android":
-                        return RuntimePlatform.Android;
-                    case "ios":
-                        return RuntimePlatform.IPhonePlayer;
-                    case "editor":
-                        return RuntimePlatform.WindowsEditor;
-                    default:
-                        return RuntimePlatform.WindowsPlayer;
-                }
+                    "android" => RuntimePlatform.Android,
+                    "ios" => RuntimePlatform.IPhonePlayer,
+                    "editor" => RuntimePlatform.WindowsEditor,
+                    _ => RuntimePlatform.WindowsPlayer,
+                };
             }
         }
 
-        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
+        public static ThreadPriority backgroundLoadingPriority { get; set; }
 
-        // Frames a second the player aims at (0 or less = its default).
         public static int targetFrameRate { get; set; } = -1;
 
         public static void OpenURL(string url)
         {
-            EngineLoop.OpenedUrls.Add(url);
             Console.WriteLine("OpenURL " + url);
         }
 

@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public class Behaviour : Component
     {
-        private bool m_Enabled = true;
+        internal bool m_Enabled = true;
         // Lifecycle state, kept by the player loop (never copied by Instantiate).
         internal bool m_Awoken;
         internal bool m_On;
@@ -14,21 +14,15 @@ namespace UnityEngine
             get { return m_Enabled; }
             set
             {
-                if (m_Enabled == value)
+                if (m_Enabled != value)
                 {
-                    return;
-                }
-                m_Enabled = value;
-                if (!m_Destroyed && !ReferenceEquals(m_GameObject, null))
-                {
-                    Lifecycle.RefreshBehaviour(this);
+                    m_Enabled = value;
+                    if (!m_Destroyed && !ReferenceEquals(m_GameObject, null))
+                    {
+                        Lifecycle.Apply(this);
+                    }
                 }
             }
-        }
-
-        internal void SetEnabledQuiet(bool value)
-        {
-            m_Enabled = value;
         }
     }
 }

@@ -1,4 +1,6 @@
 // Stand-in for the Unity engine's Camera: no rendering; keeps its target texture, and Camera.main finds the active one tagged MainCamera.
+using System.Linq;
+
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -9,17 +11,8 @@ namespace UnityEngine
         {
             get
             {
-                foreach (GameObject root in EngineLoop.Roots)
-                {
-                    foreach (Camera c in root.GetComponentsInChildren<Camera>())
-                    {
-                        if (c.enabled && c.gameObject.activeInHierarchy && c.gameObject.tag == "MainCamera")
-                        {
-                            return c;
-                        }
-                    }
-                }
-                return null;
+                return EngineLoop.Roots.SelectMany(r => r.GetComponentsInChildren<Camera>())
+                    .FirstOrDefault(c => c.enabled && c.gameObject.activeInHierarchy && c.tag == "MainCamera");
             }
         }
     }

@@ -8,45 +8,35 @@ namespace UnityEngine
 {
     internal static class Cloner
     {
-        private static readonly Dictionary<Type, List<FieldInfo>> s_Fields = new Dictionary<Type, List<FieldInfo>>();
-
         internal static Object Clone(Object original, Transform parent)
         {
             if (Object.IsNull(original))
             {
                 throw new ArgumentException("The Object you want to instantiate is null.");
             }
-            GameObject go = original as GameObject;
-            Component comp = original as Component;
-            if (go == null && comp == null)
-            {
-                return original.CloneAsset();
-            }
-            GameObject source = go ?? comp.gameObject;
+            GameObject source = original as GameObject ?? ((Component)original).gameObject;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject copy = CopyTree(source, map);
             copy.name = source.name + "(Clone)";
             foreach (KeyValuePair<Object, Object> kv in map)
             {
-                Component from = kv.Key as Component;
-                if (from != null && !(from is Transform))
+                if (kv.Key is Component && !(kv.Key is Transform))
                 {
-                    CopyFields(from, (Component)kv.Value, map);
+                    CopyFields(kv.Key, kv.Value, map);
                 }
             }
             if (ReferenceEquals(parent, null))
             {
-                EngineLoop.AddRoot(copy);
+                EngineLoop.Roots.Add(copy);
                 Lifecycle.Refresh(copy);
             }
             else
             {
                 copy.transform.SetParent(parent, false);
             }
-            return go != null ? copy : map[comp];
+            return map[original];
         }
 
-        // New objects and components of the same types; fields are filled in afterwards.
         private static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
         {
             GameObject copy = new GameObject(source.name, true);
@@ -62,10 +52,9 @@ namespace UnityEngine
                     continue;
                 }
                 Component cc = copy.CreateComponent(c.GetType());
-                Behaviour b = c as Behaviour;
-                if (b != null)
+                if (c is Behaviour)
                 {
-                    ((Behaviour)cc).SetEnabledQuiet(b.enabled);
+                    ((Behaviour)cc).m_Enabled = ((Behaviour)c).m_Enabled;
                 }
                 map[c] = cc;
             }
@@ -80,33 +69,17 @@ namespace UnityEngine
         }
 
         // Instance fields declared by the script classes (not the engine's base classes), minus [NonSerialized] and delegates.
-        private static List<FieldInfo> FieldsOf(Type type)
+        private static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
         {
-            List<FieldInfo> list;
-            if (s_Fields.TryGetValue(type, out list))
-            {
-                return list;
-            }
-            list = new List<FieldInfo>();
-            for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+            for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType))
                     {
-                        list.Add(f);
+                        f.SetValue(to, Remap(f.GetValue(from), map));
                     }
                 }
-            }
-            s_Fields[type] = list;
-            return list;
-        }
-
-        private static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
-        {
-            foreach (FieldInfo f in FieldsOf(from.GetType()))
-            {
-                f.SetValue(to, Remap(f.GetValue(from), map));
             }
         }
 
@@ -129,11 +102,10 @@ namespace UnityEngine
                 }
                 return copy;
             }
-            IList list = value as IList;
-            if (list != null && value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>))
+            if (value != null && value.GetType().IsGenericType && value.GetType().GetGenericTypeDefinition() == typeof(List<>))
             {
                 IList copy = (IList)Activator.CreateInstance(value.GetType());
-                foreach (object item in list)
+                foreach (object item in (IList)value)
                 {
                     copy.Add(Remap(item, map));
                 }

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine's Component: something attached to a GameObject.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -34,21 +32,6 @@ namespace UnityEngine
             return m_GameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return m_GameObject.GetComponent(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return m_GameObject.GetComponents<T>();
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            return m_GameObject.GetComponentInChildren<T>(includeInactive);
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return m_GameObject.GetComponentsInChildren<T>(includeInactive);
@@ -62,16 +45,14 @@ namespace UnityEngine
 
         internal override void DestroyNow()
         {
-            if (m_Destroyed)
-            {
-                return;
-            }
             if (this is Transform)
             {
                 Debug.LogError("Can't destroy Transform component of " + name);
-                return;
             }
-            Lifecycle.DestroyComponent(this);
+            else if (!m_Destroyed)
+            {
+                Lifecycle.DestroyComponent(this);
+            }
         }
     }
 }

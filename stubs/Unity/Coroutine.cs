@@ -1,19 +1,16 @@
 // Stand-in for the Unity engine's Coroutine: one running enumerator of a MonoBehaviour.
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public sealed class Coroutine : YieldInstruction
     {
-        internal MonoBehaviour m_Owner;
-        internal IEnumerator m_Routine;
+        internal readonly MonoBehaviour m_Owner;
+        internal readonly IEnumerator m_Routine;
         internal bool m_Done;
-        // What it waits for: the frame it yielded in (next-frame wait), a game time, or another coroutine.
+        // It goes on after the frame it yielded in, once game time reaches m_ResumeTime.
         internal int m_YieldFrame;
-        internal float m_ResumeTime = -1f;
-        internal Coroutine m_WaitFor;
-        internal readonly List<Coroutine> m_Waiters = new List<Coroutine>();
+        internal float m_ResumeTime;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {

@@ -10,16 +10,6 @@ namespace UnityEngine
             Console.WriteLine(message);
         }
 
-        public static void LogFormat(string format, params object[] args)
-        {
-            Console.WriteLine(format, args);
-        }
-
-        public static void LogWarning(object message)
-        {
-            Console.WriteLine("Warning: " + message);
-        }
-
         public static void LogError(object message)
         {
             Console.WriteLine("Error: " + message);
@@ -27,7 +17,7 @@ namespace UnityEngine
 
         public static void LogErrorFormat(string format, params object[] args)
         {
-            Console.WriteLine("Error: " + string.Format(format, args));
+            LogError(string.Format(format, args));
         }
 
         public static void LogException(Exception exception)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's small enums: Space, RuntimePlatform, ThreadPriority, RenderTextureFormat, IMECompositionMode.
+// Stand-in for the Unity engine's small enums.
 namespace UnityEngine
 {
     public enum Space
@@ -9,34 +9,24 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        OSXEditor = 0,
-        OSXPlayer = 1,
         WindowsPlayer = 2,
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
-        LinuxPlayer = 13,
     }
 
     public enum ThreadPriority
     {
-        Low = 0,
         BelowNormal = 1,
-        Normal = 2,
-        High = 4,
     }
 
     public enum RenderTextureFormat
     {
         ARGB32 = 0,
-        Depth = 1,
-        ARGBHalf = 2,
     }
 
     public enum IMECompositionMode
     {
-        Auto = 0,
         On = 1,
-        Off = 2,
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's GameObject: a named node holding a Transform and components.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -11,12 +12,8 @@ namespace UnityEngine
         // Set on the root of a loaded view: a template kept outside the scene.
         internal bool m_IsAsset;
         internal bool m_Dying;
-        private readonly Transform m_Transform;
+        private readonly Transform m_Transform = new Transform();
         private string m_Tag = "Untagged";
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, false)
         {
@@ -26,12 +23,11 @@ namespace UnityEngine
         {
             this.name = name;
             m_IsAsset = asset;
-            m_Transform = new Transform();
             m_Transform.m_GameObject = this;
             m_Components.Add(m_Transform);
             if (!asset)
             {
-                EngineLoop.AddRoot(this);
+                EngineLoop.Roots.Add(this);
             }
         }
 
@@ -59,30 +55,12 @@ namespace UnityEngine
         // Active itself and all parents, ignoring whether it is in the scene.
         internal bool ActiveChain
         {
-            get
-            {
-                for (Transform t = m_Transform; !ReferenceEquals(t, null); t = t.m_Parent)
-                {
-                    if (!t.m_GameObject.m_ActiveSelf)
-                    {
-                        return false;
-                    }
-                }
-                return true;
-            }
+            get { return m_ActiveSelf && (ReferenceEquals(m_Transform.m_Parent, null) || m_Transform.m_Parent.m_GameObject.ActiveChain); }
         }
 
-        internal bool InScene
+        private bool InScene
         {
-            get
-            {
-                Transform t = m_Transform;
-                while (!ReferenceEquals(t.m_Parent, null))
-                {
-                    t = t.m_Parent;
-                }
-                return !m_Destroyed && !t.m_GameObject.m_IsAsset;
-            }
+            get { return ReferenceEquals(m_Transform.m_Parent, null) ? !m_IsAsset : m_Transform.m_Parent.m_GameObject.InScene; }
         }
 
         public bool activeInHierarchy
@@ -90,19 +68,32 @@ namespace UnityEngine
             get { return !m_Destroyed && ActiveChain && InScene; }
         }
 
+        // This object and everything under it, parents first; inactive children's trees only with inactiveToo.
+        internal List<GameObject> Tree(bool inactiveToo = true)
+        {
+            List<GameObject> all = new List<GameObject> { this };
+            foreach (Transform child in m_Transform.m_Children)
+            {
+                if (inactiveToo || child.m_GameObject.m_ActiveSelf)
+                {
+                    all.AddRange(child.m_GameObject.Tree(inactiveToo));
+                }
+            }
+            return all;
+        }
+
         public void SetActive(bool value)
         {
-            if (m_ActiveSelf == value || m_Destroyed)
+            if (m_ActiveSelf != value && !m_Destroyed)
             {
-                return;
+                m_ActiveSelf = value;
+                Lifecycle.Refresh(this);
             }
-            m_ActiveSelf = value;
-            Lifecycle.Refresh(this);
         }
 
         public static GameObject Find(string name)
         {
-            return EngineLoop.FindActive(name);
+            return EngineLoop.All().FirstOrDefault(go => go.activeInHierarchy && go.name == name);
         }
 
         public T AddComponent<T>() where T : Component
@@ -112,22 +103,14 @@ namespace UnityEngine
 
         public Component AddComponent(Type componentType)
         {
-            if (componentType == typeof(Transform))
-            {
-                return m_Transform;
-            }
             Component c = CreateComponent(componentType);
             Lifecycle.Refresh(this);
             return c;
         }
 
-        // Adds a component without running its messages (used while building or copying).
+        // Without running its messages (while building or copying).
         internal Component CreateComponent(Type componentType)
         {
-            if (!typeof(Component).IsAssignableFrom(componentType) || componentType.IsAbstract)
-            {
-                throw new ArgumentException("Not a component type: " + componentType);
-            }
             Component c = (Component)Activator.CreateInstance(componentType, true);
             c.m_GameObject = this;
             m_Components.Add(c);
@@ -136,82 +119,34 @@ namespace UnityEngine
 
         public T GetComponent<T>()
         {
-            foreach (Component c in m_Components)
-            {
-                if (c is T && !c.m_Destroyed)
-                {
-                    return (T)(object)c;
-                }
-            }
-            return default(T);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in m_Components)
-            {
-                if (type.IsInstanceOfType(c) && !c.m_Destroyed)
-                {
-                    return c;
-                }
-            }
-            return null;
+            return GetComponents<T>().FirstOrDefault();
         }
 
         public T[] GetComponents<T>()
         {
-            List<T> list = new List<T>();
-            foreach (Component c in m_Components)
-            {
-                if (c is T && !c.m_Destroyed)
-                {
-                    list.Add((T)(object)c);
-                }
-            }
-            return list.ToArray();
+            return m_Components.Where(c => !c.m_Destroyed).OfType<T>().ToArray();
         }
 
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
-            T[] all = GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default(T);
+            return GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
-            List<T> list = new List<T>();
-            if (includeInactive || ActiveChain)
+            if (!includeInactive && !ActiveChain)
             {
-                CollectInChildren(this, includeInactive, list);
+                return new T[0];
             }
-            return list.ToArray();
-        }
-
-        private static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> list)
-        {
-            foreach (Component c in go.m_Components)
-            {
-                if (c is T && !c.m_Destroyed)
-                {
-                    list.Add((T)(object)c);
-                }
-            }
-            foreach (Transform child in go.m_Transform.m_Children)
-            {
-                if (includeInactive || child.m_GameObject.m_ActiveSelf)
-                {
-                    CollectInChildren(child.m_GameObject, includeInactive, list);
-                }
-            }
+            return Tree(includeInactive).SelectMany(go => go.GetComponents<T>()).ToArray();
         }
 
         internal override void DestroyNow()
         {
-            if (m_Destroyed)
+            if (!m_Destroyed)
             {
-                return;
+                Lifecycle.DestroyTree(this);
             }
-            Lifecycle.DestroyTree(this);
         }
     }
 }

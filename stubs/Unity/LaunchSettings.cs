@@ -1,5 +1,6 @@
 // Stand-in only (no engine counterpart): what a real build bakes in or a platform launcher hands the game, as key=value words.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -7,8 +8,7 @@ namespace UnityEngine
 {
     public static class LaunchSettings
     {
-        private static readonly Dictionary<string, string> s_Values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-        private static readonly object s_Lock = new object();
+        private static readonly ConcurrentDictionary<string, string> s_Values = new ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         // Adds every `key=value` word (a bare word means key=1) to the settings.
         public static void Parse(string[] args)
@@ -29,11 +29,7 @@ namespace UnityEngine
 
         public static string Get(string key, string def = "")
         {
-            lock (s_Lock)
-            {
-                string v;
-                return s_Values.TryGetValue(key, out v) ? v : def;
-            }
+            return s_Values.GetValueOrDefault(key, def);
         }
 
         public static int GetInt(string key, int def)
@@ -44,26 +40,17 @@ namespace UnityEngine
 
         public static bool Has(string key)
         {
-            lock (s_Lock)
-            {
-                return s_Values.ContainsKey(key);
-            }
+            return s_Values.ContainsKey(key);
         }
 
         public static void Set(string key, string value)
         {
-            lock (s_Lock)
-            {
-                s_Values[key] = value ?? "";
-            }
+            s_Values[key] = value ?? "";
         }
 
         public static void Clear()
         {
-            lock (s_Lock)
-            {
-                s_Values.Clear();
-            }
+            s_Values.Clear();
         }
     }
 }

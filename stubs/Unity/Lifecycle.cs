@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's script lifecycle: finds messages by reflection and calls Awake/OnEnable/OnDisable/OnDestroy as objects change.
 using System;
-using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -10,70 +10,38 @@ namespace UnityEngine
     {
         private static readonly Dictionary<(Type, string, Type), MethodInfo> s_Methods = new Dictionary<(Type, string, Type), MethodInfo>();
 
-        // The message method of that name on the script's class or its bases, any access level; null if none.
-        internal static MethodInfo Find(Type type, string name, Type argType = null)
+        // On the script's class or its bases, any access level.
+        private static MethodInfo Find(Type type, string name, Type argType)
         {
-            (Type, string, Type) key = (type, name, argType);
             MethodInfo found;
-            if (s_Methods.TryGetValue(key, out found))
+            if (!s_Methods.TryGetValue((type, name, argType), out found))
             {
-                return found;
-            }
-            for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour); t = t.BaseType)
-            {
-                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                Type[] args = argType == null ? Type.EmptyTypes : new[] { argType };
+                for (Type t = type; found == null && t != typeof(MonoBehaviour) && t != typeof(Behaviour); t = t.BaseType)
                 {
-                    ParameterInfo[] ps = m.GetParameters();
-                    bool fits = argType == null ? ps.Length == 0 : ps.Length == 1 && ps[0].ParameterType == argType;
-                    if (m.Name == name && fits && !m.IsGenericMethodDefinition)
-                    {
-                        found = m;
-                        break;
-                    }
+                    found = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, args);
                 }
-                if (found != null)
-                {
-                    break;
-                }
+                s_Methods[(type, name, argType)] = found;
             }
-            s_Methods[key] = found;
             return found;
         }
 
-        // Calls the message if the script has it; errors are logged and the loop goes on, as in the engine.
-        internal static bool Send(Behaviour b, string name, object arg = null, Type argType = null)
+        // Missing.Value if the script has no such message. Errors are logged and the loop goes on, as in the engine.
+        internal static object Send(Behaviour b, string name, object arg = null, Type argType = null)
         {
-            object result;
-            return TrySend(b, name, out result, arg, argType);
-        }
-
-        // As Send, also giving what the method returned (a returned IEnumerator runs as a coroutine).
-        internal static bool TrySend(Behaviour b, string name, out object result, object arg = null, Type argType = null)
-        {
-            result = null;
             MethodInfo m = Find(b.GetType(), name, argType);
-            if (m == null)
-            {
-                return false;
-            }
             try
             {
-                result = m.Invoke(b, argType == null ? null : new object[] { arg });
-                IEnumerator routine = result as IEnumerator;
-                MonoBehaviour mb = b as MonoBehaviour;
-                if (routine != null && mb != null)
-                {
-                    mb.StartCoroutine(routine);
-                }
+                return m == null ? Missing.Value : m.Invoke(b, argType == null ? null : new[] { arg });
             }
             catch (TargetInvocationException e)
             {
-                EngineLoop.ReportError(e.InnerException ?? e);
+                Debug.LogException(e.InnerException ?? e);
+                return null;
             }
-            return true;
         }
 
-        private static void Apply(Behaviour b)
+        internal static void Apply(Behaviour b)
         {
             if (b.m_Destroyed)
             {
@@ -87,42 +55,26 @@ namespace UnityEngine
             }
             bool act = !b.m_Destroyed && go.activeInHierarchy;
             bool on = act && b.enabled;
-            if (on && !b.m_On)
+            if (on != b.m_On)
             {
-                b.m_On = true;
-                Send(b, "OnEnable");
+                b.m_On = on;
+                Send(b, on ? "OnEnable" : "OnDisable");
             }
-            else if (!on && b.m_On)
+            if (!act)
             {
-                b.m_On = false;
-                Send(b, "OnDisable");
-            }
-            MonoBehaviour mb = b as MonoBehaviour;
-            if (!act && mb != null && mb.m_Coroutines.Count > 0)
-            {
-                mb.StopAllCoroutines();
+                StopCoroutines(b);
             }
         }
 
-        internal static void RefreshBehaviour(Behaviour b)
-        {
-            Apply(b);
-        }
-
-        // Brings every script under go in line with its active state.
         internal static void Refresh(GameObject go)
         {
             if (go.m_Destroyed)
             {
                 return;
             }
-            foreach (Component c in go.m_Components.ToArray())
+            foreach (Behaviour b in go.m_Components.OfType<Behaviour>().ToArray())
             {
-                Behaviour b = c as Behaviour;
-                if (b != null)
-                {
-                    Apply(b);
-                }
+                Apply(b);
             }
             foreach (Transform child in go.transform.m_Children.ToArray())
             {
@@ -130,54 +82,33 @@ namespace UnityEngine
             }
         }
 
-        private static void Collect(GameObject go, List<GameObject> all)
-        {
-            all.Add(go);
-            foreach (Transform child in go.transform.m_Children)
-            {
-                Collect(child.m_GameObject, all);
-            }
-        }
-
+        // OnDisable to all, then OnDestroy to all that woke, then the tree leaves the scene.
         internal static void DestroyTree(GameObject root)
         {
             if (root.m_Dying)
             {
                 return;
             }
-            List<GameObject> all = new List<GameObject>();
-            Collect(root, all);
+            List<GameObject> all = root.Tree();
             foreach (GameObject go in all)
             {
                 go.m_Dying = true;
             }
-            foreach (GameObject go in all)
+            foreach (Component c in all.SelectMany(go => go.m_Components.ToArray()))
             {
-                foreach (Component c in go.m_Components.ToArray())
-                {
-                    Behaviour b = c as Behaviour;
-                    if (b != null && b.m_On)
-                    {
-                        b.m_On = false;
-                        Send(b, "OnDisable");
-                    }
-                }
+                Disable(c);
             }
-            foreach (GameObject go in all)
+            foreach (Behaviour b in all.SelectMany(go => go.m_Components.OfType<Behaviour>().ToArray()))
             {
-                foreach (Component c in go.m_Components.ToArray())
+                if (b.m_Awoken && !b.m_Destroyed)
                 {
-                    Behaviour b = c as Behaviour;
-                    if (b != null && b.m_Awoken && !b.m_Destroyed)
-                    {
-                        Send(b, "OnDestroy");
-                    }
+                    Send(b, "OnDestroy");
                 }
             }
             Transform t = root.transform;
             if (ReferenceEquals(t.m_Parent, null))
             {
-                EngineLoop.RemoveRoot(root);
+                EngineLoop.Roots.Remove(root);
             }
             else
             {
@@ -188,11 +119,7 @@ namespace UnityEngine
             {
                 foreach (Component c in go.m_Components)
                 {
-                    MonoBehaviour mb = c as MonoBehaviour;
-                    if (mb != null)
-                    {
-                        mb.StopAllCoroutines();
-                    }
+                    StopCoroutines(c);
                     c.m_Destroyed = true;
                 }
                 go.m_Destroyed = true;
@@ -201,26 +128,32 @@ namespace UnityEngine
 
         internal static void DestroyComponent(Component c)
         {
-            Behaviour b = c as Behaviour;
-            if (b != null)
+            Disable(c);
+            if (c is Behaviour && ((Behaviour)c).m_Awoken)
             {
-                if (b.m_On)
-                {
-                    b.m_On = false;
-                    Send(b, "OnDisable");
-                }
-                if (b.m_Awoken)
-                {
-                    Send(b, "OnDestroy");
-                }
-                MonoBehaviour mb = b as MonoBehaviour;
-                if (mb != null)
-                {
-                    mb.StopAllCoroutines();
-                }
+                Send((Behaviour)c, "OnDestroy");
             }
+            StopCoroutines(c);
             c.m_GameObject.m_Components.Remove(c);
             c.m_Destroyed = true;
+        }
+
+        private static void Disable(Component c)
+        {
+            Behaviour b = c as Behaviour;
+            if (b != null && b.m_On)
+            {
+                b.m_On = false;
+                Send(b, "OnDisable");
+            }
+        }
+
+        private static void StopCoroutines(Component c)
+        {
+            if (c is MonoBehaviour)
+            {
+                ((MonoBehaviour)c).StopAllCoroutines();
+            }
         }
     }
 }

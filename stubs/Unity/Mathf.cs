@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine's Mathf: float and int helpers.
-using System;
-
 namespace UnityEngine
 {
     public static class Mathf
@@ -18,11 +16,6 @@ namespace UnityEngine
         public static float Clamp01(float value)
         {
             return Clamp(value, 0f, 1f);
-        }
-
-        public static float Lerp(float a, float b, float t)
-        {
-            return a + (b - a) * Clamp01(t);
         }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine's UnityEngine.Object: base of everything the engine owns.
-using System;
 using System.Threading;
 
 namespace UnityEngine
@@ -7,20 +6,14 @@ namespace UnityEngine
     public class Object
     {
         private static int s_NextId;
-        private int m_InstanceId = Interlocked.Increment(ref s_NextId);
+        private readonly int m_InstanceId = Interlocked.Increment(ref s_NextId);
         private string m_Name = "";
         internal bool m_Destroyed;
-        internal bool m_DontDestroy;
 
         public virtual string name
         {
             get { return m_Name; }
             set { m_Name = value; }
-        }
-
-        public int GetInstanceID()
-        {
-            return m_InstanceId;
         }
 
         internal static bool IsNull(Object o)
@@ -33,15 +26,10 @@ namespace UnityEngine
             return !IsNull(exists);
         }
 
+        // A destroyed object equals null, as in the engine.
         public static bool operator ==(Object a, Object b)
         {
-            bool an = IsNull(a);
-            bool bn = IsNull(b);
-            if (an || bn)
-            {
-                return an && bn;
-            }
-            return ReferenceEquals(a, b);
+            return IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
         }
 
         public static bool operator !=(Object a, Object b)
@@ -51,12 +39,7 @@ namespace UnityEngine
 
         public override bool Equals(object other)
         {
-            if (other == null)
-            {
-                return IsNull(this);
-            }
-            Object o = other as Object;
-            return !ReferenceEquals(o, null) && this == o;
+            return other == null ? IsNull(this) : other is Object && this == (Object)other;
         }
 
         public override int GetHashCode()
@@ -69,71 +52,27 @@ namespace UnityEngine
             return m_Name + " (" + GetType().Name + ")";
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Cloner.Clone(original, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
+        public static T Instantiate<T>(T original, Transform parent = null) where T : Object
         {
             return (T)Cloner.Clone(original, parent);
         }
 
-        public static Object Instantiate(Object original)
-        {
-            return Cloner.Clone(original, null);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Cloner.Clone(original, parent);
-        }
-
         public static void Destroy(Object obj)
         {
-            Destroy(obj, 0f);
-        }
-
-        // Destroys now, or after t seconds of game time.
-        public static void Destroy(Object obj, float t)
-        {
-            if (IsNull(obj))
+            if (!IsNull(obj))
             {
-                return;
+                obj.DestroyNow();
             }
-            if (t > 0f)
-            {
-                EngineLoop.DestroyLater(obj, Time.time + t);
-                return;
-            }
-            obj.DestroyNow();
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            Destroy(obj, 0f);
-        }
-
+        // Nothing is unloaded between scenes here, so this has nothing to do.
         public static void DontDestroyOnLoad(Object target)
         {
-            if (!IsNull(target))
-            {
-                target.m_DontDestroy = true;
-            }
         }
 
         internal virtual void DestroyNow()
         {
             m_Destroyed = true;
-        }
-
-        // A plain copy for objects that are not GameObjects or components.
-        internal virtual Object CloneAsset()
-        {
-            Object copy = (Object)MemberwiseClone();
-            copy.m_InstanceId = Interlocked.Increment(ref s_NextId);
-            copy.m_Name = m_Name + "(Clone)";
-            return copy;
         }
     }
 }

@@ -8,11 +8,11 @@ namespace UnityEngine
 {
     public static class PlayerPrefs
     {
-        private static Dictionary<string, string> s_Values = new Dictionary<string, string>();
+        private static Dictionary<string, string> s_Values;
         private static readonly object s_Lock = new object();
         private static string s_LoadedPath;
 
-        // The values of the file the setting names now (read again when the setting changes). Caller holds the lock.
+        // Read again when the setting names another file. Caller holds the lock.
         private static Dictionary<string, string> Values()
         {
             string path = Path.GetFullPath(LaunchSettings.Get("prefs", "PlayerPrefs.txt"));
@@ -28,33 +28,27 @@ namespace UnityEngine
         {
             lock (s_Lock)
             {
-                string v;
-                return Values().TryGetValue(key, out v) ? v : null;
+                return Values().GetValueOrDefault(key);
             }
         }
 
+        // Every change is written at once.
         private static void Set(string key, string value)
         {
             lock (s_Lock)
             {
                 Values()[key] = value;
-                Write();
+                Save();
             }
         }
 
-        private static void Write()
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(s_LoadedPath));
-            File.WriteAllText(s_LoadedPath, JsonSerializer.Serialize(s_Values));
-        }
-
-        // Every change is written at once; this writes the file again.
         public static void Save()
         {
             lock (s_Lock)
             {
                 Values();
-                Write();
+                Directory.CreateDirectory(Path.GetDirectoryName(s_LoadedPath));
+                File.WriteAllText(s_LoadedPath, JsonSerializer.Serialize(s_Values));
             }
         }
 

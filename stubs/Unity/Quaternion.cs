@@ -1,10 +1,9 @@
 // Stand-in for the Unity engine's Quaternion: a rotation.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
-    public struct Quaternion : IEquatable<Quaternion>
+    public struct Quaternion
     {
         public float x;
         public float y;
@@ -27,63 +26,20 @@ namespace UnityEngine
         // Rotation by z degrees around z, then x around x, then y around y (the engine's order).
         public static Quaternion Euler(float x, float y, float z)
         {
-            return AngleAxis(y, Vector3.up) * AngleAxis(x, new Vector3(1f, 0f, 0f)) * AngleAxis(z, Vector3.forward);
+            return AngleAxis(y, new Vector3(0f, 1f, 0f)) * AngleAxis(x, new Vector3(1f, 0f, 0f)) * AngleAxis(z, new Vector3(0f, 0f, 1f));
         }
 
-        public static Quaternion Euler(Vector3 euler)
+        private static Quaternion AngleAxis(float angle, Vector3 axis)
         {
-            return Euler(euler.x, euler.y, euler.z);
-        }
-
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
-        {
-            Vector3 n = axis.normalized;
             double half = angle * Math.PI / 360.0;
             float s = (float)Math.Sin(half);
-            return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
-        }
-
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                double m12 = 2.0 * (y * z - w * x);
-                double ex = Math.Asin(Math.Max(-1.0, Math.Min(1.0, -m12)));
-                double ey;
-                double ez;
-                if (Math.Abs(m12) < 0.99999)
-                {
-                    ey = Math.Atan2(2.0 * (x * z + w * y), 1.0 - 2.0 * (x * x + y * y));
-                    ez = Math.Atan2(2.0 * (x * y + w * z), 1.0 - 2.0 * (x * x + z * z));
-                }
-                else
-                {
-                    ey = Math.Atan2(-2.0 * (x * z - w * y), 1.0 - 2.0 * (y * y + z * z));
-                    ez = 0.0;
-                }
-                return new Vector3(Wrap(ex), Wrap(ey), Wrap(ez));
-            }
-        }
-
-        private static float Wrap(double rad)
-        {
-            double deg = rad * 180.0 / Math.PI;
-            deg = deg % 360.0;
-            if (deg < 0)
-            {
-                deg += 360.0;
-            }
-            return (float)deg;
+            return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(half));
         }
 
         public static Quaternion Inverse(Quaternion q)
         {
-            float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
-            if (n <= 0f)
-            {
-                return identity;
-            }
-            return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
+            float n = Dot(q, q);
+            return n <= 0f ? identity : new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
         }
 
         // Faces forward with no roll (up is taken as the world's up).
@@ -108,14 +64,9 @@ namespace UnityEngine
                 b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
                 dot = -dot;
             }
-            float wa;
-            float wb;
-            if (dot > 0.9995f)
-            {
-                wa = 1f - t;
-                wb = t;
-            }
-            else
+            float wa = 1f - t;
+            float wb = t;
+            if (dot <= 0.9995f)
             {
                 double theta = Math.Acos(dot);
                 double sin = Math.Sin(theta);
@@ -142,35 +93,14 @@ namespace UnityEngine
             return new Vector3(p.x, p.y, p.z);
         }
 
-        // Equal when the rotations match (dot close to 1), as in the engine.
-        public static bool operator ==(Quaternion a, Quaternion b)
-        {
-            return Dot(a, b) > 0.999999f;
-        }
-
-        public static bool operator !=(Quaternion a, Quaternion b)
-        {
-            return !(a == b);
-        }
-
-        public bool Equals(Quaternion other)
-        {
-            return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
-        }
-
         public override bool Equals(object other)
         {
-            return other is Quaternion && Equals((Quaternion)other);
+            return other is Quaternion q && x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
         }
 
         public override int GetHashCode()
         {
-            return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
+            return HashCode.Combine(x, y, z, w);
         }
     }
 }

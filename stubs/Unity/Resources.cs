@@ -9,23 +9,12 @@ namespace UnityEngine
     public static class Resources
     {
         private static readonly Dictionary<string, GameObject> s_Views = new Dictionary<string, GameObject>();
-        private static string s_Root;
-        private static string s_RootSetting;
 
         // Setting `resources=DIR`, else the first folder named Resources walking up from the program, then from the current directory.
-        internal static string Root
+        private static string Root()
         {
-            get
-            {
-                string setting = LaunchSettings.Get("resources");
-                if (s_Root != null && setting == s_RootSetting)
-                {
-                    return s_Root;
-                }
-                s_RootSetting = setting;
-                s_Root = setting.Length > 0 ? Path.GetFullPath(setting) : (SearchUp(AppContext.BaseDirectory) ?? SearchUp(Directory.GetCurrentDirectory()));
-                return s_Root;
-            }
+            string setting = LaunchSettings.Get("resources");
+            return setting.Length > 0 ? Path.GetFullPath(setting) : SearchUp(AppContext.BaseDirectory) ?? SearchUp(Directory.GetCurrentDirectory());
         }
 
         private static string SearchUp(string dir)
@@ -41,63 +30,44 @@ namespace UnityEngine
             return null;
         }
 
-        private static string FileOf(string path)
-        {
-            string root = Root;
-            if (root == null)
-            {
-                return null;
-            }
-            string file = Path.Combine(root, path.Replace('\\', '/') + ".txt");
-            return File.Exists(file) ? file : null;
-        }
-
-        // The view at path as a template object (outside the scene, shared between loads); null if there is no file.
         public static Object Load(string path)
         {
-            return Load(path, typeof(GameObject));
+            return Load<GameObject>(path);
         }
 
+        // TextAsset: the file's text; Texture: a blank placeholder named after the file; else the view.
         public static T Load<T>(string path) where T : Object
         {
-            return Load(path, typeof(T)) as T;
-        }
-
-        // TextAsset: the file's text; Texture: a blank placeholder named after the file; anything else: the view (or its component of that type).
-        public static Object Load(string path, Type systemTypeInstance)
-        {
-            string file = FileOf(path);
-            if (file == null)
+            string root = Root();
+            string file = root == null ? null : Path.Combine(root, path.Replace('\\', '/') + ".txt");
+            if (file == null || !File.Exists(file))
             {
                 return null;
             }
-            string name = Path.GetFileNameWithoutExtension(file);
-            if (systemTypeInstance == typeof(TextAsset))
+            Object loaded;
+            if (typeof(T) == typeof(TextAsset))
             {
-                TextAsset text = new TextAsset(File.ReadAllText(file, Encoding.UTF8));
-                text.name = name;
-                return text;
+                loaded = new TextAsset(File.ReadAllText(file, Encoding.UTF8));
             }
-            if (typeof(Texture).IsAssignableFrom(systemTypeInstance))
+            else if (typeof(Texture).IsAssignableFrom(typeof(T)))
             {
-                Texture tex = new Texture();
-                tex.name = name;
-                return tex;
+                loaded = new Texture();
             }
-            GameObject view;
-            lock (s_Views)
+            else
             {
-                if (!s_Views.TryGetValue(file, out view) || Object.IsNull(view))
+                lock (s_Views)
                 {
-                    view = ViewLoader.Parse(File.ReadAllLines(file, Encoding.UTF8), path);
-                    s_Views[file] = view;
+                    GameObject view;
+                    if (!s_Views.TryGetValue(file, out view) || Object.IsNull(view))
+                    {
+                        view = ViewLoader.Parse(File.ReadAllLines(file, Encoding.UTF8), path);
+                        s_Views[file] = view;
+                    }
+                    return view as T;
                 }
             }
-            if (typeof(Component).IsAssignableFrom(systemTypeInstance))
-            {
-                return view.GetComponent(systemTypeInstance);
-            }
-            return view;
+            loaded.name = Path.GetFileNameWithoutExtension(file);
+            return loaded as T;
         }
 
         internal static void ClearCache()
@@ -106,7 +76,6 @@ namespace UnityEngine
             {
                 s_Views.Clear();
             }
-            s_Root = null;
         }
     }
 }

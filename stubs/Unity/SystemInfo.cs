@@ -13,12 +13,8 @@ namespace UnityEngine
             get
             {
                 string id = LaunchSettings.Get("device_id");
-                if (id.Length > 0)
-                {
-                    return id;
-                }
                 byte[] hash = SHA1.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName));
-                return Convert.ToHexString(hash).ToLowerInvariant();
+                return id.Length > 0 ? id : Convert.ToHexString(hash).ToLowerInvariant();
             }
         }
 

@@ -3,21 +3,11 @@ namespace UnityEngine
 {
     public class TextAsset : Object
     {
-        private readonly string m_Text;
-
         public TextAsset(string text)
         {
-            m_Text = text ?? "";
+            this.text = text ?? "";
         }
 
-        public string text
-        {
-            get { return m_Text; }
-        }
-
-        public override string ToString()
-        {
-            return m_Text;
-        }
+        public string text { get; }
     }
 }

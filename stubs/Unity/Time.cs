@@ -1,20 +1,11 @@
 // Stand-in for the Unity engine's Time: game time advanced by the player loop, one step a frame.
-using System.Diagnostics;
-
 namespace UnityEngine
 {
     public static class Time
     {
-        private static readonly Stopwatch s_Clock = Stopwatch.StartNew();
-
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static int frameCount { get; private set; }
-
-        public static float realtimeSinceStartup
-        {
-            get { return (float)s_Clock.Elapsed.TotalSeconds; }
-        }
 
         internal static void Advance(float dt)
         {

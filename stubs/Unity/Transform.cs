@@ -9,9 +9,6 @@ namespace UnityEngine
     {
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
-        private Vector3 m_LocalPosition = Vector3.zero;
-        private Quaternion m_LocalRotation = Quaternion.identity;
-        private Vector3 m_LocalScale = Vector3.one;
 
         public Transform parent
         {
@@ -24,73 +21,30 @@ namespace UnityEngine
             get { return m_Children.Count; }
         }
 
-        public Vector3 localPosition
-        {
-            get { return m_LocalPosition; }
-            set { m_LocalPosition = value; }
-        }
+        public Vector3 localPosition { get; set; }
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        public Vector3 localScale { get; set; } = Vector3.one;
 
-        public Quaternion localRotation
+        private Vector3 lossyScale
         {
-            get { return m_LocalRotation; }
-            set { m_LocalRotation = value; }
-        }
-
-        public Vector3 localScale
-        {
-            get { return m_LocalScale; }
-            set { m_LocalScale = value; }
-        }
-
-        internal Vector3 lossyScale
-        {
-            get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
+            get { return m_Parent == null ? localScale : Vector3.Scale(m_Parent.lossyScale, localScale); }
         }
 
         public Quaternion rotation
         {
-            get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
-            set { m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
+            get { return m_Parent == null ? localRotation : m_Parent.rotation * localRotation; }
+            set { localRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
         }
 
         public Vector3 position
         {
-            get { return m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition); }
-            set { m_LocalPosition = m_Parent == null ? value : m_Parent.InverseTransformPoint(value); }
+            get { return m_Parent == null ? localPosition : m_Parent.position + m_Parent.rotation * Vector3.Scale(m_Parent.lossyScale, localPosition); }
+            set { localPosition = m_Parent == null ? value : Divide(Quaternion.Inverse(m_Parent.rotation) * (value - m_Parent.position), m_Parent.lossyScale); }
         }
 
-        public Vector3 eulerAngles
+        private static Vector3 Divide(Vector3 a, Vector3 s)
         {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return m_LocalRotation.eulerAngles; }
-            set { m_LocalRotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 forward
-        {
-            get { return rotation * Vector3.forward; }
-        }
-
-        private Vector3 TransformPoint(Vector3 p)
-        {
-            return position + rotation * Vector3.Scale(lossyScale, p);
-        }
-
-        private Vector3 InverseTransformPoint(Vector3 p)
-        {
-            Vector3 local = Quaternion.Inverse(rotation) * (p - position);
-            Vector3 s = lossyScale;
-            return new Vector3(s.x == 0 ? 0 : local.x / s.x, s.y == 0 ? 0 : local.y / s.y, s.z == 0 ? 0 : local.z / s.z);
-        }
-
-        public void SetParent(Transform p)
-        {
-            SetParent(p, true);
+            return new Vector3(s.x == 0 ? 0 : a.x / s.x, s.y == 0 ? 0 : a.y / s.y, s.z == 0 ? 0 : a.z / s.z);
         }
 
         public void SetParent(Transform p, bool worldPositionStays)
@@ -112,30 +66,26 @@ namespace UnityEngine
             Vector3 scale = lossyScale;
             if (ReferenceEquals(m_Parent, null))
             {
-                EngineLoop.RemoveRoot(m_GameObject);
+                EngineLoop.Roots.Remove(m_GameObject);
             }
             else
             {
                 m_Parent.m_Children.Remove(this);
             }
             m_Parent = p;
-            if (ReferenceEquals(p, null))
-            {
-                if (!m_GameObject.m_IsAsset)
-                {
-                    EngineLoop.AddRoot(m_GameObject);
-                }
-            }
-            else
+            if (!ReferenceEquals(p, null))
             {
                 p.m_Children.Add(this);
+            }
+            else if (!m_GameObject.m_IsAsset)
+            {
+                EngineLoop.Roots.Add(m_GameObject);
             }
             if (worldPositionStays)
             {
                 position = pos;
                 rotation = rot;
-                Vector3 ps = ReferenceEquals(p, null) ? Vector3.one : p.lossyScale;
-                m_LocalScale = new Vector3(ps.x == 0 ? 0 : scale.x / ps.x, ps.y == 0 ? 0 : scale.y / ps.y, ps.z == 0 ? 0 : scale.z / ps.z);
+                localScale = Divide(scale, ReferenceEquals(p, null) ? Vector3.one : p.lossyScale);
             }
             Lifecycle.Refresh(m_GameObject);
         }
@@ -155,53 +105,33 @@ namespace UnityEngine
             Transform cur = this;
             foreach (string part in n.Split('/'))
             {
-                if (part.Length == 0)
+                if (part.Length > 0)
                 {
-                    continue;
-                }
-                Transform next = null;
-                foreach (Transform c in cur.m_Children)
-                {
-                    if (c.m_GameObject.name == part)
+                    cur = cur.m_Children.Find(c => c.m_GameObject.name == part);
+                    if (cur == null)
                     {
-                        next = c;
-                        break;
+                        return null;
                     }
                 }
-                if (next == null)
-                {
-                    return null;
-                }
-                cur = next;
             }
             return cur;
         }
 
         public void LookAt(Transform target)
         {
-            LookAt(target.position);
-        }
-
-        public void LookAt(Vector3 worldPosition)
-        {
-            Vector3 dir = worldPosition - position;
+            Vector3 dir = target.position - position;
             if (dir.sqrMagnitude > 0f)
             {
                 rotation = Quaternion.LookRotation(dir);
             }
         }
 
-        public void Rotate(Vector3 eulers)
-        {
-            Rotate(eulers, Space.Self);
-        }
-
         public void Rotate(Vector3 eulers, Space relativeTo)
         {
-            Quaternion q = Quaternion.Euler(eulers);
+            Quaternion q = Quaternion.Euler(eulers.x, eulers.y, eulers.z);
             if (relativeTo == Space.Self)
             {
-                m_LocalRotation = m_LocalRotation * q;
+                localRotation = localRotation * q;
             }
             else
             {
@@ -209,26 +139,12 @@ namespace UnityEngine
             }
         }
 
-        private void SetSiblingIndex(int index)
-        {
-            if (m_Parent == null)
-            {
-                return;
-            }
-            m_Parent.m_Children.Remove(this);
-            m_Parent.m_Children.Insert(Math.Max(0, Math.Min(index, m_Parent.m_Children.Count)), this);
-        }
-
         public void SetAsLastSibling()
         {
-            SetSiblingIndex(int.MaxValue);
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform c in m_Children.ToArray())
+            if (m_Parent != null)
             {
-                c.SetParent(null, true);
+                m_Parent.m_Children.Remove(this);
+                m_Parent.m_Children.Add(this);
             }
         }
 
@@ -239,9 +155,9 @@ namespace UnityEngine
 
         internal void CopyLocalFrom(Transform other)
         {
-            m_LocalPosition = other.m_LocalPosition;
-            m_LocalRotation = other.m_LocalRotation;
-            m_LocalScale = other.m_LocalScale;
+            localPosition = other.localPosition;
+            localRotation = other.localRotation;
+            localScale = other.localScale;
         }
     }
 }

@@ -1,56 +1,32 @@
 // Stand-in for the Unity engine's Vector3: a point or direction in 3D space.
-using System;
-using System.Globalization;
-
 namespace UnityEngine
 {
-    public struct Vector3 : IEquatable<Vector3>
+    public struct Vector3
     {
         public float x;
         public float y;
         public float z;
 
-        public Vector3(float x, float y, float z)
+        public Vector3(float x, float y, float z = 0f)
         {
             this.x = x;
             this.y = y;
             this.z = z;
         }
 
-        public Vector3(float x, float y)
+        public static Vector3 zero
         {
-            this.x = x;
-            this.y = y;
-            z = 0f;
+            get { return new Vector3(0f, 0f, 0f); }
         }
 
-        public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
-        public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
-        public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-        public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
+        public static Vector3 one
+        {
+            get { return new Vector3(1f, 1f, 1f); }
+        }
 
         public float sqrMagnitude
         {
             get { return x * x + y * y + z * z; }
-        }
-
-        public float magnitude
-        {
-            get { return (float)Math.Sqrt(sqrMagnitude); }
-        }
-
-        public Vector3 normalized
-        {
-            get
-            {
-                float m = magnitude;
-                return m > 1e-5f ? this / m : zero;
-            }
-        }
-
-        public static float Distance(Vector3 a, Vector3 b)
-        {
-            return (a - b).magnitude;
         }
 
         public static Vector3 Scale(Vector3 a, Vector3 b)
@@ -60,8 +36,7 @@ namespace UnityEngine
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
-            t = Mathf.Clamp01(t);
-            return a + (b - a) * t;
+            return a + (b - a) * Mathf.Clamp01(t);
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b)
@@ -74,55 +49,9 @@ namespace UnityEngine
             return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         }
 
-        public static Vector3 operator -(Vector3 a)
-        {
-            return new Vector3(-a.x, -a.y, -a.z);
-        }
-
         public static Vector3 operator *(Vector3 a, float d)
         {
             return new Vector3(a.x * d, a.y * d, a.z * d);
-        }
-
-        public static Vector3 operator *(float d, Vector3 a)
-        {
-            return a * d;
-        }
-
-        public static Vector3 operator /(Vector3 a, float d)
-        {
-            return new Vector3(a.x / d, a.y / d, a.z / d);
-        }
-
-        // Equal when closer than 1e-5, as in the engine.
-        public static bool operator ==(Vector3 a, Vector3 b)
-        {
-            return (a - b).sqrMagnitude < 9.99999944E-11f;
-        }
-
-        public static bool operator !=(Vector3 a, Vector3 b)
-        {
-            return !(a == b);
-        }
-
-        public bool Equals(Vector3 other)
-        {
-            return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Vector3 && Equals((Vector3)other);
-        }
-
-        public override int GetHashCode()
-        {
-            return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's prefab loading: builds a template object tree from a view text.
 using System;
-using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -13,7 +13,7 @@ namespace UnityEngine
     // each Type or Type(key=value; ...). Object fields take paths relative to the node, set once the tree is built.
     internal static class ViewLoader
     {
-        private static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+        private static readonly ConcurrentDictionary<string, Type> s_Types = new ConcurrentDictionary<string, Type>();
 
         internal static GameObject Parse(string[] lines, string source)
         {
@@ -36,7 +36,8 @@ namespace UnityEngine
                 bool inactive = rest.StartsWith("-");
                 int colon = rest.IndexOf(" :");
                 string comps = colon < 0 ? "" : rest.Substring(colon + 2);
-                GameObject go = new GameObject(rest.Substring(inactive ? 1 : 0, (colon < 0 ? rest.Length : colon) - (inactive ? 1 : 0)).Trim(), true);
+                string name = colon < 0 ? rest : rest.Substring(0, colon);
+                GameObject go = new GameObject((inactive ? name.Substring(1) : name).Trim(), true);
                 go.m_ActiveSelf = !inactive;
                 if (level == 0)
                 {
@@ -56,10 +57,7 @@ namespace UnityEngine
                 }
             }
             root = root ?? new GameObject(source.Substring(source.LastIndexOf('/') + 1), true);
-            foreach (Action set in settings)
-            {
-                set();
-            }
+            settings.ForEach(set => set());
             return root;
         }
 
@@ -72,7 +70,7 @@ namespace UnityEngine
         {
             int open = spec.IndexOf('(');
             string typeName = (open < 0 ? spec : spec.Substring(0, open)).Trim();
-            Type type = FindType(typeName);
+            Type type = s_Types.GetOrAdd(typeName, FindType);
             if (type == null)
             {
                 throw Error(source, line, "no component type " + typeName);
@@ -103,16 +101,9 @@ namespace UnityEngine
         }
 
         // A component class by simple or full name, in the loaded assemblies that use the engine (a global one wins).
-        internal static Type FindType(string name)
+        private static Type FindType(string name)
         {
-            Type found;
-            lock (s_Types)
-            {
-                if (s_Types.TryGetValue(name, out found))
-                {
-                    return found;
-                }
-            }
+            Type found = null;
             Assembly engine = typeof(Component).Assembly;
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
@@ -138,33 +129,25 @@ namespace UnityEngine
                     }
                 }
             }
-            if (found != null)
-            {
-                lock (s_Types)
-                {
-                    s_Types[name] = found;
-                }
-            }
             return found;
         }
 
-        // Sets a public field or property.
         private static void Set(Component target, string key, string value)
         {
-            FieldInfo f = target.GetType().GetField(key, BindingFlags.Instance | BindingFlags.Public);
-            PropertyInfo p = f == null ? target.GetType().GetProperty(key, BindingFlags.Instance | BindingFlags.Public) : null;
-            if (f == null && (p == null || !p.CanWrite))
-            {
-                throw new FormatException("no public field or settable property on " + target.GetType().Name);
-            }
-            object v = Convert(value, f != null ? f.FieldType : p.PropertyType, target.gameObject);
+            Type type = target.GetType();
+            FieldInfo f = type.GetField(key, BindingFlags.Instance | BindingFlags.Public);
+            PropertyInfo p = f == null ? type.GetProperty(key, BindingFlags.Instance | BindingFlags.Public) : null;
             if (f != null)
             {
-                f.SetValue(target, v);
+                f.SetValue(target, Convert(value, f.FieldType, target.gameObject));
+            }
+            else if (p != null && p.CanWrite)
+            {
+                p.SetValue(target, Convert(value, p.PropertyType, target.gameObject));
             }
             else
             {
-                p.SetValue(target, v);
+                throw new FormatException("no public field or settable property on " + type.Name);
             }
         }
 
@@ -175,20 +158,14 @@ namespace UnityEngine
             Type item = t.IsArray ? t.GetElementType() : (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null);
             if (item != null)
             {
-                List<object> items = SplitTop(raw, ',').Select(s => s.Trim().Length == 0 && !item.IsValueType ? null : Convert(s.Trim(), item, node)).ToList();
-                IList list = t.IsArray ? Array.CreateInstance(item, items.Count) : (IList)Activator.CreateInstance(t);
-                for (int i = 0; i < items.Count; i++)
+                List<string> parts = SplitTop(raw, ',');
+                Array items = Array.CreateInstance(item, parts.Count);
+                for (int i = 0; i < parts.Count; i++)
                 {
-                    if (t.IsArray)
-                    {
-                        list[i] = items[i];
-                    }
-                    else
-                    {
-                        list.Add(items[i]);
-                    }
+                    string s = parts[i].Trim();
+                    items.SetValue(s.Length == 0 && !item.IsValueType ? null : Convert(s, item, node), i);
                 }
-                return list;
+                return t.IsArray ? items : Activator.CreateInstance(t, items);
             }
             if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
             {
@@ -197,12 +174,16 @@ namespace UnityEngine
                     return null;
                 }
                 GameObject go = Resolve(node, raw);
-                Component c = t == typeof(GameObject) ? null : go.GetComponent(t);
-                if (t != typeof(GameObject) && c == null)
+                if (t == typeof(GameObject))
+                {
+                    return go;
+                }
+                Component c = go.m_Components.Find(t.IsInstanceOfType);
+                if (c == null)
                 {
                     throw new FormatException(raw + " has no " + t.Name);
                 }
-                return t == typeof(GameObject) ? go : (object)c;
+                return c;
             }
             if (t == typeof(string))
             {

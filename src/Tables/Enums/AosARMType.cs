@@ -1,6 +1,3 @@
-/// <summary>
-/// CPU architecture reported at login (LoginUI writes the same values as literals).
-/// </summary>
 public enum AosARMType
 {
     ARM32 = 1,

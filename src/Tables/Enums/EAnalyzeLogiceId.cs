@@ -1,8 +1,5 @@
 namespace Games.GlobeDefine
 {
-    /// <summary>
-    /// Items of the grow-stronger analysis.
-    /// </summary>
     public enum EAnalyzeLogiceId
     {
         ID_WarPet = 1,

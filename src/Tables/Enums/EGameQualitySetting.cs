@@ -1,7 +1,3 @@
-/// <summary>
-/// Graphics quality levels kept in PlayerPreferenceData.GameFrameQuality (1 lowest .. 4 best, as
-/// GameSettingManager.UpdateQuality takes them).
-/// </summary>
 public enum EGameQualitySetting
 {
     Low = 1,

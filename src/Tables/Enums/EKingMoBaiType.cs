@@ -1,6 +1,3 @@
-/// <summary>
-/// Kinds of worship of the king (GameManager.KingMoBaiEffect hands the value to the effect).
-/// </summary>
 public enum EKingMoBaiType
 {
     Worship = 1,

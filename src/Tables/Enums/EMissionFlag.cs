@@ -1,6 +1,3 @@
-/// <summary>
-/// Claim state of a reward: not claimable, claimable (red point), already claimed.
-/// </summary>
 public enum EMissionFlag
 {
     MissionFlag_Invalid = 0,

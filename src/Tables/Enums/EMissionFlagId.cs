@@ -1,7 +1,3 @@
-/// <summary>
-/// Mission flag ids (set once a reward is claimed). FB_QQDaTingReward.Flag and the once rows of
-/// FB_QQDaWanKaReward.Flag hold these numbers.
-/// </summary>
 public enum EMissionFlagId
 {
     EMF_QQDaTingNewUser = 1301,

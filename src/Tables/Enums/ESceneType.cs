@@ -1,9 +1,6 @@
 namespace Shark
 {
-    /// <summary>
-    /// Scene kinds (FB_SceneClass.Type). ESCENETYPE_ACTOR is compared with the running scene id:
-    /// it is the id of the login and role-select scene (GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN).
-    /// </summary>
+    // ESCENETYPE_ACTOR is also the id of the login / role-select scene.
     public enum ESceneType
     {
         ESCENETYPE_ACTOR = 1,

@@ -1,6 +1,3 @@
-/// <summary>
-/// Currencies of the player.
-/// </summary>
 public enum MONEYTYPE
 {
     MONEYTYPE_Coin = 0,

@@ -1,6 +1,4 @@
 // Stand-in for NGUI's EventDelegate: a callback kept in a widget's event list.
-using System.Collections.Generic;
-
 public class EventDelegate
 {
     public delegate void Callback();
@@ -17,14 +15,6 @@ public class EventDelegate
         if (m_Callback != null)
         {
             m_Callback();
-        }
-    }
-
-    public static void Execute(List<EventDelegate> list)
-    {
-        foreach (EventDelegate d in list.ToArray())
-        {
-            d.Execute();
         }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for NGUI's NGUITools, with the project's pooling calls: rows are hidden under a pool root and taken back from it.
+using System.Linq;
 using UnityEngine;
 
 public static class NGUITools
@@ -6,32 +7,22 @@ public static class NGUITools
     // A row for parent: a hidden one taken back from poolRoot, else a copy of template; it comes back active.
     public static GameObject GetChild(GameObject parent, GameObject poolRoot, GameObject template)
     {
-        GameObject go = null;
-        if (poolRoot != null)
-        {
-            foreach (Transform t in poolRoot.transform)
-            {
-                if (!t.gameObject.activeSelf)
-                {
-                    go = t.gameObject;
-                    break;
-                }
-            }
-        }
-        if (go == null)
+        Transform pooled = poolRoot == null ? null : poolRoot.transform.m_Children.FirstOrDefault(t => !t.gameObject.activeSelf);
+        GameObject go;
+        if (pooled == null)
         {
             go = Object.Instantiate(template, parent.transform);
             go.name = template.name;
         }
         else
         {
+            go = pooled.gameObject;
             go.transform.SetParent(parent.transform, false);
         }
         go.SetActive(true);
         return go;
     }
 
-    // Hides every child of the grid and keeps it under poolRoot for GetChild.
     public static void HideChildren(UIGrid grid, GameObject poolRoot)
     {
         foreach (Transform t in grid.transform)
@@ -41,7 +32,7 @@ public static class NGUITools
         }
     }
 
-    // A copy of prefab under parent, active, with its local position reset. undo: the editor's undo record (none at run time).
+    // undo: the editor's undo record (none at run time).
     public static GameObject AddChild(GameObject parent, GameObject prefab, bool undo)
     {
         GameObject go = Object.Instantiate(prefab, parent.transform);
@@ -51,13 +42,5 @@ public static class NGUITools
         go.transform.localScale = Vector3.one;
         go.SetActive(true);
         return go;
-    }
-
-    public static void SetActive(GameObject go, bool state)
-    {
-        if (go != null)
-        {
-            go.SetActive(state);
-        }
     }
 }

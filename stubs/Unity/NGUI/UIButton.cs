@@ -20,7 +20,10 @@ public class UIButton : MonoBehaviour
         {
             return false;
         }
-        EventDelegate.Execute(onClick);
+        foreach (EventDelegate d in onClick.ToArray())
+        {
+            d.Execute();
+        }
         return true;
     }
 

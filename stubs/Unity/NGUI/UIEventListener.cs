@@ -9,12 +9,7 @@ public class UIEventListener : MonoBehaviour
 
     public static UIEventListener Get(GameObject go)
     {
-        UIEventListener listener = go.GetComponent<UIEventListener>();
-        if (listener == null)
-        {
-            listener = go.AddComponent<UIEventListener>();
-        }
-        return listener;
+        return go.GetComponent<UIEventListener>() ?? go.AddComponent<UIEventListener>();
     }
 
     // The click message; true when a callback ran.

@@ -6,7 +6,6 @@ public class UIRoot : MonoBehaviour
 {
     public static List<UIRoot> list = new List<UIRoot>();
 
-    // The design height of the UI in pixels.
     public int manualHeight = 720;
 
     public int activeHeight

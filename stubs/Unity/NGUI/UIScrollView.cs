@@ -3,20 +3,18 @@ using UnityEngine;
 
 public class UIScrollView : MonoBehaviour
 {
-    private bool m_HasStart;
-    private Vector3 m_StartPosition;
+    private Vector3? m_StartPosition;
 
     private void Awake()
     {
         m_StartPosition = transform.localPosition;
-        m_HasStart = true;
     }
 
     public void ResetPosition()
     {
-        if (m_HasStart)
+        if (m_StartPosition != null)
         {
-            transform.localPosition = m_StartPosition;
+            transform.localPosition = m_StartPosition.Value;
         }
     }
 }

@@ -1,11 +1,9 @@
-// Stand-in for the channel sign-in SDK (the operator's Java/ObjC library the real client links).
-// A plain sign-in service: StartLogin answers with the success JSON built from the launch settings
-// (account=NAME, pf=, pfkey=, underage=, visitor=1, oaid=, umid=, cpdpi=, usertype=VISITOR|CHUJIAN)
-// or with the failure JSON when sdkfail=1; RequestRealNameInfo answers the under-age value.
-// Answers reach the game on the next frame through the handlers it registered.
+// Stand-in for the channel sign-in SDK (the operator's native library): StartLogin answers with the success JSON
+// built from the launch settings (account=NAME, pf=, underage=, visitor=1, usertype=...) or the failure JSON when
+// sdkfail=1. Answers reach the game's handlers on the next frame.
 using System;
 using System.Collections.Generic;
-using System.Text;
+using System.Text.Json;
 using UnityEngine;
 
 namespace Sdk
@@ -18,16 +16,9 @@ namespace Sdk
         public const string UserRealNameWithUserType = "UserRealNameWithUserType";
 
         private static readonly Dictionary<string, Action<string>> s_Handlers = new Dictionary<string, Action<string>>();
-        private static readonly List<KeyValuePair<string, string>> s_Pending = new List<KeyValuePair<string, string>>();
-        private static readonly List<int> s_PendingFrame = new List<int>();
+        private static readonly List<(string Callback, string Payload, int Frame)> s_Pending = new List<(string, string, int)>();
         private static ChannelSdkPump s_Pump;
         private static int s_SessionCount;
-
-        /// <summary>Events the game reported (analytics), newest last.</summary>
-        public static readonly List<string> Events = new List<string>();
-
-        /// <summary>The account the game last told the SDK it signed in with.</summary>
-        public static string LoggedInAccount { get; private set; }
 
         public static string ChannelId { get { return LaunchSettings.Get("channel", "0"); } }
         public static int PlatformId { get { return LaunchSettings.GetInt("platformid", 0); } }
@@ -89,98 +80,58 @@ namespace Sdk
             Post(RealNameInfo, LaunchSettings.Get("underage", "0"));
         }
 
+        // Analytics: the stand-in has nowhere to send them.
         public static void ReportEvent(string name, string a = "", string b = "")
         {
-            Events.Add(string.IsNullOrEmpty(a) && string.IsNullOrEmpty(b) ? name : name + "|" + a + "|" + b);
-            if (Events.Count > 1000)
-            {
-                Events.RemoveAt(0);
-            }
         }
 
         public static void ReportLogin(string account)
         {
-            LoggedInAccount = account;
-            ReportEvent("Login", account);
         }
 
         public static void Exit()
         {
-            ReportEvent("Exit");
             Application.Quit();
         }
 
-        /// <summary>Delivers the answers posted before this frame; called by the pump each frame.</summary>
-        public static void Deliver()
+        internal static void Deliver()
         {
-            int i = 0;
-            while (i < s_Pending.Count)
+            foreach (var answer in s_Pending.ToArray())
             {
-                if (s_PendingFrame[i] >= EngineLoop.Frame)
+                if (answer.Frame >= EngineLoop.Frame)
                 {
-                    i++;
                     continue;
                 }
-                KeyValuePair<string, string> answer = s_Pending[i];
-                s_Pending.RemoveAt(i);
-                s_PendingFrame.RemoveAt(i);
+                s_Pending.Remove(answer);
                 Action<string> handler;
-                if (s_Handlers.TryGetValue(answer.Key, out handler))
+                if (s_Handlers.TryGetValue(answer.Callback, out handler))
                 {
-                    handler(answer.Value);
+                    handler(answer.Payload);
                 }
                 else
                 {
-                    Debug.Log("ChannelSdk: no handler for " + answer.Key);
+                    Debug.Log("ChannelSdk: no handler for " + answer.Callback);
                 }
             }
         }
 
         private static void Post(string callback, string payload)
         {
-            s_Pending.Add(new KeyValuePair<string, string>(callback, payload));
-            s_PendingFrame.Add(EngineLoop.Frame);
+            s_Pending.Add((callback, payload, EngineLoop.Frame));
             if (s_Pump == null)
             {
-                GameObject go = new GameObject("ChannelSdk");
-                UnityEngine.Object.DontDestroyOnLoad(go);
-                s_Pump = go.AddComponent<ChannelSdkPump>();
+                s_Pump = new GameObject("ChannelSdk").AddComponent<ChannelSdkPump>();
             }
         }
 
         private static string Json(params string[] pairs)
         {
-            StringBuilder sb = new StringBuilder("{");
+            Dictionary<string, string> map = new Dictionary<string, string>();
             for (int i = 0; i + 1 < pairs.Length; i += 2)
             {
-                if (i > 0)
-                {
-                    sb.Append(',');
-                }
-                sb.Append(Quote(pairs[i])).Append(':').Append(Quote(pairs[i + 1]));
+                map[pairs[i]] = pairs[i + 1];
             }
-            return sb.Append('}').ToString();
-        }
-
-        private static string Quote(string s)
-        {
-            StringBuilder sb = new StringBuilder("\"");
-            foreach (char c in s ?? "")
-            {
-                if (c == '"' || c == '\\')
-                {
-                    sb.Append('\\').Append(c);
-                }
-                else if (c < ' ')
-                {
-                    sb.Append("\\u").Append(((int)c).ToString("x4"));
-                }
-                else
-                {
-                    sb.Append(c);
-                }
-            }
-            return sb.Append('"').ToString();
+            return JsonSerializer.Serialize(map);
         }
     }
 }
