@@ -10,18 +10,7 @@ public class GameManagerTests
 {
     static GameManager Boot()
     {
-        EngineLoop.Reset();
-        LaunchSettings.Clear();
-        DataInstance<Tab_fwqlist>.Instance.Load("");
-        DataInstance<Tab_gonggao>.Instance.Load("");
-        Singleton<HotfixCfgMgr>.Instance.Parse("");
-        new GameObject("GameLauncher").AddComponent<GameLauncher>();
-        for (int i = 0; i < 1000 && UIManager.GetUIByUIInfo(31) == null; i++)
-        {
-            EngineLoop.Tick();
-            Thread.Sleep(2);
-        }
-        Assert.NotNull(UIManager.GetUIByUIInfo(31));
+        Assert.NotNull(TestGame.Boot());
         return GameManager.gameManager;
     }
 
@@ -101,7 +90,7 @@ public class GameManagerTests
     public void BackKeyOnActorScene()
     {
         var gm = Boot();
-        gm.RunningScene = (int)ESceneType.ESCENETYPE_ACTOR;
+        Assert.Equal((int)ESceneType.ESCENETYPE_ACTOR, gm.RunningScene);
         UIManager.ShowUI(75);
         Escape();
         Assert.NotNull(UIManager.GetUIByUIInfo(75));

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -55,23 +56,10 @@ public class LoginTests : IDisposable
 
     void Start(Func<bool> until, params string[] settings)
     {
-        EngineLoop.Reset();
-        LaunchSettings.Clear();
-        LaunchSettings.Parse(settings);
-        LaunchSettings.Set("cdn", "http://127.0.0.1:" + (m_Server.Port + 1) + "/");
-        DataInstance<Tab_fwqlist>.Instance.Load("");
-        HotFixStart.LoginSuccess = false;
-        new GameObject("GameLauncher").AddComponent<GameLauncher>();
-        Run(until);
-    }
-
-    static void Run(Func<bool> until)
-    {
-        for (int i = 0; i < 1500 && !until(); i++)
-        {
-            EngineLoop.Tick();
-            Thread.Sleep(2);
-        }
+        List<string> all = new List<string>(settings);
+        all.Add("cdn=http://127.0.0.1:" + (m_Server.Port + 1) + "/");
+        TestGame.Start(all.ToArray());
+        TestGame.Run(until);
     }
 
     int LoginRequests
@@ -95,7 +83,7 @@ public class LoginTests : IDisposable
         SelectRoleUILogic select = ComponentFactory.Inst.FindComponent<SelectRoleUILogic>(UIManager.GetUIByUIInfo(90));
         Assert.NotNull(select);
         // More frames on the same connection send nothing more.
-        Run(() => false);
+        TestGame.Run(() => false);
         Assert.Equal(1, LoginRequests);
     }
 
@@ -106,8 +94,8 @@ public class LoginTests : IDisposable
         GameManager.gameManager.LoginInfo.AccData.m_account = "alice";
 
         NetworkSystem.Instance.ConnectServer("127.0.0.1", m_Server.Port);
-        Run(() => UIManager.GetUIByUIInfo(90) != null);
-        Run(() => EngineLoop.Frame > 250);
+        TestGame.Run(() => UIManager.GetUIByUIInfo(90) != null);
+        TestGame.Run(() => EngineLoop.Frame > 250);
 
         Assert.Equal(1, LoginRequests);
         Assert.True(HotFixStart.LoginSuccess);
@@ -130,7 +118,7 @@ public class LoginTests : IDisposable
         GameManager gm = GameManager.gameManager;
 
         NetworkSystem.Instance.SelectRole("Amber", 10002, 120);
-        Run(() => gm.PlayerDataPool.AttrData.Level == 120);
+        TestGame.Run(() => gm.PlayerDataPool.AttrData.Level == 120);
 
         Missions missions = gm.MissionManager.Missions;
         Assert.Equal(120, gm.PlayerDataPool.AttrData.Level);
@@ -140,6 +128,12 @@ public class LoginTests : IDisposable
         Assert.True(FlashMgr.Instance.IsSuperVip());
         Assert.True(gm.PlayerDataPool.Money.CanDelMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 80));
         Assert.Equal("Amber", PlayerPreferenceData.RoleName);
+        PlayerData pd = gm.PlayerDataPool;
+        Assert.Equal(240, pd.InlayData.GetGongZhenAllLevel());
+        Assert.Equal(500, pd.GuShenData.GetAttrDicByAll()[30]);
+        Assert.Equal(8, pd.WarPetData.GetTacticalLevel());
+        Assert.Equal(8800000, pd.JuBaoData.GlobalCount);
+        Assert.Equal(1, pd.JuBaoData.GetWarehouseIndex(30010002));
     }
 
     [Fact]
@@ -148,7 +142,7 @@ public class LoginTests : IDisposable
         Boot("alice", "S1", () => HotFixStart.LoginSuccess, "vip_level=3");
         GameManager gm = GameManager.gameManager;
         NetworkSystem.Instance.SelectRole("Amber", 10002, 120);
-        Run(() => gm.PlayerDataPool.AttrData.Level == 120);
+        TestGame.Run(() => gm.PlayerDataPool.AttrData.Level == 120);
         int flashId = 0;
         int qqCount = 0;
         Action<int> onFlash = id => flashId = id;
@@ -162,7 +156,7 @@ public class LoginTests : IDisposable
         NetworkSystem.Instance.SendMessage(new CG_FlashDaTingReward_Ask() { Id = 2 });
         NetworkSystem.Instance.SendMessage(new CG_QQDaTingReward_Ask() { Id = 11 });
         NetworkSystem.Instance.SendMessage(new CG_QQDaTingReward_Ask() { Id = 11 });
-        Run(() => flashId == 2 && qqCount == 1 && EngineLoop.Frame > 220);
+        TestGame.Run(() => flashId == 2 && qqCount == 1 && EngineLoop.Frame > 220);
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_UpdteFlashDaTing, onFlash);
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_QQDaTingRewardInit, onQQ);
 

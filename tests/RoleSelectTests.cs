@@ -9,19 +9,7 @@ public class RoleSelectTests
     /// <summary>Starts the game to the login screen, then closes it so that what opens next shows.</summary>
     static void Boot()
     {
-        EngineLoop.Reset();
-        LaunchSettings.Clear();
-        ChanConnector.s_IsLogined = false;
-        DataInstance<Tab_fwqlist>.Instance.Load("");
-        DataInstance<Tab_gonggao>.Instance.Load("");
-        Singleton<HotfixCfgMgr>.Instance.Parse("");
-        new GameObject("GameLauncher").AddComponent<GameLauncher>();
-        for (int i = 0; i < 1000 && UIManager.GetUIByUIInfo(31) == null; i++)
-        {
-            EngineLoop.Tick();
-            Thread.Sleep(2);
-        }
-        Assert.NotNull(UIManager.GetUIByUIInfo(31));
+        Assert.NotNull(TestGame.Boot());
         UIManager.CloseUI(31);
         SelectRoleUILogic.ButtonLocked = false;
         PlayerPreferenceData.CurGuid = -1;

@@ -21,23 +21,12 @@ public class StartTests
     /// <summary>Starts the game as the main program does and runs frames until the login screen shows.</summary>
     static GameObject Boot(Action before, params string[] settings)
     {
-        EngineLoop.Reset();
-        LaunchSettings.Clear();
-        LaunchSettings.Parse(settings);
-        ChanConnector.s_IsLogined = false;
-        DataInstance<Tab_fwqlist>.Instance.Load("");
-        DataInstance<Tab_gonggao>.Instance.Load("");
-        Singleton<HotfixCfgMgr>.Instance.Parse("");
-        new GameObject("GameLauncher").AddComponent<GameLauncher>();
+        TestGame.Start(settings);
         if (before != null)
         {
             before();
         }
-        for (int i = 0; i < 1000 && UIManager.GetUIByUIInfo(31) == null; i++)
-        {
-            EngineLoop.Tick();
-            Thread.Sleep(2);
-        }
+        TestGame.Run(() => UIManager.GetUIByUIInfo(31) != null);
         return UIManager.GetUIByUIInfo(31);
     }
 

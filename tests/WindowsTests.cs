@@ -11,20 +11,7 @@ public class WindowsTests
     /// <summary>Starts the game to the login screen and closes it; the windows then open on their own.</summary>
     static void Boot(params string[] settings)
     {
-        EngineLoop.Reset();
-        LaunchSettings.Clear();
-        LaunchSettings.Parse(settings);
-        FlashStartUp.Load();
-        ChanConnector.s_IsLogined = false;
-        DataInstance<Tab_fwqlist>.Instance.Load("");
-        DataInstance<Tab_gonggao>.Instance.Load("");
-        Singleton<HotfixCfgMgr>.Instance.Parse("");
-        new GameObject("GameLauncher").AddComponent<GameLauncher>();
-        for (int i = 0; i < 1000 && UIManager.GetUIByUIInfo(31) == null; i++)
-        {
-            EngineLoop.Tick();
-            Thread.Sleep(2);
-        }
+        TestGame.Boot(settings);
         UIManager.CloseUI(31);
     }
 
@@ -177,6 +164,51 @@ public class WindowsTests
         Assert.Equal(1, qq.CheckGetDaWanKaDiscountYuanBaoReward(level1));
         M.SetMissionData(2855, 5);
         Assert.Equal(2, qq.CheckGetDaWanKaDiscountYuanBaoReward(level1));
+    }
+
+    static void Run(Func<bool> until)
+    {
+        for (int i = 0; i < 1500 && !until(); i++)
+        {
+            EngineLoop.Tick();
+            Thread.Sleep(2);
+        }
+    }
+
+    [Fact]
+    public void MembershipRequestThroughTheServerOncePerMinute()
+    {
+        Boot("ly=qq");
+        int port = 41000 + new System.Random().Next(9000);
+        using (GameServerStub server = GameServerStub.Start(port))
+        {
+            NetworkSystem net = NetworkSystem.Instance;
+            net.ConnectServer("127.0.0.1", port);
+            Run(() => net.IsConnected);
+            net.IsSendLogin = true;
+            net.SendMessage(new Msg_CS_Ask_Login { strAccount = "alice" });
+            net.SelectRole("Amber", 10002, 120);
+            Run(() => P.AttrData.Level == 120);
+            QQGameData qq = P.QQGameData;
+            qq.RequestDaWanKaInfo();
+            Run(() => qq.RequestDaWanKaTime > 0);
+            Assert.Equal(3, qq.QQDataWanKaInfo.Level);
+            Assert.Equal(8, qq.GetDaWanKaDiscount());
+
+            lock (server.World.SyncRoot)
+            {
+                server.World.FindCharacter(10002).QQ.Level = 4;
+            }
+            qq.RequestDaWanKaInfo();
+            int frame = EngineLoop.Frame + 100;
+            Run(() => EngineLoop.Frame > frame);
+            Assert.Equal(3, qq.QQDataWanKaInfo.Level);
+            qq.RequestDaWanKaTime -= 60 * 1000;
+            qq.RequestDaWanKaInfo();
+            Run(() => qq.QQDataWanKaInfo.Level == 4);
+            Assert.Equal(4, qq.QQDataWanKaInfo.Level);
+            net.Reset(true);
+        }
     }
 
     [Fact]

@@ -22,6 +22,7 @@ public class GameLauncher : MonoBehaviour
     private void Start()
     {
         HotFixStart.Start();
+        GameManager.gameManager.RunningScene = (int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN;
     }
 
     private void Update()

@@ -24,4 +24,25 @@ public class GC_SelectRole_Ret : PacketBase
 
     [ProtoMember(7)]
     public List<SMDMoney> Money = new List<SMDMoney>();
+
+    [ProtoMember(8)]
+    public List<int> GemLevels = new List<int>();
+
+    [ProtoMember(9)]
+    public List<GuShenEquip> GuShenEquips = new List<GuShenEquip>();
+
+    [ProtoMember(10)]
+    public int TacticalLevel;
+
+    [ProtoMember(11)]
+    public SMDJuBaoFuDaiData JuBaoPen;
+
+    [ProtoMember(12)]
+    public SMDJuBaoFuDaiUnit JuBaoUnit;
+
+    [ProtoMember(13)]
+    public SMDJuBaoFuDaiLotteryData FuDai;
+
+    [ProtoMember(14)]
+    public List<SMDJuBaoFuDaiLotteryRecord> FuDaiRecords = new List<SMDJuBaoFuDaiLotteryRecord>();
 }

@@ -64,6 +64,12 @@ public static class NetMsgHandler
         gm.PlayerDataPool.Money.Clear();
         ApplyMissions(msg.MissionFlags, msg.MissionData);
         ApplyMoney(msg.Money);
+        PlayerData pd = gm.PlayerDataPool;
+        pd.InlayData.GemLevels = msg.GemLevels;
+        pd.GuShenData.EquipList = msg.GuShenEquips;
+        pd.WarPetData.SetTacticalLevel(msg.TacticalLevel);
+        pd.JuBaoData.InitJuBaoPenData(msg.JuBaoPen, msg.JuBaoUnit);
+        pd.JuBaoData.InitFuDaiData(msg.FuDai, msg.FuDaiRecords);
         gm.SendBossHouTaiMessage();
         CEventManager.Instance.FireEvent(EEventType.Event_MissionChange);
     }
@@ -89,6 +95,7 @@ public static class NetMsgHandler
         }
         ApplyMissions(msg.MissionFlags, msg.MissionData);
         CEventManager.Instance.FireEvent<int>(EEventType.Event_QQDaTingRewardInit, msg.Id);
+        CEventManager.Instance.FireEvent(EEventType.Event_CheckFlashRedPoint);
         CEventManager.Instance.FireEvent(EEventType.Event_MissionChange);
     }
 

@@ -8,6 +8,7 @@ public class PlayerData
     public InlayData InlayData = new InlayData();
     public GuShenData GuShenData = new GuShenData();
     public QQGameData QQGameData = new QQGameData();
+    public JuBaoData JuBaoData = new JuBaoData();
 
     public bool IsChatRoomShot = false;
 

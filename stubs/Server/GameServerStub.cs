@@ -16,7 +16,7 @@ public class GameServerStub : IDisposable
     public readonly ServerWorld World = new ServerWorld();
     public readonly int Port;
 
-    public static GameServerStub Start(int port, string dataDir = null, string tableDir = null, int serverId = 1)
+    public static GameServerStub Start(int port, string dataDir = null, string tableDir = null, int serverId = 101)
     {
         GameServerStub stub = new GameServerStub(port, dataDir ?? FindDataDir(), tableDir ?? FindTableDir(), serverId);
         stub.Run();

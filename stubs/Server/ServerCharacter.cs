@@ -24,6 +24,12 @@ public class ServerCharacter
     public Dictionary<int, long> Money = new Dictionary<int, long>();
     public SMDQQGameData QQ = new SMDQQGameData();
     public List<int> Orders = new List<int>();
+    public List<int> GemLevels = new List<int>();
+    public List<GuShenEquip> GuShen = new List<GuShenEquip>();
+    public int TacticalLevel = 1;
+    public SMDJuBaoFuDaiData JuBaoPen = new SMDJuBaoFuDaiData();
+    public SMDJuBaoFuDaiUnit JuBaoUnit = new SMDJuBaoFuDaiUnit();
+    public SMDJuBaoFuDaiLotteryData FuDai = new SMDJuBaoFuDaiLotteryData();
 
     public CharListUnit ToCharListUnit()
     {

@@ -186,6 +186,12 @@ public class ServerSession
         ret.MissionFlags.AddRange(c.Flags);
         ret.MissionData = c.DataEntries();
         ret.Money = c.MoneyEntries();
+        ret.GemLevels = c.GemLevels;
+        ret.GuShenEquips = c.GuShen;
+        ret.TacticalLevel = c.TacticalLevel;
+        ret.JuBaoPen = c.JuBaoPen;
+        ret.JuBaoUnit = c.JuBaoUnit;
+        ret.FuDai = c.FuDai;
         Console.WriteLine(string.Format("server: {0} enters as {1}", m_Account.Name, c.Name));
         return ret;
     }

@@ -9,7 +9,7 @@ public class ServerWorld
     private readonly Dictionary<string, ServerAccount> m_Accounts = new Dictionary<string, ServerAccount>();
     private readonly Dictionary<long, ServerCharacter> m_Characters = new Dictionary<long, ServerCharacter>();
 
-    public int ServerId = 1;
+    public int ServerId = 101;
     public string ClientVersion = "0";
     public int LoginRequests;
 
@@ -52,6 +52,39 @@ public class ServerWorld
                     qq.Binding = f[4] == "1";
                     qq.Discount = Int(f[5]);
                     break;
+                case "gem":
+                    Character(f[1]).GemLevels = Ints(f[2]);
+                    break;
+                case "gushen":
+                    GuShenEquip equip = new GuShenEquip();
+                    equip.ItemId = Int(f[2]);
+                    equip.AttrIds = Ints(f[3]);
+                    equip.AttrValues = Ints(f[4]);
+                    Character(f[1]).GuShen.Add(equip);
+                    break;
+                case "warpet":
+                    Character(f[1]).TacticalLevel = Int(f[2]);
+                    break;
+                case "jubao":
+                    ServerCharacter jb = Character(f[1]);
+                    jb.JuBaoPen.ActivityId = Int(f[2]);
+                    jb.JuBaoPen.YuanBaoPool = Int(f[3]);
+                    jb.JuBaoUnit.RewardList = Ints(f[4]);
+                    jb.JuBaoUnit.RechargeList = Ints(f[5]);
+                    break;
+                case "fudai":
+                    SMDJuBaoFuDaiLotteryData fd = Character(f[1]).FuDai;
+                    fd.RewardList = Ints(f[2]);
+                    fd.PrizePool = Ints(f[3]);
+                    fd.Recharge = Int(f[4]);
+                    fd.DrawTimes = Int(f[5]);
+                    foreach (int id in Ints(f[6]))
+                    {
+                        SMDLotteryPrizeItem item = new SMDLotteryPrizeItem();
+                        item.ItemId = id;
+                        fd.Bag.Add(item);
+                    }
+                    break;
                 default:
                     throw new FormatException("seed: unknown line " + line);
             }
@@ -72,13 +105,7 @@ public class ServerWorld
         c.Cloth = Int(f[9]);
         c.Weapon = Int(f[10]);
         c.ActivityAvatar = Int(f[11]);
-        if (f[12] != "-")
-        {
-            foreach (string id in f[12].Split(','))
-            {
-                c.Equip.Add(Int(id));
-            }
-        }
+        c.Equip = Ints(f[12]);
         int ban = Int(f[14]);
         if (ban > 0)
         {
@@ -146,5 +173,18 @@ public class ServerWorld
     private static int Int(string s)
     {
         return int.Parse(s, CultureInfo.InvariantCulture);
+    }
+
+    private static List<int> Ints(string s)
+    {
+        List<int> list = new List<int>();
+        if (s != "-")
+        {
+            foreach (string id in s.Split(','))
+            {
+                list.Add(Int(id));
+            }
+        }
+        return list;
     }
 }
