@@ -51,6 +51,10 @@ public class DataInstanceTests
         Assert.Equal(2, table.ListData.Count);
         Assert.Equal("seven", table.GetDataById(7).Name);
         Assert.Null(table.GetDataById(8));
+
+        // A row added straight to ListData, as the server-list fallback does, is found by id too.
+        table.ListData.Add(new Row { Id = 8, Name = "eight" });
+        Assert.Equal("eight", table.GetDataById(8).Name);
     }
 
     [Fact]

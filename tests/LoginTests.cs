@@ -62,6 +62,33 @@ public class LoginTests : IDisposable
         TestGame.Run(until);
     }
 
+    /// <summary>Signs in (first ServerButton click), opens the list and picks the server on its first page.</summary>
+    static GameObject SignInAndSelect(int id)
+    {
+        Transform login = UIManager.GetUIByUIInfo(31).transform;
+        EngineLoop.Click(login.Find("ServerButton").gameObject);
+        EngineLoop.Tick();
+        EngineLoop.Click(login.Find("ServerButton").gameObject);
+        EngineLoop.Tick();
+        EngineLoop.Click(login.Find("ServerMount/BtnScroll/Tabs/Tab2_Page000").gameObject);
+        string name = DataInstance<Tab_fwqlist>.Instance.GetDataById(id).ServerName;
+        foreach (Transform item in login.Find("ServerMount/CommonPanel/Scroll/Grid"))
+        {
+            if (item.Find("Name").GetComponent<UILabel>().text == name)
+            {
+                EngineLoop.Click(item.gameObject);
+            }
+        }
+        EngineLoop.Tick();
+        PlayerPreferenceData.IsAgreeGameAgreement = true;
+        return login.Find("Enter").gameObject;
+    }
+
+    static string BoxText()
+    {
+        return UIManager.GetUIByUIInfo(MessageBoxLogic.UIId).transform.Find("Text").GetComponent<UILabel>().text;
+    }
+
     int LoginRequests
     {
         get
@@ -88,6 +115,19 @@ public class LoginTests : IDisposable
     }
 
     [Fact]
+    public void AutoLoginWithAnUnknownKeyShowsTheFailureTip()
+    {
+        // No server has key 999, so nothing connects and AutoLogin gives up only after its ten seconds of real time.
+        Func<bool> shown = () => UIManager.GetUIByUIInfo(MessageBoxLogic.UIId) != null;
+        Boot("alice", "999", shown);
+        TestGame.Run(shown, 10000);
+
+        Assert.Equal("连接服务器失败，，请检查网络后重启", BoxText());
+        Assert.False(HotFixStart.LoginSuccess);
+        Assert.Equal(0, LoginRequests);
+    }
+
+    [Fact]
     public void LoginScreenSendsOneLoginPerConnectionAndOpensRoleSelect()
     {
         Start(() => UIManager.GetUIByUIInfo(31) != null);
@@ -100,6 +140,58 @@ public class LoginTests : IDisposable
         Assert.Equal(1, LoginRequests);
         Assert.True(HotFixStart.LoginSuccess);
         Assert.NotNull(ComponentFactory.Inst.FindComponent<SelectRoleUILogic>(UIManager.GetUIByUIInfo(90)));
+    }
+
+    [Fact]
+    public void CreateRoleLogsAFreshAccountInOnTheCreationPanel()
+    {
+        Start(() => UIManager.GetUIByUIInfo(31) != null, "customaccount=1");
+        string before = PlayerPreferenceData.LastAccount;
+
+        EngineLoop.Click(UIManager.GetUIByUIInfo(31).transform.Find("Create").gameObject);
+        TestGame.Run(() => UIManager.GetUIByUIInfo(90) != null);
+
+        string account = GameManager.gameManager.LoginInfo.AccData.m_account;
+        Assert.NotEqual(before, account);
+        Assert.Equal(PlayerPreferenceData.LastAccount, account);
+        Assert.Equal(1, LoginRequests);
+        Transform select = UIManager.GetUIByUIInfo(90).transform;
+        Assert.True(select.Find("CreateRoleUI").gameObject.activeSelf);
+        Assert.False(select.Find("SelectPanel").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void EnteringAServerNotOpenYetShowsItsOpeningTime()
+    {
+        // The tables' server list: the CDN's would bring the maintenance text instead.
+        TestGame.Boot("account=alice");
+        GameObject enter = SignInAndSelect(4);
+
+        EngineLoop.Click(enter);
+        EngineLoop.Tick();
+
+        Assert.Contains("12-31 20:00", BoxText());
+        Assert.False(UIManager.GetUIByUIInfo(31).transform.Find("Tip").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void EnterClicksWithinFiveSecondsSendNothingMore()
+    {
+        Start(() => UIManager.GetUIByUIInfo(31) != null);
+        GameObject enter = SignInAndSelect(1);
+
+        // The reply waits unread, so the login screen stays up for the second click.
+        UnityPlayerInvoke.IsNetworkTick = false;
+        EngineLoop.Click(enter);
+        EngineLoop.Tick(4f);
+        TestGame.Run(() => LoginRequests == 1);
+        EngineLoop.Click(enter);
+        UnityPlayerInvoke.IsNetworkTick = true;
+
+        Assert.Equal("操作过于频繁，请稍后再试", enter.transform.parent.Find("MessageTips/Label").GetComponent<UILabel>().text);
+        TestGame.Run(() => HotFixStart.LoginSuccess);
+        TestGame.Run(() => EngineLoop.Frame > 300);
+        Assert.Equal(1, LoginRequests);
     }
 
     [Fact]

@@ -56,6 +56,7 @@ public class StartTests
         string name = Text(login, "ServerButton/Name");
         Assert.Contains(DataInstance<Tab_fwqlist>.Instance.ListData, r => r.ServerName == name);
         Assert.True(UnityInvoke.Instance.gameObject.GetComponent<GameLauncher>().IsLoginShown);
+        Assert.Equal("100%", Text(UnityInvoke.Instance.gameObject, "Progress"));
     }
 
     [Fact]

@@ -31,7 +31,11 @@ public class DataInstance<T> where T : class, IDataUnit, new()
         lock (m_Lock)
         {
             T row;
-            m_Data.TryGetValue(id, out row);
+            if (!m_Data.TryGetValue(id, out row))
+            {
+                // Rows added straight to ListData (the server-list fallback) are found there.
+                row = m_ListData.Find(r => r.GetId() == id);
+            }
             return row;
         }
     }

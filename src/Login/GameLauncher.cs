@@ -3,6 +3,7 @@ using UnityEngine;
 public class GameLauncher : MonoBehaviour
 {
     public bool IsLoginShown;
+    private UILabel m_Progress;
 
     private void Awake()
     {
@@ -17,6 +18,11 @@ public class GameLauncher : MonoBehaviour
         QQGameWebSocket.Load();
         GfxLogicBrige.GfxEventManager.Register(GfxEventType.GsEnter, args => IsLoginShown = true);
         GfxLogicBrige.GfxEventManager.Register(GfxEventType.GsExit, args => IsLoginShown = false);
+        // The main program's loading bar, driven by the hot-fix progress events.
+        GameObject bar = new GameObject("Progress");
+        bar.transform.parent = transform;
+        m_Progress = bar.AddComponent<UILabel>();
+        GfxLogicBrige.GfxEventManager.Register(GfxEventType.HotfixDataDownload, args => m_Progress.text = string.Format("{0:0}%", System.Math.Min((float)args[0], 1f) * 100));
     }
 
     private void Start()

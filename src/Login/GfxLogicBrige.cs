@@ -50,6 +50,7 @@ public class GfxLogicBrige
     public void ShowTipsForScriptMain(string tip)
     {
         Debug.LogError("[Tip] " + tip);
+        MessageBoxLogic.OpenOKBox(tip, null, null, NGUIText.Alignment.Center, null);
     }
 
     public void SetIsDynamicBone(bool b)
