@@ -28,7 +28,7 @@ internal static class Program
                 string line;
                 if (s_Commands.TryDequeue(out line) && line == null)
                 {
-                    Application.Quit();
+                    EngineLoop.IsQuit = true;
                 }
                 else if (line != null)
                 {

@@ -57,6 +57,11 @@ public class StartTests
         Assert.Contains(DataInstance<Tab_fwqlist>.Instance.ListData, r => r.ServerName == name);
         Assert.True(UnityInvoke.Instance.gameObject.GetComponent<GameLauncher>().IsLoginShown);
         Assert.Equal("100%", Text(UnityInvoke.Instance.gameObject, "Progress"));
+
+        // Once the login screen shows, quitting opens the quit box instead.
+        Application.Quit();
+        Assert.False(EngineLoop.IsQuit);
+        Assert.NotNull(UIManager.GetUIByUIInfo(862));
     }
 
     [Fact]

@@ -10,5 +10,22 @@ public class AspectRatioController : MonoBehaviour
     private void Awake()
     {
         Inst = this;
+        Application.wantsToQuit += WantsToQuit;
+    }
+
+    private void OnDestroy()
+    {
+        Application.wantsToQuit -= WantsToQuit;
+    }
+
+    // A registered quit function (the quit box) is shown instead of quitting.
+    private bool WantsToQuit()
+    {
+        if (QuitBackCall == null)
+        {
+            return true;
+        }
+        QuitBackCall();
+        return false;
     }
 }

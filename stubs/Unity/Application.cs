@@ -29,8 +29,21 @@ namespace UnityEngine
             Console.WriteLine("OpenURL " + url);
         }
 
+        // A handler that answers false keeps the player running, as in the engine.
+        public static event Func<bool> wantsToQuit;
+
         public static void Quit()
         {
+            if (wantsToQuit != null)
+            {
+                foreach (Func<bool> handler in wantsToQuit.GetInvocationList())
+                {
+                    if (!handler())
+                    {
+                        return;
+                    }
+                }
+            }
             EngineLoop.IsQuit = true;
         }
     }

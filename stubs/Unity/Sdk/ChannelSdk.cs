@@ -89,9 +89,10 @@ namespace Sdk
         {
         }
 
+        // The SDK ends the process itself, past the engine's quit hooks.
         public static void Exit()
         {
-            Application.Quit();
+            EngineLoop.IsQuit = true;
         }
 
         internal static void Deliver()
