@@ -245,6 +245,7 @@ public class LoginTests : IDisposable
         Assert.True(FlashMgr.Instance.IsCanGetDayVipLvl(2));
         Assert.Equal((int)EMissionFlag.MissionFlag_Reward, gm.PlayerDataPool.QQGameData.CheckGetQQDaTingReward(daily));
 
+        NetworkSystem.Instance.SendMessage(new CG_ClearCopySceneCD_Ask() { CopySceneId = 201 });
         NetworkSystem.Instance.SendMessage(new CG_FlashDaTingReward_Ask() { Id = 2 });
         NetworkSystem.Instance.SendMessage(new CG_QQDaTingReward_Ask() { Id = 11 });
         NetworkSystem.Instance.SendMessage(new CG_QQDaTingReward_Ask() { Id = 11 });
@@ -257,5 +258,7 @@ public class LoginTests : IDisposable
         Assert.Equal((int)EMissionFlag.MissionFlag_Finished, gm.PlayerDataPool.QQGameData.CheckGetQQDaTingReward(daily));
         // The second daily claim of the day is refused: no second event.
         Assert.Equal(1, qqCount);
+        // Dungeon 201 was last entered on 1 January: no cooldown to clear, nothing charged.
+        Assert.True(gm.PlayerDataPool.Money.CanDelMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 80));
     }
 }

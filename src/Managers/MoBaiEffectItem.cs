@@ -42,7 +42,8 @@ public class MoBaiEffectItem : ComponentBase
         if (t >= 1.0f)
         {
             m_bFlying = false;
-            GameManager.gameManager.RemoveComponentBase(this);
+            // Left for a timer: GameManager's index loop would skip the next component.
+            TimerManager.Inst.AddTimer(0f, 0f, 1, false, o => GameManager.gameManager.RemoveComponentBase(this), null);
             Object.Destroy(gameObject);
         }
     }

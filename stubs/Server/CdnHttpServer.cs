@@ -54,6 +54,7 @@ public class CdnHttpServer
             catch (Exception e)
             {
                 Console.WriteLine("http: " + e.Message);
+                ctx.Response.Abort();
             }
         }
     }

@@ -1,4 +1,5 @@
 // Stand-in for the game's server side: the reward claims and the cooldown clear, checked against the game's tables.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Shark;
@@ -120,7 +121,7 @@ public class ServerRules
         ret.CopySceneId = copySceneId;
         FB_CopySceneLimit row = m_CopyScene.GetDataById(copySceneId);
         int money = (int)MONEYTYPE.MONEYTYPE_BindYuanBao;
-        if (row == null || row.CoolDownTimeMDID == -1)
+        if (row == null || row.CoolDownTimeMDID == -1 || !InCoolDown(c, row))
         {
             ret.Result = 1;
         }
@@ -136,6 +137,19 @@ public class ServerRules
         }
         ret.Money = c.MoneyEntries();
         return ret;
+    }
+
+    // As GameManager.IsCopySceneCD: the last entry is MMDDhhmmss of this year, 0 = never entered.
+    private static bool InCoolDown(ServerCharacter c, FB_CopySceneLimit row)
+    {
+        int t;
+        if (!c.Data.TryGetValue(row.CoolDownTimeMDID, out t) || t == 0)
+        {
+            return false;
+        }
+        DateTime now = DateTime.Now;
+        DateTime pre = new DateTime(now.Year, t / 100000000, t % 100000000 / 1000000, t % 1000000 / 10000, t % 10000 / 100, t % 100);
+        return now.Subtract(pre).Duration().TotalSeconds < row.CoolDownTime;
     }
 
     private static int SetFlag(ServerCharacter c, int flag, List<int> changed)

@@ -11,6 +11,7 @@ namespace UnityEngine
         // It goes on after the frame it yielded in, once game time reaches m_ResumeTime.
         internal int m_YieldFrame;
         internal float m_ResumeTime;
+        internal Coroutine m_Wait;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {

@@ -25,7 +25,8 @@ namespace UnityEngine
             c.m_Owner.m_Coroutines.Remove(c);
         }
 
-        // Runs the coroutine to its next yield: WaitForSeconds waits that much game time, anything else a frame.
+        // Runs the coroutine to its next yield: WaitForSeconds waits that much game time, a nested enumerator or
+        // coroutine until it ends, anything else a frame.
         private static void Step(Coroutine c)
         {
             bool more = false;
@@ -42,15 +43,20 @@ namespace UnityEngine
                 Stop(c);
                 return;
             }
-            WaitForSeconds wait = c.m_Routine.Current as WaitForSeconds;
+            object current = c.m_Routine.Current;
+            c.m_Wait = current is IEnumerator ? Start(c.m_Owner, (IEnumerator)current) : current as Coroutine;
+            WaitForSeconds wait = current as WaitForSeconds;
             c.m_ResumeTime = wait == null ? 0f : Time.time + wait.m_Seconds;
             c.m_YieldFrame = Time.frameCount;
         }
 
+        // Newest first, so a coroutine waiting on a nested one goes on in the frame that one ends.
         internal static void RunFrame()
         {
-            foreach (Coroutine c in s_All.ToArray())
+            Coroutine[] all = s_All.ToArray();
+            for (int i = all.Length - 1; i >= 0; i--)
             {
+                Coroutine c = all[i];
                 if (c.m_Done)
                 {
                     continue;
@@ -59,7 +65,7 @@ namespace UnityEngine
                 {
                     Stop(c);
                 }
-                else if (c.m_YieldFrame < Time.frameCount && Time.time >= c.m_ResumeTime)
+                else if (c.m_YieldFrame < Time.frameCount && Time.time >= c.m_ResumeTime && (c.m_Wait == null || c.m_Wait.m_Done))
                 {
                     Step(c);
                 }

@@ -18,8 +18,8 @@ namespace UnityEngine
             string path = Path.GetFullPath(LaunchSettings.Get("prefs", "PlayerPrefs.txt"));
             if (path != s_LoadedPath)
             {
-                s_LoadedPath = path;
                 s_Values = File.Exists(path) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(path)) : new Dictionary<string, string>();
+                s_LoadedPath = path;
             }
             return s_Values;
         }
