@@ -1,37 +1,31 @@
-using System.Collections.Generic;
-using System.Threading;
+using System;
+using Shark;
 using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
-public class RoleSelectTests
+public class RoleSelectTests : IDisposable
 {
-    /// <summary>Starts the game to the login screen, then closes it so that what opens next shows.</summary>
-    static void Boot()
+    private readonly GameServerStub m_Server = TestGame.StartServer();
+
+    public RoleSelectTests()
     {
-        Assert.NotNull(TestGame.Boot());
-        UIManager.CloseUI(31);
         SelectRoleUILogic.ButtonLocked = false;
         PlayerPreferenceData.CurGuid = -1;
         PlayerPreferenceData.RoleName = "";
         PlayerPreferenceData.LastLevel = -1;
     }
 
-    static CharListUnit Role(long guid, string name, int menPai, int sex, int level)
+    public void Dispose()
     {
-        return new CharListUnit { CharGuid = guid, CharName = name, CharMenPai = menPai, CharSex = sex, CharLvl = level, AvatarHair = -1, AvatarCloth = -1, AvatarWeapon = -1 };
+        NetworkSystem.Instance.Reset(true);
+        m_Server.Dispose();
     }
 
-    /// <summary>Opens the role select screen as the login reply does: UI 90, then the role list.</summary>
-    static GameObject Open(List<CharListUnit> roles)
+    /// <summary>Logs in from the login screen on 青龙; the login reply opens role select with the account's roles there.</summary>
+    GameObject Open(string account)
     {
-        UIManager.ShowUI(90, (ok, p) =>
-        {
-            GameObject go = UIManager.GetUIByUIInfo(90);
-            ComponentFactory.Inst.CheckAndCreateComponent<SelectRoleUILogic>(go).InitByCharList(roles);
-        });
-        EngineLoop.Tick();
-        return UIManager.GetUIByUIInfo(90);
+        return TestGame.LogIn(m_Server, account, 1);
     }
 
     static Transform Find(GameObject root, string path)
@@ -53,18 +47,16 @@ public class RoleSelectTests
     [Fact]
     public void ScreenSortsRolesByGuidAndSelectsLastPlayed()
     {
-        Boot();
-        PlayerPreferenceData.CurGuid = 12;
-        PlayerPreferenceData.RoleName = "A";
-        PlayerPreferenceData.LastLevel = 60;
-        List<CharListUnit> roles = new List<CharListUnit> { Role(30, "C", 30, 1, 10), Role(7, "B", 20, 2, 30), Role(12, "A", 10, 1, 60) };
+        PlayerPreferenceData.CurGuid = 10002;
+        PlayerPreferenceData.RoleName = "Amber";
+        PlayerPreferenceData.LastLevel = 120;
 
-        GameObject ui = Open(roles);
+        // The server lists Aria (10003), Alba (10001), Amber (10002).
+        GameObject ui = Open("alice");
 
-        Assert.Equal(new long[] { 7, 12, 30 }, roles.ConvertAll(r => r.CharGuid).ToArray());
-        Assert.Equal("B", Find(ui, "SelectPanel/Roles/Role1/NameLabel").GetComponent<UILabel>().text);
-        Assert.Equal("A", Find(ui, "SelectPanel/Roles/Role2/NameLabel").GetComponent<UILabel>().text);
-        Assert.Equal("C", Find(ui, "SelectPanel/Roles/Role3/NameLabel").GetComponent<UILabel>().text);
+        Assert.Equal("Alba", Find(ui, "SelectPanel/Roles/Role1/NameLabel").GetComponent<UILabel>().text);
+        Assert.Equal("Amber", Find(ui, "SelectPanel/Roles/Role2/NameLabel").GetComponent<UILabel>().text);
+        Assert.Equal("Aria", Find(ui, "SelectPanel/Roles/Role3/NameLabel").GetComponent<UILabel>().text);
         Assert.True(Active(ui, "SelectPanel/Roles/Role4/CreateRole"));
         Assert.Equal(1, GameManager.gameManager.SelectRoleNum);
         Assert.True(Active(ui, "SelectPanel/Roles/Role2/SelectBg"));
@@ -92,14 +84,13 @@ public class RoleSelectTests
     [Fact]
     public void BannedRoleShowsMinutesLeftAndDoesNotEnter()
     {
-        Boot();
-        CharListUnit role = Role(1, "Banned", 10, 1, 20);
-        role.BanTime = ServerTimeHelper.CurServerTime + 150000;
-        GameObject ui = Open(new List<CharListUnit> { role });
+        // Brisk's ban has 90 minutes to run from the server's start.
+        GameObject ui = Open("bob");
+        Click(ui, "SelectPanel/Roles/Role2/Button");
 
         Click(ui, "SelectPanel/Enter");
 
-        Assert.Equal(StrDictionary.GetClientDictionaryString(11314, 2), MessageTipManager.RecentTips[MessageTipManager.RecentTips.Count - 1]);
+        Assert.Equal(StrDictionary.GetClientDictionaryString(11314, 89), MessageTipManager.RecentTips[MessageTipManager.RecentTips.Count - 1]);
         Assert.False(SelectRoleUILogic.ButtonLocked);
         Assert.Equal("", PlayerPreferenceData.RoleName);
     }
@@ -107,9 +98,8 @@ public class RoleSelectTests
     [Fact]
     public void HighLevelRoleNeedsTheResourcePack()
     {
-        Boot();
-        GfxLogicBrige.Instance.m_BatchSubVersion = "1";
-        GameObject ui = Open(new List<CharListUnit> { Role(1, "High", 10, 1, 200) });
+        // Bram, level 210.
+        GameObject ui = Open("bob");
 
         Click(ui, "SelectPanel/Enter");
         Assert.False(SelectRoleUILogic.ButtonLocked);
@@ -118,23 +108,22 @@ public class RoleSelectTests
         GfxLogicBrige.Instance.m_BatchSubVersion = "2";
         Click(ui, "SelectPanel/Enter");
         Assert.True(SelectRoleUILogic.ButtonLocked);
-        Assert.Equal("High", PlayerPreferenceData.RoleName);
-        Assert.Equal(200, GameManager.gameManager.PlayerDataPool.AttrData.Level);
+        Assert.Equal("Bram", PlayerPreferenceData.RoleName);
+        Assert.Equal(210, GameManager.gameManager.PlayerDataPool.AttrData.Level);
         Assert.NotNull(UIManager.GetUIByUIInfo(UIType.WindowBackground));
     }
 
     [Fact]
     public void CountdownEntersByItselfOnce()
     {
-        Boot();
+        GameObject ui = Open("alice");
         int seconds = FB_ClientConfigProvider.Instance.GetDataById(40102).Param;
-        GameObject ui = Open(new List<CharListUnit> { Role(5, "Idle", 20, 2, 30) });
 
         for (int i = 0; i <= seconds + 1 && PlayerPreferenceData.RoleName == ""; i++)
         {
             EngineLoop.Tick(1f);
         }
-        Assert.Equal("Idle", PlayerPreferenceData.RoleName);
+        Assert.Equal("Alba", PlayerPreferenceData.RoleName);
         Assert.True(SelectRoleUILogic.ButtonLocked);
 
         // The next tick resets the count instead of entering again.
@@ -149,16 +138,15 @@ public class RoleSelectTests
     [Fact]
     public void EmptySlotOpensCreationAndBackReturnsToTheRoles()
     {
-        Boot();
-        GameObject ui = Open(new List<CharListUnit> { Role(5, "Only", 20, 2, 30) });
+        GameObject ui = Open("alice");
 
-        Click(ui, "SelectPanel/Roles/Role3/Button");
+        Click(ui, "SelectPanel/Roles/Role4/Button");
 
         Assert.True(Active(ui, "CreateRoleUI"));
         Assert.False(Active(ui, "SelectPanel"));
-        Assert.Equal(2, GameManager.gameManager.SelectRoleNum);
+        Assert.Equal(3, GameManager.gameManager.SelectRoleNum);
         Assert.Equal(FB_CreatePlayerProvider.Instance.ListData.Count, Find(ui, "CreateRoleUI/Jobs").childCount);
-        Assert.True(GameObject.Find("ShowRoot").transform.Find("CreateRole_2").gameObject.activeSelf);
+        Assert.True(GameObject.Find("ShowRoot").transform.Find("CreateRole_3").gameObject.activeSelf);
 
         Click(ui, "CreateRoleUI/Back");
         Assert.False(Active(ui, "CreateRoleUI"));
@@ -169,8 +157,7 @@ public class RoleSelectTests
     [Fact]
     public void BackFromCreationWithNoRolesGoesToLogin()
     {
-        Boot();
-        GameObject ui = Open(new List<CharListUnit>());
+        GameObject ui = Open("newbie");
         Assert.True(Active(ui, "CreateRoleUI"));
         Assert.Null(UIManager.GetUIByUIInfo(31));
 

@@ -95,15 +95,24 @@ public class StartTests
     }
 
     [Fact]
-    public void SdkFailureLeavesPlayerSignedOut()
+    public void SdkFailureSignsOutAndLetsTheNextTryThroughAtOnce()
     {
-        GameObject login = Boot(null, "sdkfail=1");
-        GameObject serverButton = login.transform.Find("ServerButton").gameObject;
+        // Signed in on a channel with a user centre; on iOS the channel login is guarded for 3 s.
+        GameObject login = Boot(() => ChanConnector.s_IsLogined = true, "platform=ios", "chujian=1", "sdkfail=1");
+        GameObject userCenter = login.transform.Find("UserCenter").gameObject;
+        GameObject enter = login.transform.Find("Enter").gameObject;
+        PlayerPreferenceData.IsAgreeGameAgreement = true;
+        Assert.True(userCenter.activeSelf);
 
-        EngineLoop.Click(serverButton);
+        EngineLoop.Click(userCenter);
         Tick(2);
-
         Assert.False(ChanConnector.s_IsLogined);
+        Assert.False(userCenter.activeSelf);
+
+        EngineLoop.Click(enter);
+        Tick(2);
+        EngineLoop.Click(enter);
+        Assert.NotEqual(StrDictionary.GetClientDictionaryString(2132), Text(login, "MessageTips/Label"));
         Assert.False(login.transform.Find("ServerMount").gameObject.activeSelf);
     }
 
@@ -159,13 +168,10 @@ public class StartTests
     }
 
     [Fact]
-    public void NewDeviceGetsARandomRecommendedServer()
+    public void NewDeviceGetsTheRecommendedServer()
     {
-        // The last row is never drawn, even when recommended.
-        for (int i = 0; i < 3; i++)
-        {
-            Assert.Contains(DefaultServer(false, 2, Row(1, 1), Row(2), Row(3, 1), Row(4, 1)), new[] { "S1", "S3" });
-        }
+        // One recommended row to draw from: the last row is never drawn, even when recommended.
+        Assert.Equal("S2", DefaultServer(false, 1, Row(1), Row(2, 1), Row(3), Row(4, 1)));
     }
 
     [Fact]

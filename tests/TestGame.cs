@@ -1,10 +1,18 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 
 // Starts the game as the main program does and runs its frames, for the tests.
 public static class TestGame
 {
+    private static StringWriter s_ServerLog;
+    private static TextWriter s_ServerOut;
+
     public static void Start(params string[] settings)
     {
         EngineLoop.Reset();
@@ -34,5 +42,80 @@ public static class TestGame
         Start(settings);
         Run(() => UIManager.GetUIByUIInfo(31) != null);
         return UIManager.GetUIByUIInfo(31);
+    }
+
+    // The server stand-in on free loopback ports (its worlds' and its CDN's), printing to a log that Logins reads.
+    public static GameServerStub StartServer()
+    {
+        s_ServerLog = new StringWriter();
+        s_ServerOut = TextWriter.Synchronized(s_ServerLog);
+        Console.SetOut(s_ServerOut);
+        for (int i = 0; ; i++)
+        {
+            int port = 20000 + new System.Random().Next(20000);
+            try
+            {
+                for (int p = port; p < port + 6; p++)
+                {
+                    TcpListener l = new TcpListener(IPAddress.Loopback, p);
+                    l.Start();
+                    l.Stop();
+                }
+                return GameServerStub.Start(port);
+            }
+            catch (SocketException) when (i < 20)
+            {
+            }
+        }
+    }
+
+    // The logins the server stand-in answered, as it prints them.
+    public static int Logins()
+    {
+        lock (s_ServerOut)
+        {
+            return Regex.Matches(s_ServerLog.ToString(), "server: login ").Count;
+        }
+    }
+
+    // Boots against the server stand-in's CDN; the first ServerButton click signs in as the account.
+    public static GameObject BootWithServer(GameServerStub server, params string[] settings)
+    {
+        List<string> all = new List<string>(settings);
+        all.Add("cdn=http://127.0.0.1:" + (server.Port + 1) + "/");
+        return Boot(all.ToArray());
+    }
+
+    // Signs in (first ServerButton click), opens the list, picks the server row on its first page and returns Enter.
+    public static GameObject SelectServer(int id)
+    {
+        Transform login = UIManager.GetUIByUIInfo(31).transform;
+        EngineLoop.Click(login.Find("ServerButton").gameObject);
+        EngineLoop.Tick();
+        EngineLoop.Click(login.Find("ServerButton").gameObject);
+        EngineLoop.Tick();
+        EngineLoop.Click(login.Find("ServerMount/BtnScroll/Tabs/Tab2_Page000").gameObject);
+        string name = DataInstance<Tab_fwqlist>.Instance.GetDataById(id).ServerName;
+        foreach (Transform item in login.Find("ServerMount/CommonPanel/Scroll/Grid"))
+        {
+            if (item.Find("Name").GetComponent<UILabel>().text == name)
+            {
+                EngineLoop.Click(item.gameObject);
+            }
+        }
+        EngineLoop.Tick();
+        PlayerPreferenceData.IsAgreeGameAgreement = true;
+        return login.Find("Enter").gameObject;
+    }
+
+    // Logs in from the login screen as the account on the server row and runs frames until role select shows.
+    public static GameObject LogIn(GameServerStub server, string account, int id, params string[] settings)
+    {
+        List<string> all = new List<string>(settings);
+        all.Add("account=" + account);
+        BootWithServer(server, all.ToArray());
+        EngineLoop.Click(SelectServer(id));
+        Run(() => UIManager.GetUIByUIInfo(90) != null);
+        return UIManager.GetUIByUIInfo(90);
     }
 }

@@ -1,8 +1,10 @@
-// Stand-in for the game's CDN and account web service: the cdn folder's texts ("{port}" becomes the game port) and GET /roles?account=NAME.
+// Stand-in for the game's CDN and account web service: the cdn folder's texts ("{portW}" becomes the game port of world W) and GET /roles?account=NAME.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 public class CdnHttpServer
@@ -10,13 +12,13 @@ public class CdnHttpServer
     private readonly HttpListener m_Listener = new HttpListener();
     private readonly string m_CdnDir;
     private readonly ServerWorld m_World;
-    private readonly int m_GamePort;
+    private readonly Dictionary<int, int> m_WorldPorts;
 
-    public CdnHttpServer(int port, string cdnDir, ServerWorld world, int gamePort)
+    public CdnHttpServer(int port, string cdnDir, ServerWorld world, Dictionary<int, int> worldPorts)
     {
         m_CdnDir = cdnDir;
         m_World = world;
-        m_GamePort = gamePort;
+        m_WorldPorts = worldPorts;
         m_Listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
     }
 
@@ -77,7 +79,7 @@ public class CdnHttpServer
             string file = Path.Combine(m_CdnDir, path);
             if (File.Exists(file))
             {
-                body = File.ReadAllText(file).Replace("{port}", m_GamePort.ToString());
+                body = Regex.Replace(File.ReadAllText(file), @"\{port(\d+)\}", m => m_WorldPorts[int.Parse(m.Groups[1].Value)].ToString());
             }
         }
         byte[] bytes = Encoding.UTF8.GetBytes(body ?? "not found");

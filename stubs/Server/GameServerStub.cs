@@ -1,14 +1,16 @@
-// Stand-in for the game's server side: the game server on TCP port N and its HTTP side on port N + 1, loopback only.
+// Stand-in for the game's server side, loopback only: the HTTP side on port N + 1 and one game server a world of the
+// CDN server lists ("{portW}" = world W), on TCP port N for the lowest world id and N + 2, N + 3, ... for the next.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 public class GameServerStub : IDisposable
 {
-    private readonly TcpListener m_Listener;
+    private readonly Dictionary<int, TcpListener> m_Listeners = new Dictionary<int, TcpListener>();
     private readonly CdnHttpServer m_Http;
     private readonly ServerRules m_Rules;
     private readonly List<ServerSession> m_Sessions = new List<ServerSession>();
@@ -16,17 +18,16 @@ public class GameServerStub : IDisposable
     public readonly ServerWorld World = new ServerWorld();
     public readonly int Port;
 
-    public static GameServerStub Start(int port, string dataDir = null, string tableDir = null, int serverId = 101)
+    public static GameServerStub Start(int port, string dataDir = null, string tableDir = null)
     {
-        GameServerStub stub = new GameServerStub(port, dataDir ?? FindDataDir(), tableDir ?? FindTableDir(), serverId);
+        GameServerStub stub = new GameServerStub(port, dataDir ?? FindDataDir(), tableDir ?? FindTableDir());
         stub.Run();
         return stub;
     }
 
-    private GameServerStub(int port, string dataDir, string tableDir, int serverId)
+    private GameServerStub(int port, string dataDir, string tableDir)
     {
         Port = port;
-        World.ServerId = serverId;
         string seed = Path.Combine(dataDir, "seed.txt");
         if (File.Exists(seed))
         {
@@ -34,8 +35,27 @@ public class GameServerStub : IDisposable
         }
         m_Rules = new ServerRules(tableDir);
         RegisterMessages();
-        m_Listener = new TcpListener(IPAddress.Loopback, port);
-        m_Http = new CdnHttpServer(port + 1, Path.Combine(dataDir, "cdn"), World, port);
+        string cdnDir = Path.Combine(dataDir, "cdn");
+        Dictionary<int, int> worldPorts = new Dictionary<int, int>();
+        foreach (int worldId in ListedWorlds(cdnDir))
+        {
+            worldPorts[worldId] = worldPorts.Count == 0 ? port : port + 1 + worldPorts.Count;
+            m_Listeners[worldId] = new TcpListener(IPAddress.Loopback, worldPorts[worldId]);
+        }
+        m_Http = new CdnHttpServer(port + 1, cdnDir, World, worldPorts);
+    }
+
+    private static SortedSet<int> ListedWorlds(string cdnDir)
+    {
+        SortedSet<int> worlds = new SortedSet<int>();
+        foreach (string file in Directory.GetFiles(cdnDir))
+        {
+            foreach (Match m in Regex.Matches(File.ReadAllText(file), @"\{port(\d+)\}"))
+            {
+                worlds.Add(int.Parse(m.Groups[1].Value));
+            }
+        }
+        return worlds;
     }
 
     private static void RegisterMessages()
@@ -51,29 +71,35 @@ public class GameServerStub : IDisposable
 
     private void Run()
     {
-        m_Listener.Start();
         m_Http.Start();
-        Thread t = new Thread(Accept);
-        t.IsBackground = true;
-        t.Name = "GameServerStub";
-        t.Start();
-        Console.WriteLine(string.Format("server: game on 127.0.0.1:{0}, http on 127.0.0.1:{1}", Port, Port + 1));
+        foreach (KeyValuePair<int, TcpListener> world in m_Listeners)
+        {
+            int worldId = world.Key;
+            TcpListener listener = world.Value;
+            listener.Start();
+            Thread t = new Thread(() => Accept(listener, worldId));
+            t.IsBackground = true;
+            t.Name = "GameServerStub " + worldId;
+            t.Start();
+            Console.WriteLine(string.Format("server: world {0} on 127.0.0.1:{1}", worldId, ((IPEndPoint)listener.LocalEndpoint).Port));
+        }
+        Console.WriteLine(string.Format("server: http on 127.0.0.1:{0}", Port + 1));
     }
 
-    private void Accept()
+    private void Accept(TcpListener listener, int worldId)
     {
         while (true)
         {
             TcpClient client;
             try
             {
-                client = m_Listener.AcceptTcpClient();
+                client = listener.AcceptTcpClient();
             }
             catch (Exception)
             {
                 return;
             }
-            ServerSession session = new ServerSession(client, World, m_Rules);
+            ServerSession session = new ServerSession(client, World, m_Rules, worldId);
             lock (m_Sessions)
             {
                 m_Sessions.Add(session);
@@ -84,7 +110,10 @@ public class GameServerStub : IDisposable
 
     public void Dispose()
     {
-        m_Listener.Stop();
+        foreach (TcpListener listener in m_Listeners.Values)
+        {
+            listener.Stop();
+        }
         m_Http.Stop();
         lock (m_Sessions)
         {

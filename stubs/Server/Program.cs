@@ -1,4 +1,4 @@
-// Stand-in for the game's server side: `dotnet run --project stubs/Server -- port=7000 [server=101 (world id)] [version=0] [data=DIR] [tables=DIR]`, until Enter or Ctrl+C.
+// Stand-in for the game's server side: `dotnet run --project stubs/Server -- port=7000 [version=0] [data=DIR] [tables=DIR]`, until Enter or Ctrl+C.
 using System;
 using System.Threading;
 using UnityEngine;
@@ -9,8 +9,7 @@ public static class Program
     {
         LaunchSettings.Parse(args);
         int port = LaunchSettings.GetInt("port", 7000);
-        int serverId = LaunchSettings.GetInt("server", 101);
-        using (GameServerStub stub = GameServerStub.Start(port, LaunchSettings.Get("data", null), LaunchSettings.Get("tables", null), serverId))
+        using (GameServerStub stub = GameServerStub.Start(port, LaunchSettings.Get("data", null), LaunchSettings.Get("tables", null)))
         {
             if (LaunchSettings.Has("version"))
             {

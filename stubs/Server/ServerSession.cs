@@ -1,4 +1,4 @@
-// Stand-in for the game's server side: one client connection, answering its messages.
+// Stand-in for the game's server side: one client connection to one world, answering its messages.
 using System;
 using System.Net.Sockets;
 using System.Threading;
@@ -10,12 +10,14 @@ public class ServerSession
     private readonly NetworkStream m_Stream;
     private readonly ServerWorld m_World;
     private readonly ServerRules m_Rules;
+    private readonly int m_WorldId;
     private readonly object m_SendLock = new object();
     private ServerAccount m_Account;
     private ServerCharacter m_Character;
 
-    public ServerSession(TcpClient client, ServerWorld world, ServerRules rules)
+    public ServerSession(TcpClient client, ServerWorld world, ServerRules rules, int worldId)
     {
+        m_WorldId = worldId;
         m_Client = client;
         m_Stream = client.GetStream();
         m_World = world;
@@ -142,7 +144,6 @@ public class ServerSession
 
     private PacketBase Login(Msg_CS_Ask_Login login)
     {
-        m_World.LoginRequests++;
         Msg_SC_Ret_Login ret = new Msg_SC_Ret_Login();
         ret.Account = login.strAccount;
         ret.ServerTime = ServerClock.NowMs();
@@ -155,7 +156,7 @@ public class ServerSession
         m_Character = null;
         foreach (ServerCharacter c in m_Account.Characters)
         {
-            if (c.ServerId == m_World.ServerId)
+            if (c.ServerId == m_WorldId)
             {
                 ret.CharList.Add(c.ToCharListUnit());
             }
@@ -170,7 +171,7 @@ public class ServerSession
         ret.CharGuid = select.CharGuid;
         ret.ServerTime = ServerClock.NowMs();
         ServerCharacter c = m_World.FindCharacter(select.CharGuid);
-        if (m_Account == null || c == null || c.Account != m_Account.Name || c.ServerId != m_World.ServerId)
+        if (m_Account == null || c == null || c.Account != m_Account.Name || c.ServerId != m_WorldId)
         {
             ret.Result = 1;
             return ret;

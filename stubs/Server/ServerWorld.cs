@@ -9,9 +9,7 @@ public class ServerWorld
     private readonly Dictionary<string, ServerAccount> m_Accounts = new Dictionary<string, ServerAccount>();
     private readonly Dictionary<long, ServerCharacter> m_Characters = new Dictionary<long, ServerCharacter>();
 
-    public int ServerId = 101;
     public string ClientVersion = "0";
-    public int LoginRequests;
 
     public object SyncRoot
     {
