@@ -7,6 +7,6 @@ public static class OutLog
 
     public static void Log(LogType type, string msg)
     {
-        UnityEngine.Debug.Log(string.Format("[{0}] {1}", type, msg));
+        LogModule.DebugLog(string.Format("[{0}] {1}", type, msg));
     }
 }

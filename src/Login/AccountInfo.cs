@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LitJson;
-using UnityEngine;
 
 public static class AccountInfo
 {
@@ -25,7 +24,7 @@ public static class AccountInfo
         }
         catch (Exception e)
         {
-            Debug.LogError("AccountInfo: bad role list " + e.Message);
+            LogModule.ErrorLog("AccountInfo: bad role list " + e.Message);
         }
     }
 }

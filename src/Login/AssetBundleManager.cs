@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 
 public class AssetBundleManager
 {
@@ -33,7 +32,7 @@ public class AssetBundleManager
                 }
                 catch (Exception e)
                 {
-                    Debug.LogError(string.Format("Load {0} failed: {1}", t.Path, e));
+                    LogModule.ErrorLog(string.Format("Load {0} failed: {1}", t.Path, e));
                 }
             }
         }

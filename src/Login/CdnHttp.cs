@@ -1,7 +1,6 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using UnityEngine;
 
 public static class CdnHttp
 {
@@ -28,7 +27,7 @@ public static class CdnHttp
         }
         catch (Exception e)
         {
-            Debug.LogError(string.Format("CDN GET {0}{1} failed: {2}", BaseUrl, path, e.Message));
+            LogModule.ErrorLog(string.Format("CDN GET {0}{1} failed: {2}", BaseUrl, path, e.Message));
             return null;
         }
     }

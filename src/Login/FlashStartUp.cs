@@ -40,6 +40,6 @@ public class FlashStartUp
     public void ExitGame()
     {
         IsInit = false;
-        Debug.Log("FlashStartUp: exit to the Flash lobby");
+        LogModule.DebugLog("FlashStartUp: exit to the Flash lobby");
     }
 }

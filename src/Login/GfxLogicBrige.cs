@@ -49,7 +49,7 @@ public class GfxLogicBrige
 
     public void ShowTipsForScriptMain(string tip)
     {
-        Debug.LogError("[Tip] " + tip);
+        LogModule.ErrorLog("[Tip] " + tip);
         MessageBoxLogic.OpenOKBox(tip, null, null, NGUIText.Alignment.Center, null);
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using UnityEngine;
 
 public class HotfixCfgMgr
 {
@@ -23,7 +22,7 @@ public class HotfixCfgMgr
             }
             catch (Exception e)
             {
-                Debug.LogError("HotfixCfgMgr: " + e.Message);
+                LogModule.ErrorLog("HotfixCfgMgr: " + e.Message);
             }
             m_IsInit = true;
         });

@@ -21,7 +21,7 @@ public abstract class LoadTask
         GameObject template = Resources.Load(Path) as GameObject;
         if (template == null)
         {
-            Debug.LogError("LoadTask: no resource " + Path);
+            LogModule.ErrorLog("LoadTask: no resource " + Path);
             return null;
         }
         GameObject go = UnityEngine.Object.Instantiate(template) as GameObject;

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using Debug = UnityEngine.Debug;
 
 public class OcWatchDog : IDisposable
 {
@@ -15,6 +14,6 @@ public class OcWatchDog : IDisposable
     public void Dispose()
     {
         m_Watch.Stop();
-        Debug.Log(string.Format("OcWatchDog {0}: {1} ms", m_Name, m_Watch.ElapsedMilliseconds));
+        LogModule.DebugLog(string.Format("OcWatchDog {0}: {1} ms", m_Name, m_Watch.ElapsedMilliseconds));
     }
 }

@@ -11,7 +11,7 @@ public class QKDot
 
     public void RecordDot(string dot)
     {
-        Debug.Log(string.Format("QKDot {0} at {1:F2}s", dot, Time.time));
+        LogModule.DebugLog(string.Format("QKDot {0} at {1:F2}s", dot, Time.time));
     }
 
     public void Update()

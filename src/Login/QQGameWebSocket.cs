@@ -25,6 +25,6 @@ public class QQGameWebSocket
 
     public void ExitGame()
     {
-        Debug.Log("QQGameWebSocket: lobby link closed");
+        LogModule.DebugLog("QQGameWebSocket: lobby link closed");
     }
 }

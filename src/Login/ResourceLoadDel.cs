@@ -25,7 +25,7 @@ public static class ResourceLoadDel
         GameObject clip = Resources.Load(t.Path) as GameObject;
         if (clip == null)
         {
-            Debug.LogError("SoundLoadtask: no sound " + t.Path);
+            LogModule.ErrorLog("SoundLoadtask: no sound " + t.Path);
             return;
         }
         t.Done(clip);

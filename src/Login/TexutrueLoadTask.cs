@@ -15,7 +15,7 @@ public class TexutrueLoadTask : LoadTask
         Texture tex = Resources.Load<Texture>(Path);
         if (tex == null)
         {
-            Debug.LogError("TexutrueLoadTask: no texture " + Path);
+            LogModule.ErrorLog("TexutrueLoadTask: no texture " + Path);
             return;
         }
         if (m_Target != null)

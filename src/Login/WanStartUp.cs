@@ -26,6 +26,6 @@ public class WanStartUp
     public void ExitGame()
     {
         IsInit = false;
-        Debug.Log("WanStartUp: exit to the 360-Wan launcher");
+        LogModule.DebugLog("WanStartUp: exit to the 360-Wan launcher");
     }
 }

@@ -6,7 +6,7 @@ public static class AndroidFuction
 {
     public static T CallUnityPlayerActivityMethod<T>(string method, params object[] args)
     {
-        Debug.Log("UnityPlayerActivity." + method);
+        LogModule.DebugLog("UnityPlayerActivity." + method);
         if (method == "quit")
         {
             Application.Quit();

@@ -104,7 +104,10 @@ public static class NetMsgHandler
         ApplyMoney(msg.Money);
         if (msg.Result != 0)
         {
-            MessageTipManager.ShowTips(3103);
+            if (msg.Result == 2)
+            {
+                MessageTipManager.ShowTips(3103);
+            }
             return;
         }
         ApplyMissions(null, msg.MissionData);

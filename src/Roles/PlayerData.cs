@@ -18,6 +18,14 @@ public class PlayerData
 
     public void CleanUp()
     {
+        AttrData = new AttrData();
+        AvatarData = new AvatarData();
+        Money.Clear();
+        WarPetData = new WarPetData();
+        InlayData = new InlayData();
+        GuShenData = new GuShenData();
+        QQGameData = new QQGameData();
+        JuBaoData = new JuBaoData();
         IsChatRoomShot = false;
     }
 }
