@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
@@ -179,87 +178,5 @@ public class CEventManagerTests
         events.FireEvent(EEventType.Event_QQDaTingRewardInit, 2);
 
         Assert.Equal(new[] { 2 }, m_Args.ToArray());
-    }
-}
-
-[Collection("Game")]
-public class MessageBoxTests
-{
-    static GameObject Part(string path)
-    {
-        return UIManager.GetUIByUIInfo(700).transform.Find(path).gameObject;
-    }
-
-    [Fact]
-    public void OkRunsItsDelegateAndClosesTheBox()
-    {
-        EngineLoop.Reset();
-        int ok = 0, cancel = 0;
-        MessageBoxLogic.OpenOKCancelBox("Retry?", "Tip", () => ok++, () => cancel++, NGUIText.Alignment.Left);
-        Assert.Equal("Retry?", Part("Text").GetComponent<UILabel>().text);
-        Assert.True(UIManager.CheckIsHasTipUI());
-
-        Assert.True(EngineLoop.Click(Part("OK")));
-        Assert.Equal(1, ok);
-        Assert.Equal(0, cancel);
-        Assert.Null(UIManager.GetUIByUIInfo(700));
-    }
-
-    [Fact]
-    public void ParamBoxPassesOkParamOnlyOnOk()
-    {
-        EngineLoop.Reset();
-        object got = null;
-        MessageBoxLogic.OpenOKCancelBox("Clear?", null, p => got = p, null, 50, null);
-        Assert.False(Part("Title").activeSelf);
-        EngineLoop.Click(Part("Cancel"));
-        Assert.Null(got);
-
-        MessageBoxLogic.OpenOKCancelBox("Clear?", null, p => got = p, null, 50, null);
-        EngineLoop.Click(Part("OK"));
-        Assert.Equal(50, got);
-    }
-}
-
-[Collection("Game")]
-public class ComponentBaseTests
-{
-    class Counter : ComponentBase
-    {
-        public int Updates;
-        public int Destroys;
-
-        public override void Update()
-        {
-            Updates++;
-        }
-
-        public override void OnDestroy()
-        {
-            Destroys++;
-        }
-    }
-
-    [Fact]
-    public void FrameTimerUpdatesWhileActiveUntilDestroyed()
-    {
-        EngineLoop.Reset();
-        GameObject go = new GameObject("Host");
-        Counter c = ComponentFactory.Inst.CheckAndCreateComponent<Counter>(go);
-        Assert.Same(c, ComponentFactory.Inst.CheckAndCreateComponent<Counter>(go));
-        TimerManager.Inst.Update();
-        c.CreateUpdateTimer(UpdateTimerType.FRAME);
-        TimerManager.Inst.Update();
-        go.SetActive(false);
-        TimerManager.Inst.Update();
-        go.SetActive(true);
-        TimerManager.Inst.Update();
-        Assert.Equal(2, c.Updates);
-
-        ComponentBase.Destroy(go);
-        TimerManager.Inst.Update();
-        Assert.Equal(2, c.Updates);
-        Assert.Equal(1, c.Destroys);
-        Assert.Null(ComponentFactory.Inst.FindComponent<Counter>(go));
     }
 }

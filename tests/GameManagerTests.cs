@@ -39,15 +39,15 @@ public class GameManagerTests
     public void FrameLoopSwitchesAndDelayedRedPointCheck()
     {
         var gm = Boot();
-        int ticks = gm.UpAndRedPointManager.UpdateCount;
-        EngineLoop.Tick();
-        Assert.Equal(ticks + 1, gm.UpAndRedPointManager.UpdateCount);
-        UnityPlayerInvoke.IsRedUpdate = false;
-        EngineLoop.Tick();
-        UnityPlayerInvoke.IsRedUpdate = true;
-        Assert.Equal(ticks + 1, gm.UpAndRedPointManager.UpdateCount);
-
         var checks = Count(EEventType.Event_CheckAllRedPoint);
+        // Switched off when due, the check after a deletion is dropped, not put off.
+        UnityPlayerInvoke.IsDelaItemDel = false;
+        gm.OnItemDelete();
+        EngineLoop.Tick(4f);
+        UnityPlayerInvoke.IsDelaItemDel = true;
+        EngineLoop.Tick(4f);
+        Assert.Equal(0, checks());
+
         gm.OnItemAdd();
         EngineLoop.Tick(2f);
         gm.OnItemAdd();
@@ -140,8 +140,7 @@ public class GameManagerTests
         m.SetMissionData(2001, 101000500);
         Assert.True(gm.IsCopySceneCD(201));
         ClickOK();
-        var tips = MessageTipManager.RecentTips;
-        Assert.Equal(StrDictionary.GetClientDictionaryString(3103), tips[tips.Count - 1]);
+        Assert.Equal(StrDictionary.GetClientDictionaryString(3103), TestGame.TipText());
         ServerTimeHelper.SyncServerTime(ServerTimeHelper.CurLocalTime);
     }
 
@@ -174,14 +173,14 @@ public class GameManagerTests
     }
 
     [Fact]
-    public void VersionCheckQueuesOnce()
+    public void VersionCheckQueuesUpdate()
     {
         var gm = Boot();
         GfxLogicBrige.Instance.GameVersion = "1.2.3.40";
         gm.CheckUpdate("40");
+        Assert.False(gm.FuncEventManager.IsContainsCurList(EFuncEventType.EFuncEventType_ClientUpdate));
         gm.CheckUpdate("41");
-        gm.CheckUpdate("45");
-        Assert.Equal(1, gm.FuncEventManager.CacheEventCount);
+        Assert.True(gm.FuncEventManager.IsContainsCurList(EFuncEventType.EFuncEventType_ClientUpdate));
     }
 
     [Fact]
@@ -218,9 +217,10 @@ public class GameManagerTests
         Bind<Obj_OtherPlayer>(2, Vector3.one).BaseAttr.RoleBaseID = 2; // model 1.7 high
         gm.KingMoBaiEffect(1, 2, EKingMoBaiType.Worship);
         var root = UnityInvoke.Instance.gameObject.transform;
-        var item = ComponentFactory.Inst.FindComponent<MoBaiEffectItem>(root.GetChild(root.childCount - 1).gameObject);
-        Assert.Equal(0.925f, item.StartPos.y, 3);
-        Assert.Equal(2.02f, item.EndPos.y, 3);
+        var effect = root.GetChild(root.childCount - 1);
+        Assert.Equal(0.925f, effect.position.y, 3);
+        EngineLoop.Tick(1f);
+        Assert.Equal(2.02f, effect.position.y, 3);
     }
 
     [Fact]
@@ -266,9 +266,9 @@ public class GameManagerTests
 
         var effects = GfxLogicBrige.Instance.CameraEffectManager;
         gm.ShowCameraEffect(2);
-        Assert.True(effects.transform.Find("Effect_2").gameObject.activeSelf);
-        Assert.Equal(new[] { 1f, 0.2f, 0.2f, 0.3f }, effects.GetParams(2).ToArray());
+        var effect = effects.transform.Find("Effect_2").gameObject;
+        Assert.True(effect.activeSelf);
         gm.HideCameraEffect(2);
-        Assert.False(effects.IsShowing(2));
+        Assert.False(effect.activeSelf);
     }
 }

@@ -99,7 +99,7 @@ public class RoleSelectTests
 
         Click(ui, "SelectPanel/Enter");
 
-        Assert.Equal(StrDictionary.GetClientDictionaryString(11314, 2), MessageTipManager.RecentTips[MessageTipManager.RecentTips.Count - 1]);
+        Assert.Equal(StrDictionary.GetClientDictionaryString(11314, 2), TestGame.TipText());
         Assert.False(SelectRoleUILogic.ButtonLocked);
         Assert.Equal("", PlayerPreferenceData.RoleName);
     }

@@ -35,4 +35,12 @@ public static class TestGame
         Run(() => UIManager.GetUIByUIInfo(31) != null);
         return UIManager.GetUIByUIInfo(31);
     }
+
+    // The text of the shown tip: the screen's tip widget, else the tip window.
+    public static string TipText()
+    {
+        var go = MessageTips.Current != null ? MessageTips.Current.gameObject : UIManager.GetUIByUIInfo(MessageTipLogic.UIId);
+        var label = go.GetComponentInChildren<UILabel>(true);
+        return label.gameObject.activeInHierarchy ? label.text : null;
+    }
 }

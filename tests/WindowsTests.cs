@@ -64,7 +64,7 @@ public class WindowsTests
         Assert.True(On(rows[5], "ImgTaken") && !On(rows[5], "TakeBtn"));
         List<GameObject> gifts = Rows(rows[0], "Rewards");
         Assert.Equal(2, gifts.Count);
-        Assert.Equal(20000001, ComponentFactory.Inst.FindComponent<SignGiftItem>(gifts[0]).ItemId);
+        Assert.Equal("item_20000001", gifts[0].GetComponent<UISprite>().spriteName);
         Assert.Equal("10", Text(gifts[0], "Count"));
         Assert.True(On(ui, "Tabs/VipTab/RedPoint") && On(ui, "Tabs/VipTab/Active"));
 

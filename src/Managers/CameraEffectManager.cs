@@ -1,32 +1,17 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Each effect type is a child object named "Effect_{type}".
+// Each effect type is a child object named "Effect_{type}". The effects have no settings here, so
+// the table's parameters are not used.
 public class CameraEffectManager : MonoBehaviour
 {
-    private Dictionary<int, List<float>> m_ShowingParams = new Dictionary<int, List<float>>();
-
-    public bool IsShowing(int type)
-    {
-        return m_ShowingParams.ContainsKey(type);
-    }
-
-    public List<float> GetParams(int type)
-    {
-        List<float> param;
-        m_ShowingParams.TryGetValue(type, out param);
-        return param;
-    }
-
     public void Show(int type, List<float> param)
     {
-        m_ShowingParams[type] = param != null ? param : new List<float>();
         SetEffectActive(type, true);
     }
 
     public void Hide(int type)
     {
-        m_ShowingParams.Remove(type);
         SetEffectActive(type, false);
     }
 

@@ -16,10 +16,5 @@ namespace GameFramework
         {
             m_CacheEventQueue.Enqueue(type);
         }
-
-        public int CacheEventCount
-        {
-            get { return m_CacheEventQueue.Count; }
-        }
     }
 }

@@ -9,16 +9,6 @@ public class MoBaiEffectItem : ComponentBase
     private float m_fElapsed = 0.0f;
     private bool m_bFlying = false;
 
-    public Vector3 StartPos
-    {
-        get { return m_StartPos; }
-    }
-
-    public Vector3 EndPos
-    {
-        get { return m_EndPos; }
-    }
-
     public void InitEffect(Vector3 start, Vector3 end, int kingObjId, int type)
     {
         m_StartPos = start;

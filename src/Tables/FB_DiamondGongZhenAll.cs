@@ -5,11 +5,6 @@ public class FB_DiamondGongZhenAll : TableRow
     private int[] m_AttrIdList = new int[0];
     private int[] m_AttrValueList = new int[0];
 
-    public int AttrIdListLength
-    {
-        get { return m_AttrIdList.Length; }
-    }
-
     public int GetAttrIdList(int j)
     {
         return m_AttrIdList[j];

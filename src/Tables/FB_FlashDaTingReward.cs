@@ -17,11 +17,6 @@ public class FB_FlashDaTingReward : TableRow
         return m_RewardIDList[j];
     }
 
-    public int RewardCountListLength
-    {
-        get { return m_RewardCountList.Length; }
-    }
-
     public int GetRewardCountList(int j)
     {
         return m_RewardCountList[j];

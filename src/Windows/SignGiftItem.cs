@@ -4,17 +4,9 @@ public class SignGiftItem : ComponentBase
 {
     public UIScrollView m_MaxScrollView;
 
-    private int m_ItemId;
-
-    public int ItemId
-    {
-        get { return m_ItemId; }
-    }
-
     // No item here carries a discount, so showDiscount changes nothing.
     public void InitItem_Common(int itemId, int count, bool showDiscount)
     {
-        m_ItemId = itemId;
         UISprite icon = gameObject.GetComponent<UISprite>();
         if (icon != null)
         {
