@@ -90,7 +90,7 @@ public class RoleSelectTests : IDisposable
 
         Click(ui, "SelectPanel/Enter");
 
-        Assert.Equal(StrDictionary.GetClientDictionaryString(11314, 89), MessageTipManager.RecentTips[MessageTipManager.RecentTips.Count - 1]);
+        Assert.Equal(StrDictionary.GetClientDictionaryString(11314, 89), TestGame.TipText());
         Assert.False(SelectRoleUILogic.ButtonLocked);
         Assert.Equal("", PlayerPreferenceData.RoleName);
     }
