@@ -123,8 +123,8 @@ public class LoginTests : IDisposable
         Assert.True(roles.Find("Role2/CreateRole").gameObject.activeSelf);
     }
 
-    [Fact]
-    public void SelectRoleBringsTheCharactersStateBack()
+    /// <summary>Logs in on 青龙 as alice and enters the game as Amber; runs frames until her state is back.</summary>
+    PlayerData EnterAsAmber()
     {
         Transform select = TestGame.LogIn(m_Server, "alice", 1).transform;
         PlayerData pd = GameManager.gameManager.PlayerDataPool;
@@ -134,6 +134,13 @@ public class LoginTests : IDisposable
         EngineLoop.Tick();
         EngineLoop.Click(select.Find("SelectPanel/Enter").gameObject);
         TestGame.Run(() => pd.JuBaoData.GlobalCount != 0);
+        return pd;
+    }
+
+    [Fact]
+    public void SelectRoleBringsTheCharactersStateBack()
+    {
+        PlayerData pd = EnterAsAmber();
 
         Missions missions = GameManager.gameManager.MissionManager.Missions;
         Assert.Equal(120, pd.AttrData.Level);
@@ -148,5 +155,21 @@ public class LoginTests : IDisposable
         Assert.Equal(8, pd.WarPetData.GetTacticalLevel());
         Assert.Equal(8800000, pd.JuBaoData.GlobalCount);
         Assert.Equal(1, pd.JuBaoData.GetWarehouseIndex(30010002));
+    }
+
+    [Fact]
+    public void ClearRefusedForNoCooldownShowsNoMoneyTip()
+    {
+        PlayerData pd = EnterAsAmber();
+        // The client counts dungeon 201 entered now; the server holds 1 January, so no cooldown to clear.
+        GameManager.gameManager.MissionManager.Missions.SetMissionData(2001, int.Parse(DateTime.Now.ToString("MMddHHmmss")));
+        Assert.True(GameManager.gameManager.IsCopySceneCD(201));
+
+        string noMoney = StrDictionary.GetClientDictionaryString(3103);
+        EngineLoop.Click(UIManager.GetUIByUIInfo(MessageBoxLogic.UIId).transform.Find("OK").gameObject);
+        TestGame.Run(() => TestGame.TipText() == noMoney, 200);
+
+        Assert.NotEqual(noMoney, TestGame.TipText());
+        Assert.True(pd.Money.CanDelMoney(MONEYTYPE.MONEYTYPE_BindYuanBao, 80));
     }
 }
