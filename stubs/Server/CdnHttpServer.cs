@@ -9,6 +9,9 @@ using System.Threading;
 
 public class CdnHttpServer
 {
+    // "{portW}" in a CDN text: the game port of world W.
+    public static readonly Regex WorldPort = new Regex(@"\{port(\d+)\}");
+
     private readonly HttpListener m_Listener = new HttpListener();
     private readonly string m_CdnDir;
     private readonly ServerWorld m_World;
@@ -79,7 +82,7 @@ public class CdnHttpServer
             string file = Path.Combine(m_CdnDir, path);
             if (File.Exists(file))
             {
-                body = Regex.Replace(File.ReadAllText(file), @"\{port(\d+)\}", m => m_WorldPorts[int.Parse(m.Groups[1].Value)].ToString());
+                body = WorldPort.Replace(File.ReadAllText(file), m => m_WorldPorts[int.Parse(m.Groups[1].Value)].ToString());
             }
         }
         byte[] bytes = Encoding.UTF8.GetBytes(body ?? "not found");

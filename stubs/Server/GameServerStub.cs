@@ -50,7 +50,7 @@ public class GameServerStub : IDisposable
         SortedSet<int> worlds = new SortedSet<int>();
         foreach (string file in Directory.GetFiles(cdnDir))
         {
-            foreach (Match m in Regex.Matches(File.ReadAllText(file), @"\{port(\d+)\}"))
+            foreach (Match m in CdnHttpServer.WorldPort.Matches(File.ReadAllText(file)))
             {
                 worlds.Add(int.Parse(m.Groups[1].Value));
             }
