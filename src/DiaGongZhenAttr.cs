@@ -71,6 +71,7 @@ public class DiaGongZhenAttr : ComponentBase
             old2.gameObject.SetActive(false);
             old3.gameObject.SetActive(false);
             oldReal.gameObject.SetActive(false);
+            m_NewAttrInfo.gameObject.SetActive(true);
             m_NewAttrInfo.transform.localPosition = new Vector3(-258, -180, 0);
             newTop.text = StrDictionary.GetClientDictionaryString(30110025) + "+" + newAttr.LvSum.ToString();
             // Table values are in hundredths of a percent, so 250 shows as "+2.5%".
@@ -90,8 +91,7 @@ public class DiaGongZhenAttr : ComponentBase
                 oldReal.gameObject.SetActive(true);
                 old2.gameObject.SetActive(true);
                 old3.gameObject.SetActive(true);
-                // This branch never switches the next-tier panel back on. Only the no-tier branch
-                // and the middle branch leave it active.
+                // The other two branches switch the next-tier panel back on.
                 m_NewAttrInfo.gameObject.SetActive(false);
                 oldTop.text = StrDictionary.GetClientDictionaryString(30110025) + "+" + oldAttr.LvSum.ToString();
                 old1.text = StrDictionary.GetClientDictionaryString(oldAttr.GetAttrIdList(0)) + "+" + (oldAttr.GetAttrValueList(0)/100f).ToString() + "%";
@@ -110,6 +110,7 @@ public class DiaGongZhenAttr : ComponentBase
                 old2.text = StrDictionary.GetClientDictionaryString(oldAttr.GetAttrIdList(1)) + "+" + (oldAttr.GetAttrValueList(1)/100f).ToString() + "%";
                 old3.text = StrDictionary.GetClientDictionaryString(oldAttr.GetAttrIdList(2)) + "+" + (oldAttr.GetAttrValueList(2)/100f).ToString() + "%";
                 oldReal.text = StrDictionary.GetClientDictionaryString(30110026) + "+" + lv.ToString();
+                m_NewAttrInfo.gameObject.SetActive(true);
                 // The y of -260 sits the next-tier panel below the full current panel. The no-tier
                 // branch uses -180 because that panel is shorter.
                 m_NewAttrInfo.transform.localPosition = new Vector3(-258, -260, 0);

@@ -496,8 +496,15 @@ public class HotFixStart
             overwriteTXT = GfxLogicBrige.Instance.TxtServerList;
             if (!string.IsNullOrEmpty(overwriteTXT))
             {
-                DataInstance<Tab_fwqlist>.Instance.GetData().Clear();
-                DataInstance<Tab_fwqlist>.Instance.Load(overwriteTXT);
+                try
+                {
+                    DataInstance<Tab_fwqlist>.Instance.GetData().Clear();
+                    DataInstance<Tab_fwqlist>.Instance.Load(overwriteTXT);
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError(e.ToString() + " " + overwriteTXT);
+                }
                 GfxLogicBrige.Instance.TxtServerList = null;
             }
 

@@ -224,9 +224,9 @@ public class JuBaoData
             bool bIsPen = FuDaiRewardID().Contains(list[i].ID);
             if (bIsPen == false)
             {
-                // Fires when the recharge count reaches a reward's required times and that reward
-                // is not yet claimed.
-                bool bCanPen = PayList.Count >= list[i].RechargeTimes;
+                // Fires when the lucky bag's recharge count reaches a reward's required times and
+                // that reward is not yet claimed.
+                bool bCanPen = Self128Count >= list[i].RechargeTimes;
                 if (bCanPen)
                 {
                     bIsRedPoint = true;

@@ -35,7 +35,7 @@ public partial class LoginUI : ComponentBase
                     nIdx = -1;
 
                     List<int> hotIdx = new List<int>();
-                    for (int i = 0; i < m_lstServer.Count - 1; i++)
+                    for (int i = 0; i < m_lstServer.Count; i++)
                     {
                         if (m_lstServer[i].IsTuiJian == 1)
                         {

@@ -385,6 +385,7 @@ public class QQGameData
 		}
 
 		int iconLevel = data.Level;
+		obj.gameObject.SetActive(true);
 		UIChecker.SetSprite(obj, "blueIcon" + iconLevel.ToString());
 	}
 }

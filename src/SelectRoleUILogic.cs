@@ -325,7 +325,7 @@ public class SelectRoleUILogic : ComponentBase
 		{
 			if (PlayerPreferenceData.LastLevel != -1)
 			{
-				for (int i = 0; i < CharList.Count; i++)
+				for (int i = 0; i < CharList.Count && i < RoleList.Length; i++)
 				{
 					if (CharList[i].CharName.Equals(PlayerPreferenceData.RoleName))
 					{
@@ -336,7 +336,7 @@ public class SelectRoleUILogic : ComponentBase
 			}
 		}
 
-		for (int i = 0; i < RoleCount; i++)
+		for (int i = 0; i < RoleCount && i < RoleList.Length; i++)
 		{
 			SetRole(RoleList[i], CharList[i]);
 		}

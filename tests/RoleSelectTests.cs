@@ -82,6 +82,24 @@ public class RoleSelectTests : IDisposable
     }
 
     [Fact]
+    public void RolesBeyondTheFourSlotsAreLeftOut()
+    {
+        lock (m_Server.World.SyncRoot)
+        {
+            m_Server.World.LoadSeed("char\talice\t101\t10005\tAvery\t20\t10\t1\t-1\t-1\t-1\t0\t-\t0\t0\t900\t0\n"
+                + "char\talice\t101\t10006\tAxel\t20\t10\t1\t-1\t-1\t-1\t0\t-\t0\t0\t900\t0");
+        }
+        PlayerPreferenceData.CurGuid = 10006;
+        PlayerPreferenceData.RoleName = "Axel";
+        PlayerPreferenceData.LastLevel = 20;
+
+        GameObject ui = Open("alice");
+
+        Assert.Equal("Avery", Find(ui, "SelectPanel/Roles/Role4/NameLabel").GetComponent<UILabel>().text);
+        Assert.True(Active(ui, "SelectPanel/Roles/Role1/SelectBg"));
+    }
+
+    [Fact]
     public void BannedRoleShowsMinutesLeftAndDoesNotEnter()
     {
         // Brisk's ban has 90 minutes to run from the server's start.

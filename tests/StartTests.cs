@@ -170,8 +170,7 @@ public class StartTests
     [Fact]
     public void NewDeviceGetsTheRecommendedServer()
     {
-        // One recommended row to draw from: the last row is never drawn, even when recommended.
-        Assert.Equal("S2", DefaultServer(false, 1, Row(1), Row(2, 1), Row(3), Row(4, 1)));
+        Assert.Equal("S2", DefaultServer(false, 1, Row(1), Row(2, 1), Row(3)));
     }
 
     [Fact]

@@ -147,7 +147,7 @@ public class WindowsTests
     }
 
     [Fact]
-    public void MendedDaWanKaRedPointAndRebateStates()
+    public void DaWanKaRedPointByRewardTypeAndRebateStates()
     {
         Boot();
         QQGameData qq = P.QQGameData;
@@ -271,7 +271,7 @@ public class WindowsTests
         SMDJuBaoFuDaiUnit unit = new SMDJuBaoFuDaiUnit { RewardList = new List<int> { 1 }, RechargeList = new List<int> { 1, 2 } };
         bowl.InitJuBaoPenData(new SMDJuBaoFuDaiData { ActivityId = 1 }, unit);
         Assert.True(bowl.IsPenRedPoint());
-        Assert.True(bowl.IsFuDaiRedPoint());
+        Assert.False(bowl.IsFuDaiRedPoint());
 
         SMDJuBaoFuDaiLotteryData bag = new SMDJuBaoFuDaiLotteryData { RewardList = new List<int> { 1 }, Recharge = 2, DrawTimes = 2 };
         bag.Bag.Add(new SMDLotteryPrizeItem { ItemId = 501 });
