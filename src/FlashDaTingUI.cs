@@ -113,7 +113,7 @@ internal class FlashDaTingUI:ComponentBase
     {
         //播放按钮音效
         GameManager.gameManager.SoundManager.PlaySoundEffect(22002);
-        UIManager.CloseUI((int)UIInfo.FlashDaTingUI);
+        UIManager.CloseUI(UIInfo.FlashDaTingUI);
         // Closing the panel asks for all red points to be checked, so lobby-level markers follow
         // claims made here.
         CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint_RightNow);

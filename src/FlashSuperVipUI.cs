@@ -43,15 +43,15 @@ internal class FlashSuperVipUI : ComponentBase
     private void OnRechargeBtnClicked()
     {
         //打开充值界面
-        UIManager.ShowUI((int)UIInfo.RechargeUI, (bool result, object[] args) =>
+        UIManager.ShowUI(UIInfo.RechargeUI, (bool result, object[] args) =>
         {
-            UIManager.CloseUI((int)UIInfo.FlashSuperVipUI);
+            UIManager.CloseUI(UIInfo.FlashSuperVipUI);
         });
     }
 
     void OnCloseBtnClicked()
     {
-        UIManager.CloseUI((int)UIInfo.FlashSuperVipUI);
+        UIManager.CloseUI(UIInfo.FlashSuperVipUI);
     }
 
     public override void OnEnable()

@@ -871,7 +871,7 @@ public class GameManager
 
         // If UI 31 is already present, the client is treated as already at login. The full
         // teardown is skipped, and only a pending switch-account login is started.
-        if (UIManager.GetUIByUIInfo(31))
+        if (UIManager.GetUIByUIInfo(UIType.LoginInterface))
         {
             if (IsSwitchAccountByUserCenter)
             {
@@ -1435,7 +1435,7 @@ public class GameManager
                 // clothes.
                 if (gameManager.RunningScene == (int)Shark.ESceneType.ESCENETYPE_ACTOR)
                 {
-                    if (curUIID == 31)
+                    if (curUIID == UIType.LoginInterface)
                     {
                         if (PlacardUI.inst != null && PlacardUI.inst.gameObject.activeSelf)
                         {
@@ -1451,7 +1451,7 @@ public class GameManager
                     if (curUIID == 90)
                     {
                         NetworkSystem.Instance.Reset(true);
-                        UIManager.ShowUI(31);
+                        UIManager.ShowUI(UIType.LoginInterface);
                         gameManager.PlayerDataPool.AvatarData.EquipHairId = -1;
                         gameManager.PlayerDataPool.AvatarData.EquipClothId = -1;
                         return;
@@ -1478,7 +1478,7 @@ public class GameManager
 
                 // UI 31 is never closed by the back key. Any other open UI is closed instead of
                 // offering to exit.
-                if (31 != curUIID && null != UIManager.GetUIByUIInfo(curUIID))
+                if (UIType.LoginInterface != curUIID && null != UIManager.GetUIByUIInfo(curUIID))
                 {
                     UIManager.CloseUI(curUIID);
                     IsShowExtGameTip = false;

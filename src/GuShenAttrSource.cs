@@ -242,6 +242,6 @@ public class GuShenAttrSource : ComponentBase
 
     private void CloseUI()
     {
-        UIManager.CloseUI((int)UIInfo.GuShenAttrSource);
+        UIManager.CloseUI(UIInfo.GuShenAttrSource);
     }
 }

@@ -424,14 +424,14 @@ public class HotFixStart
             GameManager.Instance.PreLoadMgr.PreLoadUILoading();
 
             Debug.LogError("### 正在显示登录界面");
-            UIManager.ShowUI(31, delegate (bool b, object[] p)
+            UIManager.ShowUI(UIType.LoginInterface, delegate (bool b, object[] p)
             {
                 ChanConnector.CustomizedEvent("HotFixStart.BeginShowLoginUI_True", "", "");
 
                 GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.GsEnter);
                 GameManager.gameManager.RegQuitFunction(delegate ()
                 {
-                    UIManager.ShowUI(862);
+                    UIManager.ShowUI(QuitUILogic.UIId);
                 });
             });
             if (EnvUtils.IsDEVELOPMENT_BUILD() || EnvUtils.IsUnity_Editor())

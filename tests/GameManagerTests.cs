@@ -24,7 +24,7 @@ public class GameManagerTests
 
     static void ClickOK()
     {
-        EngineLoop.Click(UIManager.GetUIByUIInfo(700).transform.Find("OK").gameObject);
+        EngineLoop.Click(UIManager.GetUIByUIInfo(MessageBoxLogic.UIId).transform.Find("OK").gameObject);
         EngineLoop.Tick();
     }
 
@@ -78,9 +78,9 @@ public class GameManagerTests
         Escape();
         Assert.Null(UIManager.GetUIByUIInfo(468));
         Escape();
-        Assert.NotNull(UIManager.GetUIByUIInfo(700));
+        Assert.NotNull(UIManager.GetUIByUIInfo(MessageBoxLogic.UIId));
         Escape(); // tips close first
-        Assert.Null(UIManager.GetUIByUIInfo(700));
+        Assert.Null(UIManager.GetUIByUIInfo(MessageBoxLogic.UIId));
         Escape();
         ClickOK();
         Assert.True(EngineLoop.IsQuit);
@@ -98,7 +98,7 @@ public class GameManagerTests
         UIManager.ShowUI(90);
         gm.PlayerDataPool.AvatarData.EquipHairId = 5;
         Escape();
-        Assert.Equal(31, UIManager.Instance().m_CurUIId);
+        Assert.Equal(UIType.LoginInterface, UIManager.Instance().m_CurUIId);
         Assert.Equal(-1, gm.PlayerDataPool.AvatarData.EquipHairId);
     }
 
@@ -110,12 +110,12 @@ public class GameManagerTests
         gm.BackToLogin();
         Assert.Same(atLogin, gm.MissionManager);
 
-        UIManager.CloseUI(31);
+        UIManager.CloseUI(UIType.LoginInterface);
         UIManager.ShowUI(468);
         gm.BackToLogin();
         Assert.NotSame(atLogin, gm.MissionManager);
         Assert.Null(UIManager.GetUIByUIInfo(468));
-        Assert.NotNull(UIManager.GetUIByUIInfo(31));
+        Assert.NotNull(UIManager.GetUIByUIInfo(UIType.LoginInterface));
         Assert.Equal((int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN, gm.RunningScene);
     }
 
@@ -127,7 +127,7 @@ public class GameManagerTests
         var m = gm.MissionManager.Missions;
         m.SetMissionData(2001, 310115000); // 03-10 11:50:00, cooldown 1800 s
         Assert.True(gm.IsCopySceneCD(201, false));
-        Assert.Null(UIManager.GetUIByUIInfo(700));
+        Assert.Null(UIManager.GetUIByUIInfo(MessageBoxLogic.UIId));
         m.SetMissionData(2001, 310112959);
         Assert.False(gm.IsCopySceneCD(201));
         m.SetMissionData(2001, 0);

@@ -68,7 +68,7 @@ public class LoginTests : IDisposable
         TestGame.BootWithServer(m_Server, "customaccount=1");
         string before = PlayerPreferenceData.LastAccount;
 
-        EngineLoop.Click(UIManager.GetUIByUIInfo(31).transform.Find("Create").gameObject);
+        EngineLoop.Click(UIManager.GetUIByUIInfo(UIType.LoginInterface).transform.Find("Create").gameObject);
         TestGame.Run(() => UIManager.GetUIByUIInfo(90) != null);
 
         string account = GameManager.gameManager.LoginInfo.AccData.m_account;
@@ -91,7 +91,7 @@ public class LoginTests : IDisposable
         EngineLoop.Tick();
 
         Assert.Contains("12-31 20:00", BoxText());
-        Assert.False(UIManager.GetUIByUIInfo(31).transform.Find("Tip").gameObject.activeSelf);
+        Assert.False(UIManager.GetUIByUIInfo(UIType.LoginInterface).transform.Find("Tip").gameObject.activeSelf);
     }
 
     [Fact]

@@ -177,11 +177,11 @@ public class RoleSelectTests : IDisposable
     {
         GameObject ui = Open("newbie");
         Assert.True(Active(ui, "CreateRoleUI"));
-        Assert.Null(UIManager.GetUIByUIInfo(31));
+        Assert.Null(UIManager.GetUIByUIInfo(UIType.LoginInterface));
 
         Click(ui, "CreateRoleUI/Back");
 
-        Assert.NotNull(UIManager.GetUIByUIInfo(31));
-        Assert.Equal(31, UIManager.Instance().m_CurUIId);
+        Assert.NotNull(UIManager.GetUIByUIInfo(UIType.LoginInterface));
+        Assert.Equal(UIType.LoginInterface, UIManager.Instance().m_CurUIId);
     }
 }

@@ -26,8 +26,8 @@ public class StartTests
         {
             before();
         }
-        TestGame.Run(() => UIManager.GetUIByUIInfo(31) != null);
-        return UIManager.GetUIByUIInfo(31);
+        TestGame.Run(() => UIManager.GetUIByUIInfo(UIType.LoginInterface) != null);
+        return UIManager.GetUIByUIInfo(UIType.LoginInterface);
     }
 
     static string Text(GameObject root, string path)
@@ -61,7 +61,7 @@ public class StartTests
         // Once the login screen shows, quitting opens the quit box instead.
         Application.Quit();
         Assert.False(EngineLoop.IsQuit);
-        Assert.NotNull(UIManager.GetUIByUIInfo(862));
+        Assert.NotNull(UIManager.GetUIByUIInfo(QuitUILogic.UIId));
     }
 
     [Fact]

@@ -40,8 +40,8 @@ public static class TestGame
     public static GameObject Boot(params string[] settings)
     {
         Start(settings);
-        Run(() => UIManager.GetUIByUIInfo(31) != null);
-        return UIManager.GetUIByUIInfo(31);
+        Run(() => UIManager.GetUIByUIInfo(UIType.LoginInterface) != null);
+        return UIManager.GetUIByUIInfo(UIType.LoginInterface);
     }
 
     // The server stand-in on free loopback ports (its worlds' and its CDN's), printing to a log that Logins reads.
@@ -89,7 +89,7 @@ public static class TestGame
     // Signs in (first ServerButton click), opens the list, picks the server row on its first page and returns Enter.
     public static GameObject SelectServer(int id)
     {
-        Transform login = UIManager.GetUIByUIInfo(31).transform;
+        Transform login = UIManager.GetUIByUIInfo(UIType.LoginInterface).transform;
         EngineLoop.Click(login.Find("ServerButton").gameObject);
         EngineLoop.Tick();
         EngineLoop.Click(login.Find("ServerButton").gameObject);

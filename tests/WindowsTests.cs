@@ -12,7 +12,7 @@ public class WindowsTests
     static void Boot(params string[] settings)
     {
         TestGame.Boot(settings);
-        UIManager.CloseUI(31);
+        UIManager.CloseUI(UIType.LoginInterface);
     }
 
     static Missions M { get { return GameManager.gameManager.MissionManager.Missions; } }

@@ -12,7 +12,7 @@ public class UIManager
 
     static UIManager()
     {
-        Register(31, "UI/LoginUI", typeof(LoginUI), UILayer.Screen);
+        Register(UIType.LoginInterface, "UI/LoginUI", typeof(LoginUI), UILayer.Screen);
         Register(90, "UI/SelectRoleUI", typeof(SelectRoleUILogic), UILayer.Screen);
         Register(168, "UI/ConnectingUI", null, UILayer.Window);
         Register(UIType.WindowBackground, "UI/WindowBackground", null, UILayer.Window);

@@ -29,7 +29,7 @@ public static class NetMsgHandler
 
         List<CharListUnit> roles = msg.CharList ?? new List<CharListUnit>();
         UIManager.OnOpenUIDelegate open = OpenSelectRole;
-        GameObject loginRoot = UIManager.GetUIByUIInfo(31);
+        GameObject loginRoot = UIManager.GetUIByUIInfo(UIType.LoginInterface);
         LoginUI login = loginRoot != null ? ComponentFactory.Inst.FindComponent<LoginUI>(loginRoot) : null;
         if (login != null)
         {
