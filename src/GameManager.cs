@@ -1592,7 +1592,7 @@ public class GameManager
         {
             // Server time is taken as milliseconds and multiplied by 10000 to get .NET ticks (100
             // ns each), e.g. 1000 ms gives 10,000,000 ticks, one second.
-            DateTime dt_Cur = new DateTime((long)ServerTimeHelper.CurServerTime * 10000);
+            DateTime dt_Cur = new DateTime(ServerTimeHelper.CurServerTime * 10000);
             // A CoolDownTimeMDID of -1 marks a dungeon with no cooldown, so no mission data is
             // read.
             if (cd_data.CoolDownTimeMDID == -1)
@@ -1955,9 +1955,9 @@ public class GameManager
         if (i < versionLocal.Length && int.Parse(versionServe) > int.Parse(versionLocal[i]))
         {
             // The client-update event is queued only once, even if the check repeats.
-            if (!FuncEventManager.IsContainsCurList((EFuncEventType)Shark.EFuncEventType.EFuncEventType_ClientUpdate))
+            if (!FuncEventManager.IsContainsCurList(Shark.EFuncEventType.EFuncEventType_ClientUpdate))
             {
-                FuncEventManager.AddCacheEventQueue((EFuncEventType)Shark.EFuncEventType.EFuncEventType_ClientUpdate);
+                FuncEventManager.AddCacheEventQueue(Shark.EFuncEventType.EFuncEventType_ClientUpdate);
             }
         }
 	}

@@ -250,13 +250,13 @@ public class HotFixStart
     public void Init()
     {
 
-        GameObject cameraEffect = GameObject.Instantiate(Resources.Load("Prefab/Logic/CameraEffectManager") as GameObject) as GameObject;
+        GameObject cameraEffect = GameObject.Instantiate(Resources.Load("Prefab/Logic/CameraEffectManager") as GameObject);
         GfxLogicBrige.Instance.CameraEffectManager = cameraEffect.GetComponent<CameraEffectManager>();
         Shader.DisableKeyword("ClipSelf");
 
         GfxLogicBrige.Instance.SetIsDynamicBone(true);
 
-        GameObject projector = GameObject.Instantiate(Resources.Load("Prefab/Logic/Projector") as GameObject) as GameObject;
+        GameObject projector = GameObject.Instantiate(Resources.Load("Prefab/Logic/Projector") as GameObject);
         ProjectorManager ProjectManager = projector.GetComponent<ProjectorManager>();
 
         GameManager gameManager = new GameManager();

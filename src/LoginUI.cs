@@ -221,7 +221,7 @@ public partial class LoginUI : ComponentBase
             String SpriteName = "touxiang_icon_";
             // Integer division rounds the value down to whole tens. For example, nMenPai 23 with
             // sex 1 gives the sprite "touxiang_icon_20_01".
-            SpriteName += ((int)(m_lstOwnedAccount[i].nMenPai / 10 * 10)).ToString();
+            SpriteName += (m_lstOwnedAccount[i].nMenPai / 10 * 10).ToString();
 
             SpriteName = SpriteName + "_0" + m_lstOwnedAccount[i].sex.ToString();
             itemProp.m_faceIconSprite.spriteName = SpriteName;

@@ -79,12 +79,12 @@ public class ComponentBase
 
     public static GameObject Instantiate(GameObject original)
     {
-        return UnityEngine.Object.Instantiate(original) as GameObject;
+        return UnityEngine.Object.Instantiate(original);
     }
 
     public static GameObject Instantiate(GameObject original, Transform parent)
     {
-        return UnityEngine.Object.Instantiate(original, parent) as GameObject;
+        return UnityEngine.Object.Instantiate(original, parent);
     }
 
     public static void Destroy(UnityEngine.Object obj)

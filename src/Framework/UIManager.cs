@@ -202,7 +202,7 @@ public class UIManager
             {
                 CloseLayer(UILayer.Screen, uiId);
             }
-            go = Object.Instantiate(template, BaseUIRoot) as GameObject;
+            go = Object.Instantiate(template, BaseUIRoot);
             go.name = template.name;
             m_OpenUIs[uiId] = go;
         }

@@ -24,7 +24,7 @@ public abstract class LoadTask
             LogModule.ErrorLog("LoadTask: no resource " + Path);
             return null;
         }
-        GameObject go = UnityEngine.Object.Instantiate(template) as GameObject;
+        GameObject go = UnityEngine.Object.Instantiate(template);
         go.name = template.name;
         if (Parent != null)
         {

@@ -24,7 +24,7 @@ public class EffectLogic : ComponentBase
             return;
         }
         Transform parent = transform.Find("EffectPoint");
-        effect = Object.Instantiate(template, parent != null ? parent : transform) as GameObject;
+        effect = Object.Instantiate(template, parent != null ? parent : transform);
         effect.name = "Effect_" + effectId;
         effect.SetActive(true);
         m_Effects[effectId] = effect;

@@ -32,7 +32,7 @@ public class EffectManager
             LogModule.ErrorLog("Effect not found: " + path);
             return null;
         }
-        GameObject effect = Object.Instantiate(template, parent.transform) as GameObject;
+        GameObject effect = Object.Instantiate(template, parent.transform);
         effect.name = template.name;
         effect.transform.localPosition = Vector3.zero;
         effect.SetActive(true);
