@@ -85,7 +85,7 @@ internal class FlashDaTingGiftTag : ComponentBase
 
         // Type 1 is treated as the VIP daily gift: Param is shown as the tier number, and for
         // other types it is a dictionary string ID.
-        if (Data.Type == 1)
+        if (Data.Type == (int)EFlashFuliType.VipDailyGift)
         {
             mTitle.text = string.Format("VIP{0}",Data.Param);
         }

@@ -36,7 +36,7 @@ internal class FlashDaTingUI:ComponentBase
     /// <param name="topTr"></param>
     private void Init(Transform topTr)
     {
-        int tPageType = 1;
+        int tPageType = (int)EFlashFuliType.VipDailyGift;
 
         List<FB_FlashDaTingReward> AllData = FB_FlashDaTingRewardProvider.Instance.ListData;
         Dictionary<int, bool> TypeMap = new Dictionary<int, bool>();

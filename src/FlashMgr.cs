@@ -49,7 +49,7 @@ public class FlashMgr
         {
             // Each VIP tier has its own mission data slot, starting at 2901 for tier 1; tier 3,
             // for example, reads 2901 + 3 - 1 = 2903.
-            EMissionDataId nId = (EMissionDataId)(2901 + vipLvl - 1);
+            EMissionDataId nId = (EMissionDataId)((int)EMissionDataId.EMD_FlashVipDailyGift1 + vipLvl - 1);
             // Today is encoded as YYMMDD; for example, the 9th of March of a year ending in 25
             // gives 250309. A stored claim date that is smaller means the gift was not claimed
             // today.

@@ -55,7 +55,7 @@ internal class FlashTagbtn : ComponentBase
     {
         bool Result = false;
         // Tab IDs here must equal the EFlashFuliType values used by FlashDaTingUI.
-        if (mId == 1)
+        if (mId == (int)EFlashFuliType.VipDailyGift)
         {
             for (int i = 1; i <= FlashMgr.Instance.GetViplvl(); i++)
             {
@@ -66,16 +66,16 @@ internal class FlashTagbtn : ComponentBase
                 }
             }
         }
-        else if (mId == 2)
+        else if (mId == (int)EFlashFuliType.LobbyLogin)
         {
             Result = FlashMgr.Instance.IsLoginByFlashCenter()
               && FlashMgr.Instance.IsCanGetLoppyLoginAward();
         }
-        else if (mId == 3)
+        else if (mId == (int)EFlashFuliType.BindMobile)
         {
             Result = !FlashMgr.Instance.IsBindMobile() || FlashMgr.Instance.IsCanGetBindMobileReward();
         }
-        else if (mId == 4)
+        else if (mId == (int)EFlashFuliType.RealNameAuth)
         {
             Result = !FlashMgr.Instance.IsAduit() || FlashMgr.Instance.IsCanAuditReward();
         }

@@ -153,7 +153,7 @@ public class GuShenAttrSource : ComponentBase
         // The display order is 245, 246, 0, 30, 31, then every other key in ascending order. This
         // relies on Dictionary enumerating entries in insertion order when nothing has been
         // removed.
-        int LifeStealThiefKey = 245;
+        int LifeStealThiefKey = (int)EPropertyType.PROPERTY_LIFESTEAL;
         if (nAttrDic.ContainsKey(LifeStealThiefKey))
         {
             nSortDic.Add(LifeStealThiefKey, nAttrDic[LifeStealThiefKey]);
@@ -205,7 +205,7 @@ public class GuShenAttrSource : ComponentBase
             }
 
             // Key 55 is shown with a minus sign, and all other keys with a plus sign.
-            if (akey == 55)
+            if (akey == (int)EPropertyType.PROPERTY_DAMAGEREDUCE)
             {
                 go.GetComponent<UILabel>().text = string.Format("{0} [5FFFB9]-{1}", name, str);
             }

@@ -304,7 +304,7 @@ public partial class LoginUI : ComponentBase
                 msg.strPlatform = "android";
                 msg.deviceId = "3";
                 msg.deviceName = "android device";
-                msg.aosARMType = EnvUtils.IsIl2CPP_ARM64() ? 2 : 1;
+                msg.aosARMType = EnvUtils.IsIl2CPP_ARM64() ? (int)AosARMType.ARM64 : (int)AosARMType.ARM32;
             }
             else if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
@@ -409,7 +409,7 @@ public partial class LoginUI : ComponentBase
         }
         if (ChanConnector.s_IsLogined)
         {
-            UIAnimationUtil.AddPopUIAnimation(1, m_serverMount, false);
+            UIAnimationUtil.AddPopUIAnimation(UIAnimationUtil.PopScale, m_serverMount, false);
             // With no characters on this account, the server tabs open on the recommended tab if
             // any server is recommended, and otherwise on the next tab. Here, child 1 is the
             // recommended tab and child 2 is the common tab.

@@ -233,7 +233,7 @@ public class QQGameData
 		int totalCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_QQDaWanKaTotalDiscountYuanBaoCount);
 		// Fetched counts sit in consecutive data ids from 2855 upward, one per level: level 1
 		// reads 2855, level 2 reads 2856.
-		int fetchedCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(2855 + level - 1));
+		int fetchedCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)((int)EMissionDataId.EMD_QQDaWanKaFetchedLevel1 + level - 1));
 
 		if (totalCount == 0)
 		{

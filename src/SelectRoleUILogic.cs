@@ -195,7 +195,7 @@ public class SelectRoleUILogic : ComponentBase
 	{
 		// Quality is forced to 4 while this screen is shown. OnDisable restores the player's own
 		// setting.
-		GameManager.gameManager.GameSettingManager.UpdateQuality(4);
+		GameManager.gameManager.GameSettingManager.UpdateQuality((int)EGameQualitySetting.VeryHigh);
 		CEventManager.Instance.RegisterEvent(EEventType.Event_LockSelectButton, LockBtn);
 		CEventManager.Instance.RegisterEvent<int>(EEventType.Event_BackCreateRoleUI, OnCreateRoleBtnClickOfIndex);
 		CEventManager.Instance.RegisterEvent(EEventType.Event_ResetGuaDianForRotateCamera, ResetGuaDian);

@@ -125,19 +125,19 @@ public class GameManagerTests
         var gm = Boot();
         ServerTimeHelper.SyncServerTime(new DateTime(2026, 3, 10, 12, 0, 0).Ticks / 10000);
         var m = gm.MissionManager.Missions;
-        m.SetMissionData(2001, 310115000); // 03-10 11:50:00, cooldown 1800 s
+        m.SetMissionData((int)EMissionDataId.EMD_CopySceneEnterTime_201, 310115000); // 03-10 11:50:00, cooldown 1800 s
         Assert.True(gm.IsCopySceneCD(201, false));
         Assert.Null(UIManager.GetUIByUIInfo(MessageBoxLogic.UIId));
-        m.SetMissionData(2001, 310112959);
+        m.SetMissionData((int)EMissionDataId.EMD_CopySceneEnterTime_201, 310112959);
         Assert.False(gm.IsCopySceneCD(201));
-        m.SetMissionData(2001, 0);
+        m.SetMissionData((int)EMissionDataId.EMD_CopySceneEnterTime_201, 0);
         Assert.False(gm.IsCopySceneCD(201));
         Assert.False(gm.IsCopySceneCD(203));
 
         ServerTimeHelper.SyncServerTime(new DateTime(2026, 1, 1, 0, 10, 0).Ticks / 10000);
-        m.SetMissionData(2001, 1231235500); // Dec 31 this year
+        m.SetMissionData((int)EMissionDataId.EMD_CopySceneEnterTime_201, 1231235500); // Dec 31 this year
         Assert.False(gm.IsCopySceneCD(201));
-        m.SetMissionData(2001, 101000500);
+        m.SetMissionData((int)EMissionDataId.EMD_CopySceneEnterTime_201, 101000500);
         Assert.True(gm.IsCopySceneCD(201));
         ClickOK();
         Assert.Equal(StrDictionary.GetClientDictionaryString(3103), TestGame.TipText());

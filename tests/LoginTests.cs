@@ -162,7 +162,7 @@ public class LoginTests : IDisposable
     {
         PlayerData pd = EnterAsAmber();
         // The client counts dungeon 201 entered now; the server holds 1 January, so no cooldown to clear.
-        GameManager.gameManager.MissionManager.Missions.SetMissionData(2001, int.Parse(DateTime.Now.ToString("MMddHHmmss")));
+        GameManager.gameManager.MissionManager.Missions.SetMissionData((int)EMissionDataId.EMD_CopySceneEnterTime_201, int.Parse(DateTime.Now.ToString("MMddHHmmss")));
         Assert.True(GameManager.gameManager.IsCopySceneCD(201));
 
         string noMoney = StrDictionary.GetClientDictionaryString(3103);

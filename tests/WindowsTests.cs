@@ -54,7 +54,7 @@ public class WindowsTests
     {
         Boot("vip_level=3", "source=FC");
         int today = Today(DateTime.Now);
-        M.SetMissionData(2902, today);
+        M.SetMissionData((int)EMissionDataId.EMD_FlashVipDailyGift2, today);
         GameObject ui = Open(UIInfo.FlashDaTingUI);
 
         List<GameObject> rows = Rows(ui, "GiftPanel/ScrollView/Grid");
@@ -69,7 +69,7 @@ public class WindowsTests
         Assert.True(On(ui, "Tabs/VipTab/RedPoint") && On(ui, "Tabs/VipTab/Active"));
 
         // The claim reply marks tier 1 and fires the update event: the row sinks to the taken ones.
-        M.SetMissionData(2901, today);
+        M.SetMissionData((int)EMissionDataId.EMD_FlashVipDailyGift1, today);
         CEventManager.Instance.FireEvent<int>(EEventType.Event_UpdteFlashDaTing, 1);
         Assert.Equal("VIP3,VIP4,VIP5,VIP6,VIP1,VIP2", Titles(Rows(ui, "GiftPanel/ScrollView/Grid")));
     }
@@ -153,16 +153,16 @@ public class WindowsTests
         QQGameData qq = P.QQGameData;
         qq.UpdateQQGameUserInfo(new GC_SendQQGameUserInfo_Ret { Level = 3 });
         // Row 3 is a level-3 Once reward: its Type, not its Level, puts it under Once.
-        M.SetMissionFlag(1311, true);
+        M.SetMissionFlag((int)EMissionFlagId.EMF_QQDaWanKaOnce1, true);
         Assert.True(qq.CheckDaWanKaRedPiont((int)EQQDaWanKaRewardType.Once));
-        M.SetMissionFlag(1313, true);
+        M.SetMissionFlag((int)EMissionFlagId.EMF_QQDaWanKaOnce3, true);
         Assert.False(qq.CheckDaWanKaRedPiont((int)EQQDaWanKaRewardType.Once));
 
         FB_QQDaWanKaReward level1 = FB_QQDaWanKaRewardProvider.Instance.GetDataById(1);
         M.SetMissionData((int)EMissionDataId.EMD_QQDaWanKaTotalDiscountYuanBaoCount, 5);
-        M.SetMissionData(2855, 2);
+        M.SetMissionData((int)EMissionDataId.EMD_QQDaWanKaFetchedLevel1, 2);
         Assert.Equal(1, qq.CheckGetDaWanKaDiscountYuanBaoReward(level1));
-        M.SetMissionData(2855, 5);
+        M.SetMissionData((int)EMissionDataId.EMD_QQDaWanKaFetchedLevel1, 5);
         Assert.Equal(2, qq.CheckGetDaWanKaDiscountYuanBaoReward(level1));
     }
 

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class GameSettingManager
 {
-    public const int MinQuality = 1;
-    public const int MaxQuality = 4;
+    public const int MinQuality = (int)EGameQualitySetting.Low;
+    public const int MaxQuality = (int)EGameQualitySetting.VeryHigh;
 
     public void Init()
     {
@@ -12,7 +12,7 @@ public class GameSettingManager
 
     public void UpdateQuality(int quality)
     {
-        bool bHigh = quality >= 3;
+        bool bHigh = quality >= (int)EGameQualitySetting.High;
         Application.targetFrameRate = bHigh ? 60 : 30;
         Shader.EnableKeyword(bHigh ? "QUALITY_HIGH" : "QUALITY_LOW");
         Shader.DisableKeyword(bHigh ? "QUALITY_LOW" : "QUALITY_HIGH");

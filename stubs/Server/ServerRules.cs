@@ -39,7 +39,7 @@ public class ServerRules
         EFlashFuliType type = (EFlashFuliType)row.Type;
         if (type == EFlashFuliType.VipDailyGift)
         {
-            int dataId = 2901 + row.Param - 1;
+            int dataId = (int)EMissionDataId.EMD_FlashVipDailyGift1 + row.Param - 1;
             int today = ServerClock.TodayYYMMDD();
             int last;
             c.Data.TryGetValue(dataId, out last);
