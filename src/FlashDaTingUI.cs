@@ -24,8 +24,7 @@ internal class FlashDaTingUI:ComponentBase
         m_LevelGift = this.CheckAndAddComp<FlashDaTingGiftPanel>(tAttrList.m_lstGameObj[0]);
 
         tAttrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickClose));
-        GameObject tGol = tAttrList.m_lstGameObj[1];
-        Init(tGol.transform);
+        Init(tAttrList.m_lstGameObj[1].transform);
 
         OnEnable();
     }

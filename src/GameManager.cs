@@ -1854,8 +1854,7 @@ public class GameManager
                     // reset with it.
                     if (nTargetId == effect.GetTabId())
                     {
-                        bool bShow = true;
-                        effect.SetDefaultShow(bShow);
+                        effect.SetDefaultShow(true);
                         effect.ResetBossRoot(true);
                     }
                 }
@@ -1944,15 +1943,14 @@ public class GameManager
         m_CameraEffectManager.Hide(data.Type);
     }
 
-	public void CheckUpdate(string nVersion)
+	public void CheckUpdate(string serverVersion)
 	{
-        if (string.IsNullOrEmpty(nVersion)) return;
-        string versionServe = nVersion;
+        if (string.IsNullOrEmpty(serverVersion)) return;
         string[] versionLocal = GfxLogicBrige.Instance.GameVersion.Split('.');
         // Only the fourth dot-separated part of the local version is compared with the server
         // value. Both are parsed as integers, so a non-numeric value throws.
         int i = 3;
-        if (i < versionLocal.Length && int.Parse(versionServe) > int.Parse(versionLocal[i]))
+        if (i < versionLocal.Length && int.Parse(serverVersion) > int.Parse(versionLocal[i]))
         {
             // The client-update event is queued only once, even if the check repeats.
             if (!FuncEventManager.IsContainsCurList(Shark.EFuncEventType.EFuncEventType_ClientUpdate))

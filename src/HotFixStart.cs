@@ -81,8 +81,7 @@ public class HotFixStart
 
         if(!NetworkSystem.Instance.IsConnected)
         {
-            string empty = "连接服务器失败，，请检查网络后重启";
-            GfxLogicBrige.Instance.ShowTipsForScriptMain(empty);
+            GfxLogicBrige.Instance.ShowTipsForScriptMain("连接服务器失败，，请检查网络后重启");
             yield break;
         }
 
@@ -97,8 +96,7 @@ public class HotFixStart
 
         if(!LoginSuccess)
         {
-            string empty = "登录服务器未得到回复，请检查网络后重启";
-            GfxLogicBrige.Instance.ShowTipsForScriptMain(empty);
+            GfxLogicBrige.Instance.ShowTipsForScriptMain("登录服务器未得到回复，请检查网络后重启");
             yield break;
         }
 
@@ -395,7 +393,7 @@ public class HotFixStart
             var tab = FB_StrDictionaryProvider.Instance.GetDataById(id);
             if (tab != null)
             {
-                return FB_StrDictionaryProvider.Instance.GetDataById(id).StrDictionary;
+                return tab.StrDictionary;
             }
             else
             {

@@ -839,8 +839,7 @@ public partial class LoginUI : ComponentBase
 
                 if (sampleData.Contains("cpd_pi"))
                 {
-                    string isRealName = (string)jd["cpd_pi"];
-                    loginData.AccData.m_CpdPi = isRealName;
+                    loginData.AccData.m_CpdPi = (string)jd["cpd_pi"];
                 }
 
                 if (sampleData.Contains("isVisitor"))
@@ -956,8 +955,7 @@ public partial class LoginUI : ComponentBase
         {
             if (sampleData.Contains("cpd_pi"))
             {
-                string isRealName = (string)jd["cpd_pi"];
-                loginData.AccData.m_CpdPi = isRealName;
+                loginData.AccData.m_CpdPi = (string)jd["cpd_pi"];
             }
 
             if (sampleData.Contains("isVisitor"))

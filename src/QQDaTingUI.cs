@@ -184,8 +184,7 @@ public class QQDaTingUI : ComponentBase
     {
 		// Each tab's dot is computed separately, unlike CheckQQDaTingAllRedPoint, which stops at
 		// the first hit.
-		bool dailyRP = daTingData.CheckQQDatingRedPiont((int)QQDaTingUI.TabType.Daily);
-		m_DailyRedPoint.SetActive(dailyRP);
+		m_DailyRedPoint.SetActive(daTingData.CheckQQDatingRedPiont((int)QQDaTingUI.TabType.Daily));
 
 		m_LevelRedPoint.SetActive(daTingData.CheckQQDatingRedPiont((int)QQDaTingUI.TabType.Level));
 		m_NewHandRedPoint.SetActive(daTingData.CheckQQDatingRedPiont((int)QQDaTingUI.TabType.NewHand));

@@ -1155,7 +1155,7 @@ public class SelectRoleUILogic : ComponentBase
 
 						 if (vBloodPosModel != null)
 						 {
-							 ObjAnima.AnimLogic.Play(vBloodPosModel.AnimID); ;
+							 ObjAnima.AnimLogic.Play(vBloodPosModel.AnimID);
 							 if (effectLogic != null)
 							 {
 								 effectLogic.PlayEffect(vBloodPosModel.EffectID);
@@ -1531,8 +1531,7 @@ public class SelectRoleUILogic : ComponentBase
 		int nAnimId = -1;
 		// An int range with an exclusive top yields only 0 or 1, so the two idle clips are equally
 		// likely.
-		int v = UnityEngine.Random.Range(0, 2);
-		if (v == 0)
+		if (UnityEngine.Random.Range(0, 2) == 0)
 		{
 			nAnimId = 32;
 		}

@@ -109,8 +109,7 @@ public class TimerManagerTests
         TimerManager timers = new TimerManager();
         timers.Update(0f);
         int count = 0;
-        int id = 0;
-        id = timers.AddTimer(0f, 1f, -1, true, p => count++, null);
+        int id = timers.AddTimer(0f, 1f, -1, true, p => count++, null);
         Assert.Equal(1, count);
 
         for (int second = 0; second < 5; second++)
