@@ -144,38 +144,38 @@ internal class FlashDaTingGiftTag : ComponentBase
     {
         // The state is 0 when the condition is not met, 1 when the gift can be claimed, and 2 when
         // it has already been taken. Any other type stays at 0.
-        int mState = 0;
+        int state = 0;
         EFlashFuliType nType = (EFlashFuliType)vData.Type;
         if (nType == EFlashFuliType.VipDailyGift)
         {
-            mState = FlashMgr.Instance.GetVipPrizeStatus(vData);
+            state = FlashMgr.Instance.GetVipPrizeStatus(vData);
         }
         else if (nType == EFlashFuliType.LobbyLogin)
         {
-            mState=FlashMgr.Instance.GetLoppyLoginStatus(vData);
+            state=FlashMgr.Instance.GetLoppyLoginStatus(vData);
         }
         else if (nType == EFlashFuliType.BindMobile)
         {
-            mState = FlashMgr.Instance.GetBindMobileStatus(vData);
+            state = FlashMgr.Instance.GetBindMobileStatus(vData);
         }
         else if (nType == EFlashFuliType.RealNameAuth)
         {
             if (!FlashMgr.Instance.IsAduit())
             {
-                mState = 0;
+                state = 0;
             }
             else if (FlashMgr.Instance.IsCanAuditReward())
             {
-                mState = 1;
+                state = 1;
             }
             else
             {
-                mState = 2;
+                state = 2;
             }
         }
 
         UIChecker.SetActive(mImgMissGo, false);
-        if (mState == 0)
+        if (state == 0)
         {
             // VIP rows below the required tier show a tip instead of the link button, because
             // there is no page to open for them.
@@ -196,8 +196,8 @@ internal class FlashDaTingGiftTag : ComponentBase
             UIChecker.SetActive(mNoVipTipGo, false);
         }
 
-        UIChecker.SetActive(mActivityBtnGo, mState == 1);
-        UIChecker.SetActive(mImgTakenGo, mState == 2);
+        UIChecker.SetActive(mActivityBtnGo, state == 1);
+        UIChecker.SetActive(mImgTakenGo, state == 2);
     }
 
 
@@ -213,11 +213,11 @@ internal class FlashDaTingGiftTag : ComponentBase
         int nLength= vData.RewardIDListLength;
         for (int i = 0; i < nLength; i++)
         {
-            int nIndex = vData.GetRewardIDList(i);
+            int rewardId = vData.GetRewardIDList(i);
             int nCount = vData.GetRewardCountList(i);
 
             // Reward IDs of zero or less are empty slots and are skipped.
-            if (nIndex > 0)
+            if (rewardId > 0)
             {
                 GameObject go = NGUITools.GetChild(m_CommonGrid.gameObject, itemRoot01, m_CommonGiftObj);
                 go.SetActive(true);
@@ -233,8 +233,7 @@ internal class FlashDaTingGiftTag : ComponentBase
                 }
 
                 //礼包可以显示优惠
-                item.InitItem_Common(nIndex, nCount, true);
-                continue;
+                item.InitItem_Common(rewardId, nCount, true);
             }
         }
         m_CommonGrid.Reposition();

@@ -20,10 +20,10 @@ public class FlashMgr
     /// </summary>
     public bool IsSuperVip()
     {
-        int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TotalRechargeMoney);
+        int totalRecharge = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TotalRechargeMoney);
         // The mission value is divided by 10 before the comparison, so a stored 30000 gives 3000
         // and counts as a super VIP.
-        int rmb = num / 10;
+        int rmb = totalRecharge / 10;
         return rmb >= 3000;
     }
 
@@ -44,8 +44,8 @@ public class FlashMgr
     /// <returns></returns>
     public bool IsCanGetDayVipLvl(int vipLvl)
     {
-        int viplvl = GetViplvl();
-        if (vipLvl <= viplvl)
+        int playerVipLvl = GetViplvl();
+        if (vipLvl <= playerVipLvl)
         {
             // Each VIP tier has its own mission data slot, starting at 2901 for tier 1; tier 3,
             // for example, reads 2901 + 3 - 1 = 2903.
@@ -65,20 +65,20 @@ public class FlashMgr
     /// </summary>
     public int GetVipPrizeStatus(FB_FlashDaTingReward vData)
     {
-        int mState = 0;
+        int state = 0;
         if (GetViplvl() < vData.Param)
         {
-            mState = 0;
+            state = 0;
         }
         else if (IsCanGetDayVipLvl(vData.Param))
         {
-            mState = 1;
+            state = 1;
         }
         else
         {
-            mState = 2;
+            state = 2;
         }
-        return mState;
+        return state;
     }
 
     /// <summary>
@@ -103,20 +103,20 @@ public class FlashMgr
 
     public int GetLoppyLoginStatus(FB_FlashDaTingReward vData)
     {
-        int mState = 0;
+        int state = 0;
         if (!IsLoginByFlashCenter())
         {
-            mState = 0;
+            state = 0;
         }
         else if(IsCanGetLoppyLoginAward())
         {
-            mState = 1;
+            state = 1;
         }
         else
         {
-            mState = 2;
+            state = 2;
         }
-        return mState;
+        return state;
     }
 
     /// <summary>
@@ -149,20 +149,20 @@ public class FlashMgr
 
     public int GetBindMobileStatus(FB_FlashDaTingReward vData)
     {
-        int mState = 0;
+        int state = 0;
         if (!IsBindMobile())
         {
-            mState = 0;
+            state = 0;
         }
         else if (IsCanGetBindMobileReward())
         {
-            mState = 1;
+            state = 1;
         }
         else
         {
-            mState = 2;
+            state = 2;
         }
-        return mState;
+        return state;
     }
 
     public void OpenBindMobileUrl()
@@ -192,20 +192,20 @@ public class FlashMgr
 
     public int GetAuditeStatus(FB_FlashDaTingReward vData)
     {
-        int mState = 0;
+        int state = 0;
         if (!IsAduit())
         {
-            mState = 0;
+            state = 0;
         }
         else if (IsCanAuditReward())
         {
-            mState = 1;
+            state = 1;
         }
         else
         {
-            mState = 2;
+            state = 2;
         }
-        return mState;
+        return state;
     }
 
     public void OpenAuditUrl()

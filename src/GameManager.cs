@@ -292,11 +292,11 @@ public class GameManager
         get { return m_DymaticEffectModels; }
     }
 
-    public Transform GetDymaticEffectModels(int mKey)
+    public Transform GetDymaticEffectModels(int nKey)
     {
         Transform model = null;
         // Returns null when the key is missing.
-        if (m_DymaticEffectModels != null && m_DymaticEffectModels.TryGetValue(mKey, out model))
+        if (m_DymaticEffectModels != null && m_DymaticEffectModels.TryGetValue(nKey, out model))
         {
             return model;
         }
@@ -306,18 +306,18 @@ public class GameManager
     /// <summary>
     /// Adds the value, or overwrites an existing key, and creates the dictionary if needed.
     /// </summary>
-    public void SetDymaticEffectModels(int mKey, Transform mValue)
+    public void SetDymaticEffectModels(int nKey, Transform model)
     {
         if (m_DymaticEffectModels == null)
         {
             m_DymaticEffectModels = new Dictionary<int, Transform>();
         }
-        if (!m_DymaticEffectModels.ContainsKey(mKey))
+        if (!m_DymaticEffectModels.ContainsKey(nKey))
         {
-            m_DymaticEffectModels.Add(mKey, mValue);
+            m_DymaticEffectModels.Add(nKey, model);
             return;
         }
-        m_DymaticEffectModels[mKey] = mValue;
+        m_DymaticEffectModels[nKey] = model;
     }
 
     /// <summary>
@@ -1611,9 +1611,9 @@ public class GameManager
                 Int32 nMon = n_CDCopySceneTime / 100000000;
                 Int32 nDay = (n_CDCopySceneTime % 100000000) / 1000000;
                 Int32 nHour = (n_CDCopySceneTime % 1000000) / 10000;
-                Int32 nMine = (n_CDCopySceneTime % 10000) / 100;
+                Int32 nMinute = (n_CDCopySceneTime % 10000) / 100;
                 Int32 nSecond = (n_CDCopySceneTime % 100);
-                DateTime dt_Pre = new DateTime(nYear, nMon, nDay, nHour, nMine, nSecond);
+                DateTime dt_Pre = new DateTime(nYear, nMon, nDay, nHour, nMinute, nSecond);
                 // Duration() makes the span absolute, so a stored time that falls after the
                 // current time (such as a December entry read in January of the next year) still
                 // counts as elapsed time instead of going negative.
@@ -1759,19 +1759,19 @@ public class GameManager
         // one entry.
         if (bDestroy == true)
         {
-            List<UITexture> listx = new List<UITexture>();
+            List<UITexture> oldTexUsers = new List<UITexture>();
             UITexture[] all = UIRoot.list[0].transform.GetComponentsInChildren<UITexture>();
             for (var i = 0; i < all.Length; i++)
             {
                 if (all[i].mainTexture == oldtex)
                 {
-                    listx.Add(all[i]);
+                    oldTexUsers.Add(all[i]);
                 }
             }
 
-            for (var i = 0; i < listx.Count; i++)
+            for (var i = 0; i < oldTexUsers.Count; i++)
             {
-                listx[i].mainTexture = FakeTexture;
+                oldTexUsers[i].mainTexture = FakeTexture;
             }
         }
     }

@@ -56,9 +56,9 @@ public class GuShenAttrSource : ComponentBase
     /// </summary>
     private void InitInspector()
     {
-        var vGolist = GetAttrList();
-        var vSettarget = vGolist.m_lstGameObj;
-        var vBtn = vGolist.m_lstUIButton;
+        var vAttrList = GetAttrList();
+        var vSettarget = vAttrList.m_lstGameObj;
+        var vBtn = vAttrList.m_lstUIButton;
         m_ScrollView = vSettarget[0].GetComponent<UIScrollView>();
         m_Grid = vSettarget[1].GetComponent<UIGrid>();
 
@@ -88,9 +88,9 @@ public class GuShenAttrSource : ComponentBase
         }
         for (int i = 0; i < m_EquipAttrIdList.Count; i++)
         {
-            int s = m_EquipAttrIdList[i];
-            int v = Attrdic[s];
-            this.ChangeAttrDic(s, v);
+            int nAttrId = m_EquipAttrIdList[i];
+            int nValue = Attrdic[nAttrId];
+            this.ChangeAttrDic(nAttrId, nValue);
         }
 
 
@@ -186,12 +186,12 @@ public class GuShenAttrSource : ComponentBase
 
         allTag.Dispose();
         int nCount = 0;
-        var eume = nSortDic.GetEnumerator();
-        while (eume.MoveNext())
+        var sortTag = nSortDic.GetEnumerator();
+        while (sortTag.MoveNext())
         {
-            int akey = eume.Current.Key;
-            string name = StrDictionary.GetClientDictionaryString(akey);
-            string str = UIManager.GetAttrValueTxt(eume.Current.Value, (EPropertyType)akey);
+            int attrKey = sortTag.Current.Key;
+            string name = StrDictionary.GetClientDictionaryString(attrKey);
+            string valueText = UIManager.GetAttrValueTxt(sortTag.Current.Value, (EPropertyType)attrKey);
             GameObject go = null;
             // The first row reuses the grid's existing first child, and every later row is a new
             // copy of m_AttrLabelGo.
@@ -205,19 +205,19 @@ public class GuShenAttrSource : ComponentBase
             }
 
             // Key 55 is shown with a minus sign, and all other keys with a plus sign.
-            if (akey == (int)EPropertyType.PROPERTY_DAMAGEREDUCE)
+            if (attrKey == (int)EPropertyType.PROPERTY_DAMAGEREDUCE)
             {
-                go.GetComponent<UILabel>().text = string.Format("{0} [5FFFB9]-{1}", name, str);
+                go.GetComponent<UILabel>().text = string.Format("{0} [5FFFB9]-{1}", name, valueText);
             }
             else
             {
-                go.GetComponent<UILabel>().text = string.Format("{0} [5FFFB9]+{1}", name, str);
+                go.GetComponent<UILabel>().text = string.Format("{0} [5FFFB9]+{1}", name, valueText);
             }
 
 
             nCount++;
         }
-        eume.Dispose();
+        sortTag.Dispose();
 
 
         m_Grid.Reposition();

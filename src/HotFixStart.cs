@@ -52,11 +52,11 @@ public class HotFixStart
             {
                 // The key is tried as a row ID first and then as a WorldId, taking the first match
                 // in list order.
-                foreach (Tab_fwqlist temps in DataInstance<Tab_fwqlist>.Instance.ListData)
+                foreach (Tab_fwqlist row in DataInstance<Tab_fwqlist>.Instance.ListData)
                 {
-                    if (temps.WorldId == tmpskey)
+                    if (row.WorldId == tmpskey)
                     {
-                        server = temps;
+                        server = row;
                         break;
                     }
                 }

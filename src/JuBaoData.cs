@@ -23,13 +23,13 @@ public class JuBaoData
 
     private List<int> m_PenGetRewardID;//已领取聚宝盆奖励ID
 
-    private List<int> m_FuDaiItmeList;//福袋玩法奖池包含的ID
+    private List<int> m_FuDaiRewardIdList;//福袋玩法奖池包含的ID
     private List<SMDLotteryPrizeItem> m_WarehouseItemList;//福袋玩法仓库
 
     private List<int> m_SelfPayList;
 
     private List<SMDJuBaoFuDaiBonus> m_GlobalPayList;
-    private List<int> m_FuDiaItemList;
+    private List<int> m_FuDaiItemList;
 
 
     private List<SMDJuBaoFuDaiLotteryRecord> m_Records;
@@ -83,11 +83,11 @@ public class JuBaoData
         m_FuDaiData = new SMDJuBaoFuDaiLotteryData();
         m_FuDaiInfoData = new List<SMDJuBaoFuDaiLotteryRecord>();
         m_PenGetRewardID = new List<int>();
-        m_FuDaiItmeList = new List<int>();
+        m_FuDaiRewardIdList = new List<int>();
         m_WarehouseItemList = new List<SMDLotteryPrizeItem>();
         m_SelfPayList = new List<int>();
         m_GlobalPayList = new List<SMDJuBaoFuDaiBonus>();
-        m_FuDiaItemList = new List<int>();
+        m_FuDaiItemList = new List<int>();
         m_Records = new List<SMDJuBaoFuDaiLotteryRecord>();
 
     }
@@ -142,8 +142,8 @@ public class JuBaoData
             if (data != null)
             {
                 m_FuDaiData = data;
-                m_FuDaiItmeList  = data.RewardList;
-                m_FuDiaItemList = data.PrizePool;
+                m_FuDaiRewardIdList  = data.RewardList;
+                m_FuDaiItemList = data.PrizePool;
                 m_Self128Count = data.Recharge;
                 m_SelfDrawCount = data.DrawTimes;
                 m_WarehouseItemList = data.Bag;
@@ -166,7 +166,7 @@ public class JuBaoData
     /// <returns></returns>
     public List<int> FuDaiRewardID()
     {
-        return m_FuDaiItmeList;
+        return m_FuDaiRewardIdList;
     }
 
     /// <summary>
@@ -175,7 +175,7 @@ public class JuBaoData
     /// <returns></returns>
     public List<int> FuDaiItemList()
     {
-        return m_FuDiaItemList;
+        return m_FuDaiItemList;
     }
     /// <summary>
     /// 福袋玩法仓库
@@ -221,13 +221,13 @@ public class JuBaoData
         List<FB_SYHJuBaoFuDaiReward> list = FB_SYHJuBaoFuDaiRewardProvider.Instance.ListData;
         for (int i = 0; i < list.Count; i++)
         {
-            bool bIsPen = FuDaiRewardID().Contains(list[i].ID);
-            if (bIsPen == false)
+            bool bIsGet = FuDaiRewardID().Contains(list[i].ID);
+            if (bIsGet == false)
             {
                 // Fires when the lucky bag's recharge count reaches a reward's required times and
                 // that reward is not yet claimed.
-                bool bCanPen = Self128Count >= list[i].RechargeTimes;
-                if (bCanPen)
+                bool bCanGet = Self128Count >= list[i].RechargeTimes;
+                if (bCanGet)
                 {
                     bIsRedPoint = true;
                     return bIsRedPoint;

@@ -620,8 +620,8 @@ public partial class LoginUI : ComponentBase
                         
 
 
-                        string cancelted = StrDictionary.GetClientDictionaryString(1667012);
-                        MessageBoxLogic.OpenOKBox(message, null,  null, NGUIText.Alignment.Center,cancelted);
+                        string okText = StrDictionary.GetClientDictionaryString(1667012);
+                        MessageBoxLogic.OpenOKBox(message, null,  null, NGUIText.Alignment.Center,okText);
                         return;
                     }
                 }

@@ -79,9 +79,9 @@ public class QQGameData
 			int missionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_QQDaTingDaily);
 			// CurServerTime is in milliseconds; times 10000 turns it into 100-nanosecond ticks for
 			// DateTime.
-			DateTime startTime = new DateTime(ServerTimeHelper.CurServerTime * 10000);
+			DateTime serverTime = new DateTime(ServerTimeHelper.CurServerTime * 10000);
 			// Packs the date as YYMMDD, so a server day in 2024-03-07 gives 240307.
-			int curTime = startTime.Year % 100 * 10000 + startTime.Month * 100 + startTime.Day;
+			int curTime = serverTime.Year % 100 * 10000 + serverTime.Month * 100 + serverTime.Day;
 
 			// Mission data holds the claim day times 1000 plus a count: 240307005 means day
 			// 240307, count 5. An older day means today is still unclaimed.
@@ -156,40 +156,40 @@ public class QQGameData
 		}
     }
 
-	public int CheckGetDaWanKaReward(FB_QQDaWanKaReward val)
+	public int CheckGetDaWanKaReward(FB_QQDaWanKaReward reward)
 	{
-		if (val == null)
+		if (reward == null)
 		{
 			return (int)EMissionFlag.MissionFlag_Invalid;
 		}
 
 		// Membership level below the reward's level makes it unclaimable rather than pending.
-		if (QQDataWanKaInfo.Level < val.Level)
+		if (QQDataWanKaInfo.Level < reward.Level)
 		{
 			return (int)EMissionFlag.MissionFlag_Invalid;
 		}
 
 		bool isFinished = false;
-		EQQDaWanKaRewardType type = (EQQDaWanKaRewardType)val.Type;
+		EQQDaWanKaRewardType type = (EQQDaWanKaRewardType)reward.Type;
         if (type == EQQDaWanKaRewardType.Once)
         {
-			isFinished = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)val.Flag);
+			isFinished = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)reward.Flag);
 		}
 		else if(type == EQQDaWanKaRewardType.Weekly)
         {
-			int langchao = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)val.Flag);
+			int missionData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)reward.Flag);
 			// Same day*1000+count packing as the daily reward; a count left from an earlier week
 			// is treated as zero.
-			int endTime = langchao / 1000;
-			int cont = langchao % 1000;
+			int endTime = missionData / 1000;
+			int count = missionData % 1000;
 			int refreshTime = TimeCheckHelp.CheckRefreshTime(endTime, ERefreshType.Weekly);
             // A stored day that differs from the current weekly refresh point belongs to an older
             // week.
             if (endTime != refreshTime)
             {
-				cont = 0;
+				count = 0;
 			}
-			isFinished = cont > 0;
+			isFinished = count > 0;
         }
         else
         {
@@ -206,7 +206,7 @@ public class QQGameData
 	/// <summary>
 	/// 获取豪华大玩咖返利元宝奖励
 	/// </summary>
-	public int CheckGetDaWanKaDiscountYuanBaoReward(FB_QQDaWanKaReward val)
+	public int CheckGetDaWanKaDiscountYuanBaoReward(FB_QQDaWanKaReward reward)
 	{
 		if (!HasDaWanKaDiscount())
 		{
@@ -214,7 +214,7 @@ public class QQGameData
 		}
 
 		// Level 1 needs membership 1 or higher; any other level needs 2 or higher.
-		int level = val.Level;
+		int level = reward.Level;
 		if (level == 1)
 		{
 			if (QQDataWanKaInfo.Level < 1)
@@ -277,8 +277,8 @@ public class QQGameData
 
 		// validTime is Unix seconds, turned into local time and compared to the local clock;
 		// positive remainder means still valid.
-		TimeSpan CTTS = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddSeconds(validTime) - curTime;
-		double cdTime = CTTS.TotalSeconds;
+		TimeSpan remaining = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddSeconds(validTime) - curTime;
+		double cdTime = remaining.TotalSeconds;
 		if (cdTime <= 0)
 		{
 			return false;
@@ -364,14 +364,14 @@ public class QQGameData
 		return true;
 	}
 	
-	public void SetDaWanKaIcon(UISprite obj)
+	public void SetDaWanKaIcon(UISprite sprite)
 	{
-		SetDaWanKaIcon(obj, QQDataWanKaInfo);
+		SetDaWanKaIcon(sprite, QQDataWanKaInfo);
 	}
 	
-	public void SetDaWanKaIcon(UISprite obj, SMDQQGameData data)
+	public void SetDaWanKaIcon(UISprite sprite, SMDQQGameData data)
 	{
-		if (obj == null)
+		if (sprite == null)
 		{
 			return;
 		}
@@ -380,12 +380,12 @@ public class QQGameData
 		// "blueIcon" plus the level.
 		if (data == null || !EnvUtils.IsLyQQ())
 		{
-			obj.gameObject.SetActive(false);
+			sprite.gameObject.SetActive(false);
 			return;
 		}
 
 		int iconLevel = data.Level;
-		obj.gameObject.SetActive(true);
-		UIChecker.SetSprite(obj, "blueIcon" + iconLevel.ToString());
+		sprite.gameObject.SetActive(true);
+		UIChecker.SetSprite(sprite, "blueIcon" + iconLevel.ToString());
 	}
 }

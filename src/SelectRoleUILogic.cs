@@ -247,37 +247,37 @@ public class SelectRoleUILogic : ComponentBase
 		OnDisable();
 
 		Destroy(m_SelectScene);
-		foreach (var model2 in selectModel)
+		foreach (var pair in selectModel)
 		{
-			var selectRoleComp = ObjFactory.Inst.GetComponent<Obj_SelectRole>(model2.Value);
+			var selectRoleComp = ObjFactory.Inst.GetComponent<Obj_SelectRole>(pair.Value);
 			if (selectRoleComp != null)
 			{
 				ObjFactory.Inst.RemoveComponent(selectRoleComp);
 			}
-			ComponentFactory.Inst.DestroyChildren<CombineSmrMgr>(model2.Value);
-			Destroy(model2.Value);
+			ComponentFactory.Inst.DestroyChildren<CombineSmrMgr>(pair.Value);
+			Destroy(pair.Value);
 		}
 
-		foreach (var model2 in createModel)
+		foreach (var pair in createModel)
 		{
-			var selectRoleComp = ObjFactory.Inst.GetComponent<Obj_SelectRole>(model2.Value);
+			var selectRoleComp = ObjFactory.Inst.GetComponent<Obj_SelectRole>(pair.Value);
 			if (selectRoleComp != null)
 			{
 				ObjFactory.Inst.RemoveComponent(selectRoleComp);
 			}
-			ComponentFactory.Inst.DestroyChildren<CombineSmrMgr>(model2.Value);
-			Destroy(model2.Value);
+			ComponentFactory.Inst.DestroyChildren<CombineSmrMgr>(pair.Value);
+			Destroy(pair.Value);
 		}
 
 		// Blood-awaken models skip the CombineSmrMgr cleanup that the other two sets get.
-		foreach (var model2 in bloodModel)
+		foreach (var pair in bloodModel)
 		{
-			var selectRoleComp = ObjFactory.Inst.GetComponent<Obj_SelectRole>(model2.Value);
+			var selectRoleComp = ObjFactory.Inst.GetComponent<Obj_SelectRole>(pair.Value);
 			if (selectRoleComp != null)
 			{
 				ObjFactory.Inst.RemoveComponent(selectRoleComp);
 			}
-			Destroy(model2.Value);
+			Destroy(pair.Value);
 		}
 
 		selectModel.Clear();
@@ -626,11 +626,11 @@ public class SelectRoleUILogic : ComponentBase
 		if (SelectIndex < CharList.Count)
 		{
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
-			SetRoleBackground(SelectIndex, GetCreatePlayerIndex(CharList[SelectIndex].CharMenPai, CharList[SelectIndex].CharSex), CharList[SelectIndex], true,false, delegate
+			SetRoleBackground(SelectIndex, GetCreatePlayerId(CharList[SelectIndex].CharMenPai, CharList[SelectIndex].CharSex), CharList[SelectIndex], true,false, delegate
 			{
 				// Faction codes here are multiples of ten (10, 20, 30, 40). Any other value gets
 				// no frame effect.
-				switch (FB_CreatePlayerProvider.Instance.GetDataById(GetCreatePlayerIndex(CharList[SelectIndex].CharMenPai, CharList[SelectIndex].CharSex)).MenPai)
+				switch (FB_CreatePlayerProvider.Instance.GetDataById(GetCreatePlayerId(CharList[SelectIndex].CharMenPai, CharList[SelectIndex].CharSex)).MenPai)
 				{
 					//金刚
 					case 10:
@@ -712,7 +712,7 @@ public class SelectRoleUILogic : ComponentBase
 	/// <summary>
 	/// Returns the ID of the first row that matches both faction and sex, or -1 when none does.
 	/// </summary>
-	private int GetCreatePlayerIndex(int nMenPai, int nSex)
+	private int GetCreatePlayerId(int nMenPai, int nSex)
 	{
 		List<FB_CreatePlayer> Datas = FB_CreatePlayerProvider.Instance.ListData;
 
@@ -732,7 +732,7 @@ public class SelectRoleUILogic : ComponentBase
 	/// </summary>
 	private void ClearSelect()
 	{
-		Transform go = null;
+		Transform roleTran = null;
 		Transform UITran = null;
 		for (int i = 0; i < RoleList.Length; i++)
 		{
@@ -740,21 +740,21 @@ public class SelectRoleUILogic : ComponentBase
 			{
 				break;
 			}
-			go = RoleList[i].transform;
+			roleTran = RoleList[i].transform;
 
-			UITran = go.Find("SelectBg");
+			UITran = roleTran.Find("SelectBg");
 			if (UITran != null)
 			{
 				UITran.gameObject.SetActive(false);
 			}
 
-			UITran = go.Find("UnSelectBg");
+			UITran = roleTran.Find("UnSelectBg");
 			if (UITran != null)
 			{
 				UITran.gameObject.SetActive(true);
 			}
 
-			SetButton(go, true);
+			SetButton(roleTran, true);
 		}
 	}
 
@@ -1014,9 +1014,9 @@ public class SelectRoleUILogic : ComponentBase
 
 	private bool IsBloodAwakenGameObject(GameObject go)
 	{
-		foreach (var model2 in bloodModel)
+		foreach (var pair in bloodModel)
 		{
-			if (go == model2.Value)
+			if (go == pair.Value)
 			{
 				return true;
 			}
@@ -1211,10 +1211,10 @@ public class SelectRoleUILogic : ComponentBase
 				 }
 				 RotateLogic.SetBloomColor(vCreatePlayer.CreateBloomColor);
 
-				 Vector3 fov;
-				 Quaternion rot;
-				 Vector3 fov1;
-				 Quaternion rot1;
+				 Vector3 farPos;
+				 Quaternion farRot;
+				 Vector3 nearPos;
+				 Quaternion nearRot;
 				 // 血脉觉醒
 				 if (bBloodAwaken)
 				 {
@@ -1253,9 +1253,9 @@ public class SelectRoleUILogic : ComponentBase
 						 // IsRotateCamera selects the creation camera offsets; otherwise the far
 						 // selection offsets are used. Together with the close offsets, these
 						 // bound the pinch zoom.
-						 fov = new Vector3(IsRotateCamera ? vCreatePlayer.CreateCameraOffsetX : vCreatePlayer.SelectFarCameraOffsetX, IsRotateCamera ? vCreatePlayer.CreateCameraOffsetY : vCreatePlayer.SelectFarCameraOffsetY, IsRotateCamera ? vCreatePlayer.CreateCameraOffsetZ : vCreatePlayer.SelectFarCameraOffsetZ);
-						 rot = Quaternion.Euler(IsRotateCamera ? vCreatePlayer.CreateCameraRotateX : vCreatePlayer.SelectFarCameraRotateX, IsRotateCamera ? vCreatePlayer.CreateCameraRotateY : vCreatePlayer.SelectFarCameraRotateY, IsRotateCamera ? vCreatePlayer.CreateCameraRotateZ : vCreatePlayer.SelectFarCameraRotateZ);
-						 RotateLogic.SetCameraPostion(fov, rot);
+						 farPos = new Vector3(IsRotateCamera ? vCreatePlayer.CreateCameraOffsetX : vCreatePlayer.SelectFarCameraOffsetX, IsRotateCamera ? vCreatePlayer.CreateCameraOffsetY : vCreatePlayer.SelectFarCameraOffsetY, IsRotateCamera ? vCreatePlayer.CreateCameraOffsetZ : vCreatePlayer.SelectFarCameraOffsetZ);
+						 farRot = Quaternion.Euler(IsRotateCamera ? vCreatePlayer.CreateCameraRotateX : vCreatePlayer.SelectFarCameraRotateX, IsRotateCamera ? vCreatePlayer.CreateCameraRotateY : vCreatePlayer.SelectFarCameraRotateY, IsRotateCamera ? vCreatePlayer.CreateCameraRotateZ : vCreatePlayer.SelectFarCameraRotateZ);
+						 RotateLogic.SetCameraPostion(farPos, farRot);
 						 RotateLogic.SetCameraRotation(vCreatePlayer.CreateCameraRotateX, vCreatePlayer.CreateCameraRotateY);
 						
 						 if (vCharUnit == null && !vCreatePlayer.CamBindPoint.Equals("Nil") && RootTran != null)
@@ -1273,9 +1273,9 @@ public class SelectRoleUILogic : ComponentBase
 						 }
 
 
-						 fov1 = new Vector3(vCreatePlayer.SelectCloseCameraOffsetX, vCreatePlayer.SelectCloseCameraOffsetY, vCreatePlayer.SelectCloseCameraOffsetZ);
-						 rot1 = Quaternion.Euler(vCreatePlayer.SelectCloseCameraRotateX, vCreatePlayer.SelectCloseCameraRotateY, vCreatePlayer.SelectCloseCameraRotateZ);
-						 RotateLogic.SetPinchPos(fov, fov1, rot, rot1);
+						 nearPos = new Vector3(vCreatePlayer.SelectCloseCameraOffsetX, vCreatePlayer.SelectCloseCameraOffsetY, vCreatePlayer.SelectCloseCameraOffsetZ);
+						 nearRot = Quaternion.Euler(vCreatePlayer.SelectCloseCameraRotateX, vCreatePlayer.SelectCloseCameraRotateY, vCreatePlayer.SelectCloseCameraRotateZ);
+						 RotateLogic.SetPinchPos(farPos, nearPos, farRot, nearRot);
 
 					 }
 				 }
@@ -1322,13 +1322,13 @@ public class SelectRoleUILogic : ComponentBase
 	/// Model priority is: blood model, then the creation default when there is no character, then
 	/// the cloth skin, then the faction table by sex.
 	/// </summary>
-	private int GetShowModel(CharListUnit vCharUnit, int nIndex, bool bBloodAwaken)
+	private int GetShowModel(CharListUnit vCharUnit, int nCreateRoleId, bool bBloodAwaken)
 	{
-		FB_CreatePlayer vCreatePlayer = FB_CreatePlayerProvider.Instance.GetDataById(nIndex);
+		FB_CreatePlayer vCreatePlayer = FB_CreatePlayerProvider.Instance.GetDataById(nCreateRoleId);
 
 		if (vCreatePlayer == null)
 		{
-			LogModule.ErrorLog("Table CreatePlayer is not find index:" + nIndex + " !");
+			LogModule.ErrorLog("Table CreatePlayer is not find index:" + nCreateRoleId + " !");
 			return -1;
 		}
 
@@ -1381,12 +1381,12 @@ public class SelectRoleUILogic : ComponentBase
 	/// Weapon priority is: none in blood awaken, then the creation default, then the weapon skin,
 	/// then equipped component 0, then the faction default weapon.
 	/// </summary>
-	private int GetShowWeapon(CharListUnit vCharUnit, int nIndex,bool bBloodAwaken)
+	private int GetShowWeapon(CharListUnit vCharUnit, int nCreateRoleId,bool bBloodAwaken)
 	{
-		FB_CreatePlayer vCreatePlayer = FB_CreatePlayerProvider.Instance.GetDataById(nIndex);
+		FB_CreatePlayer vCreatePlayer = FB_CreatePlayerProvider.Instance.GetDataById(nCreateRoleId);
 		if (vCreatePlayer == null)
 		{
-			LogModule.ErrorLog("Table CreatePlayer is not find nIndex:" + nIndex + " !");
+			LogModule.ErrorLog("Table CreatePlayer is not find nIndex:" + nCreateRoleId + " !");
 			return -1;
 		}
 		if (bBloodAwaken)
@@ -1467,10 +1467,10 @@ public class SelectRoleUILogic : ComponentBase
 				return;
 			}
 			RotateTrans = ObjAnima.transform.Find("Model");
-			Transform EffecTtran = ObjAnima.transform.Find("EffectPoint");
-			if (EffecTtran != null && EffecTtran.parent != RotateTrans)
+			Transform effectTran = ObjAnima.transform.Find("EffectPoint");
+			if (effectTran != null && effectTran.parent != RotateTrans)
 			{
-				EffecTtran.parent = RotateTrans;
+				effectTran.parent = RotateTrans;
 			}
 			if (RotateTrans == null)
 			{

@@ -13,14 +13,14 @@ public static class AccountInfo
         {
             return;
         }
-        string text = CdnHttp.Get("roles?account=" + Uri.EscapeDataString(login.AccData.m_account ?? ""));
-        if (string.IsNullOrEmpty(text))
+        string json = CdnHttp.Get("roles?account=" + Uri.EscapeDataString(login.AccData.m_account ?? ""));
+        if (string.IsNullOrEmpty(json))
         {
             return;
         }
         try
         {
-            owned.AddRange(JsonMapper.ToObject<List<OwnedAccount>>(text));
+            owned.AddRange(JsonMapper.ToObject<List<OwnedAccount>>(json));
         }
         catch (Exception e)
         {
