@@ -150,12 +150,12 @@ internal static class Program
 
     private static GameObject Find(string path)
     {
-        List<GameObject> all;
-        GameObject go = EngineLoop.FindPath(path, out all);
+        List<GameObject> matches;
+        GameObject go = EngineLoop.FindPath(path, out matches);
         if (go == null)
         {
-            Console.WriteLine(all.Count == 0 ? "no object at " + path : "more than one object at " + path + ":");
-            foreach (GameObject g in all)
+            Console.WriteLine(matches.Count == 0 ? "no object at " + path : "more than one object at " + path + ":");
+            foreach (GameObject g in matches)
             {
                 Console.WriteLine("  " + EngineLoop.PathOf(g));
             }

@@ -57,9 +57,9 @@ public static class TestGame
             {
                 for (int p = port; p < port + 6; p++)
                 {
-                    TcpListener l = new TcpListener(IPAddress.Loopback, p);
-                    l.Start();
-                    l.Stop();
+                    TcpListener probe = new TcpListener(IPAddress.Loopback, p);
+                    probe.Start();
+                    probe.Stop();
                 }
                 return GameServerStub.Start(port);
             }

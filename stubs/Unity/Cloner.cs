@@ -51,18 +51,18 @@ namespace UnityEngine
                 {
                     continue;
                 }
-                Component cc = copy.CreateComponent(c.GetType());
+                Component componentCopy = copy.CreateComponent(c.GetType());
                 if (c is Behaviour)
                 {
-                    ((Behaviour)cc).m_Enabled = ((Behaviour)c).m_Enabled;
+                    ((Behaviour)componentCopy).m_Enabled = ((Behaviour)c).m_Enabled;
                 }
-                map[c] = cc;
+                map[c] = componentCopy;
             }
             foreach (Transform child in source.transform.m_Children)
             {
-                GameObject cc = CopyTree(child.m_GameObject, map);
-                cc.transform.m_Parent = copy.transform;
-                copy.transform.m_Children.Add(cc.transform);
+                GameObject childCopy = CopyTree(child.m_GameObject, map);
+                childCopy.transform.m_Parent = copy.transform;
+                copy.transform.m_Children.Add(childCopy.transform);
             }
             copy.m_IsAsset = false;
             return copy;

@@ -155,15 +155,15 @@ namespace UnityEngine
         // else string, number, bool or enum name.
         private static object Convert(string raw, Type t, GameObject node)
         {
-            Type item = t.IsArray ? t.GetElementType() : (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null);
-            if (item != null)
+            Type itemType = t.IsArray ? t.GetElementType() : (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null);
+            if (itemType != null)
             {
                 List<string> parts = SplitTop(raw, ',');
-                Array items = Array.CreateInstance(item, parts.Count);
+                Array items = Array.CreateInstance(itemType, parts.Count);
                 for (int i = 0; i < parts.Count; i++)
                 {
                     string s = parts[i].Trim();
-                    items.SetValue(s.Length == 0 && !item.IsValueType ? null : Convert(s, item, node), i);
+                    items.SetValue(s.Length == 0 && !itemType.IsValueType ? null : Convert(s, itemType, node), i);
                 }
                 return t.IsArray ? items : Activator.CreateInstance(t, items);
             }
